@@ -73,7 +73,7 @@ namespace Sto_Product_Report
             ((GridView)(nw)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
             nw.LostFocus += Gridview_LostFocus;
             vb.KeyDown += Gridview_KeyDown;
-            ((GridView)(vb)).CustomDrawCell += new RowCellCustomDrawEventHandler(xcgrid_CustomDrawCell);
+            ((GridView)(vb)).CustomDrawCell += new RowCellCustomDrawEventHandler(HighlightFocusedCell);
             vb.LostFocus += Gridview_LostFocus;
         }
 
@@ -285,9 +285,9 @@ namespace Sto_Product_Report
             }
             // This also removes the PMNAME and WAREHOUSE tables filled during load.
             reportDataSet.Tables.Clear();
-            // The report is reloaded behind the loading form. ShowReportData runs only if
-            // LoadReportData succeeds.
-            ShowLoading(new FLoadingForm.TheProcess(LoadReportData), new FLoadingForm.TheActionIfSucceed(ShowReportData));
+            // The report is reloaded behind the loading form. _Relations runs only if
+            // _Search succeeds.
+            ShowLoading(new FLoadingForm.TheProcess(_Search), new FLoadingForm.TheActionIfSucceed(_Relations));
         }
         #endregion
         #region set_alias
@@ -353,7 +353,7 @@ namespace Sto_Product_Report
         {
             SetPermissionVars();
             // Lists only the companies linked to the current user.
-            DBRes.Fill(companyDataSet, "SELECT U_CMPID, U_CMPID + ' : ' + U_CMPNAME AS U_CMPNAME, U_WHID FROM USER_COMPANY WHERE U_ID = " + UserID.ToString(), companyTable);
+            DBRes.Fill(companyDataSet, "SELECT U_CMPID, U_CMPID + ' : ' + U_CMPNAME AS U_CMPNAME, U_WHID, U_REQDATE, U_REQDATE_FROM FROM USER_COMPANY WHERE U_ID = " + UserID.ToString(), companyTable);
             fj.Properties.DataSource = companyDataSet.Tables[companyTable];
             ut.Properties.DataSource = companyDataSet.Tables[companyTable];
             if (companyDataSet.Tables[companyTable].Rows.Count > 0)
@@ -391,8 +391,8 @@ namespace Sto_Product_Report
             hc.SelectedIndex = 0;
 
             // Attached last, so these handlers react only to changes made after this point.
-            gv.EditValueChanging += gv_EditValueChanging;
-            gu.EditValueChanging += gu_EditValueChanging;
+            gv.EditValueChanging += dateEdit_DATES_EditValueChanging;
+            gu.EditValueChanging += dateEdit_DATEE_EditValueChanging;
 
         }
         #endregion
@@ -485,7 +485,7 @@ namespace Sto_Product_Report
             }
 
             // Runs only when the settings above were read without error.
-            resetControls();
+            BindGridData();
 
         }
     }

@@ -13,6 +13,50 @@ namespace Sto_Product_Report
 {
     public partial class PMain : FormPlugin
     {
+        private double SumA0Base;
+        private double SumA0Value;
+        private double SumA1Base;
+        private double SumA1Value;
+        private double SumA2Base;
+        private double SumA2Value;
+        private double SumACommonBase;
+        private double SumACommonValue;
+        private double SumB1Base;
+        private double SumB1Value;
+        private double SumBCommonBase;
+        private double SumBCommonValue;
+        private double SumC0Base;
+        private double SumC0Value;
+        private double SumC1Base;
+        private double SumC1Value;
+        private double SumC2Base;
+        private double SumC2Value;
+        private double SumCCommonBase;
+        private double SumCCommonValue;
+        private double SumD0Base;
+        private double SumD0Value;
+        private double SumD1Base;
+        private double SumD1Value;
+        private double SumD2Base;
+        private double SumD2Value;
+        private double SumDCommonBase;
+        private double SumDCommonValue;
+        private double SumE0Base;
+        private double SumE0Value;
+        private double SumE1Base;
+        private double SumE1Value;
+        private double SumE2Base;
+        private double SumE2Value;
+        private double SumECommonBase;
+        private double SumECommonValue;
+        private double SumF0Base;
+        private double SumF0Value;
+        private double SumF1Base;
+        private double SumF1Value;
+        private double SumF2Base;
+        private double SumF2Value;
+        private double SumFCommonBase;
+        private double SumFCommonValue;
         #region Event
         private void HandleFormClosed(object sender, FormClosedEventArgs e)
         {
@@ -21,22 +65,22 @@ namespace Sto_Product_Report
 
         void InitializeDateRange(object sender, EventArgs e)
         {
-            DBRes.AddParam(new System.Data.SqlClient.SqlParameter("@pd_group", SqlDbType.Int)).Value = ProductLookUp.EditValue;
+            DBRes.AddParam(new System.Data.SqlClient.SqlParameter("@pd_group", SqlDbType.Int)).Value = fj.EditValue;
             DBRes.Fill(ReportData, "SELECT getdate()-30 AS vat_bdate, getdate() AS vat_edate UNION	SELECT MAX(x.vat_bdate)  AS vat_bdate, MAX(x.vat_edate) AS vat_edate FROM ( SELECT vat.vat_date AS vat_bdate, vat.vat_date AS vat_edate FROM vat_transaction_tmp AS vat  INNER JOIN product ON vat.pdt_code = product.pdt_code WHERE product.pdt_group=@pd_group UNION ALL SELECT vat.vat_bdate AS vat_bdate, vat.vat_edate AS vat_edate	FROM vat_monthly_tmp AS vat INNER JOIN product ON vat.pdt_code = product.pdt_code	WHERE product.pdt_group=@pd_group) x", "Report");
             if (ReportData.Tables["Report"].Rows.Count > 0)
             {
-                this.StartDateEdit.EditValue = Convert.ToDateTime(ReportData.Tables["Report"].Rows[0]["vat_edate"]).AddDays(1);
+                this.gv.EditValue = Convert.ToDateTime(ReportData.Tables["Report"].Rows[0]["vat_edate"]).AddDays(1);
                 //ย้อนหลังไม่เกิน 30 วัน
-                if ((System.DateTime.Now - this.StartDateEdit.DateTime).TotalDays > 30)
+                if ((System.DateTime.Now - this.gv.DateTime).TotalDays > 30)
                 {
-                    this.StartDateEdit.EditValue = System.DateTime.Now.AddDays(-30);
+                    this.gv.EditValue = System.DateTime.Now.AddDays(-30);
                 }
             }
             else
             {
-                this.StartDateEdit.EditValue = System.DateTime.Now.AddDays(-7);
+                this.gv.EditValue = System.DateTime.Now.AddDays(-7);
             }
-            this.EndDateEdit.EditValue = DateTime.Now;
+            this.gu.EditValue = DateTime.Now;
         }
 
         private void CalculatePercentSummaryA(object sender, CustomSummaryEventArgs e)
@@ -486,11 +530,11 @@ namespace Sto_Product_Report
 
         private void SyncFirstViewLeftCoord(object sender, EventArgs e)
         {
-            for (int i = 0; i < mainGrid.Views.Count; i++)
+            for (int i = 0; i < fe.Views.Count; i++)
             {
-                if (mainGrid.Views[i].Name == "View11")
+                if (fe.Views[i].Name == "View11")
                 {
-                    (mainGrid.Views[i] as GridView).LeftCoord = MainBandedView.LeftCoord;
+                    (fe.Views[i] as GridView).LeftCoord = gd.LeftCoord;
                 }
             }
 
@@ -498,11 +542,11 @@ namespace Sto_Product_Report
 
         private void SyncSecondViewLeftCoord(object sender, EventArgs e)
         {
-            for (int i = 0; i < SecondGridControl.Views.Count; i++)
+            for (int i = 0; i < hi.Views.Count; i++)
             {
-                if (SecondGridControl.Views[i].Name == "View12")
+                if (hi.Views[i].Name == "View12")
                 {
-                    (SecondGridControl.Views[i] as GridView).LeftCoord = SecondBandedView.LeftCoord;
+                    (hi.Views[i] as GridView).LeftCoord = hj.LeftCoord;
                 }
             }
         }

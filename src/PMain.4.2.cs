@@ -21,9 +21,9 @@ namespace Sto_Product_Report
             //データ取得
             SqlCommand cmd = new SqlCommand(string.Empty, Conn);
             cmd.CommandTimeout = 20 * 60;
-            cmd.Parameters.Add("@FROM_DATE", SqlDbType.DateTime).Value = fromDateEdit.EditValue;
-            cmd.Parameters.Add("@TO_DATE", SqlDbType.DateTime).Value = endDateEdit.EditValue;
-            cmd.Parameters.Add("@SITE_ALIAS_CD", SqlDbType.Int).Value = productLookUp.EditValue;
+            cmd.Parameters.Add("@FROM_DATE", SqlDbType.DateTime).Value = uv.EditValue;
+            cmd.Parameters.Add("@TO_DATE", SqlDbType.DateTime).Value = uu.EditValue;
+            cmd.Parameters.Add("@SITE_ALIAS_CD", SqlDbType.Int).Value = ut.EditValue;
 
             //--商品別売上集計
             cmd.CommandText = SqlTextResources.GetResourceManager().GetString("SelectSql", CultureInfo.GetCultureInfo("ja-JP"));
@@ -60,7 +60,7 @@ namespace Sto_Product_Report
         private void BindGrid()
         {
             DataTable tbl = reportData.Tables[extraTableName];
-            reportGrid.DataSource = tbl;
+            va.DataSource = tbl;
         }
 
         #endregion Candidates Display Data

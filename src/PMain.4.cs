@@ -18,10 +18,13 @@ namespace Sto_Product_Report
 {
     public partial class PMain : FormPlugin
     {
+        private bool isLoading = true;
+        private DataSet ds_StoPr = new DataSet();
+
         #region 메인 이벤트
 
         /// <summary>
-        /// Sets the report start date only for the ERPM_01_7 menu.
+        /// Sets the report start date only for the xd menu.
         /// </summary>
         void ERP_Menu_2_Click(object sender, EventArgs e)
         {
@@ -29,7 +32,7 @@ namespace Sto_Product_Report
             if (isLoading) return;
 
             // Any other selected menu, or none, leaves the dates untouched.
-            if (selectedMenuItem == null || (BarButtonItem)selectedMenuItem != ERPM_01_7)
+            if (eu == null || (BarButtonItem)eu != xd)
                 return;
 
             dirtybasic();
@@ -41,10 +44,10 @@ namespace Sto_Product_Report
         void dirtybasic()
         {
             // The base date is always reset to now, whichever start date is chosen below.
-            dataDate.EditValue = DateTime.Now;
+            gu.EditValue = DateTime.Now;
             // The parameter takes the customer editor's current value, so a customer should be
             // chosen before this runs.
-            DBRes.AddParam(new SqlParameter("@CUST", SqlDbType.Int)).Value = custCD.EditValue;
+            DBRes.AddParam(new SqlParameter("@CUST", SqlDbType.Int)).Value = fj.EditValue;
             // The result goes into table "001" of ds_StoPr, which is read right after.
             DBRes.Fill(ds_StoPr, "proc_StoPr_0047", "001");
 
@@ -63,7 +66,7 @@ namespace Sto_Product_Report
                 // well.
                 if(diff.TotalDays < 35)
                 {
-                    dataDateList.EditValue = MINDATE;
+                    gv.EditValue = MINDATE;
                     return;
                 }
             }
@@ -73,13 +76,13 @@ namespace Sto_Product_Report
             {
                 // AddMonths(0) leaves the month unchanged, so this is the first day of the current
                 // month.
-                dataDateList.EditValue = new DateTime(DateTime.Now.Year, DateTime.Now.AddMonths(0).Month, 1);
+                gv.EditValue = new DateTime(DateTime.Now.Year, DateTime.Now.AddMonths(0).Month, 1);
             }
             else
             {
                 // Year and month both come from AddMonths(-1), so in January this gives December 1
                 // of the previous year.
-                dataDateList.EditValue = new DateTime(DateTime.Now.AddMonths(-1).Year, DateTime.Now.AddMonths(-1).Month, 1);
+                gv.EditValue = new DateTime(DateTime.Now.AddMonths(-1).Year, DateTime.Now.AddMonths(-1).Month, 1);
             }
         }
         /// <summary>

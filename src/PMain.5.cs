@@ -27,7 +27,7 @@ namespace Sto_Product_Report
         /// Calculate adds each row, and Finalize gives the second sum as a percent of the first.
         /// For example, sums of 120 and 30 give 25.
         /// </summary>
-        private void gridView1_CustomSummaryCalculate(object sender, CustomSummaryEventArgs e)
+        private void gridView1_CustomSummaryCalculate2(object sender, CustomSummaryEventArgs e)
         {
             // The Tag must convert to an int. A Tag outside 0 to 3 adds nothing and leaves
             // TotalValue unset.
@@ -53,43 +53,43 @@ namespace Sto_Product_Report
                 switch (type)
                 {
                     case 0:
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140598148))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598148))))
                         {
-                            ei += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140598148)));
+                            ei += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598148)));
                         }
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140598532))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598532))))
                         {
-                            ej += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140598532)));
+                            ej += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598532)));
                         }
                         break;
                     case 1:
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140597969))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597969))))
                         {
-                            eg += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140597969)));
+                            eg += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597969)));
                         }
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140598568))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598568))))
                         {
-                            eh += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140598568)));
+                            eh += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598568)));
                         }
                         break;
                     case 2:
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140598748))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598748))))
                         {
-                            ec += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140598748)));
+                            ec += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598748)));
                         }
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140598724))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598724))))
                         {
-                            ed += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140598724)));
+                            ed += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598724)));
                         }
                         break;
                     case 3:
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140597849))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597849))))
                         {
-                            ee += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140597849)));
+                            ee += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597849)));
                         }
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140597824))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597824))))
                         {
-                            ef += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140597824)));
+                            ef += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597824)));
                         }
                         break;
                     default:
@@ -134,7 +134,7 @@ namespace Sto_Product_Report
         {
             for (int i = 0; i < xk.Views.Count; i++)
             {
-                if (xk.Views[i].Name == q.bt(1140600487))
+                if (xk.Views[i].Name == StringTable.Get(1140600487))
                 {
                     (xk.Views[i] as GridView).LeftCoord = yo.LeftCoord;
                 }
@@ -146,7 +146,7 @@ namespace Sto_Product_Report
         {
             for (int i = 0; i < fe.Views.Count; i++)
             {
-                if (fe.Views[i].Name == q.bt(1140600536))
+                if (fe.Views[i].Name == StringTable.Get(1140600536))
                 {
                     (fe.Views[i] as GridView).LeftCoord = gd.LeftCoord;
                 }
@@ -157,7 +157,7 @@ namespace Sto_Product_Report
         {
             for (int i = 0; i < hi.Views.Count; i++)
             {
-                if (hi.Views[i].Name == q.bt(1140600513))
+                if (hi.Views[i].Name == StringTable.Get(1140600513))
                 {
                     (hi.Views[i] as GridView).LeftCoord = hj.LeftCoord;
                 }
@@ -168,7 +168,7 @@ namespace Sto_Product_Report
         {
             for (int i = 0; i < rq.Views.Count; i++)
             {
-                if (rq.Views[i].Name == q.bt(1140600556))
+                if (rq.Views[i].Name == StringTable.Get(1140600556))
                 {
                     (rq.Views[i] as GridView).LeftCoord = sx.LeftCoord;
                 }
@@ -177,37 +177,37 @@ namespace Sto_Product_Report
 
         private void barButtonItem1_ItemClick(object sender, EventArgs e)
         {
-            PluginInterface.FormPlugin.ToExcel(q.bt(1140600600), xk);
+            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600600), xk);
         }
 
         private void barButtonItem4_ItemClick(object sender, EventArgs e)
         {
-            PluginInterface.FormPlugin.ToExcel(q.bt(1140600636), fe);
+            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600636), fe);
         }
 
         private void barButtonItem6_ItemClick(object sender, EventArgs e)
         {
-            PluginInterface.FormPlugin.ToExcel(q.bt(1140600657), fn);
+            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600657), fn);
         }
 
         private void barButtonItem12_ItemClick(object sender, EventArgs e)
         {
-            PluginInterface.FormPlugin.ToExcel(q.bt(1140600696), hi);
+            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600696), hi);
         }
 
         private void barButtonItem7_ItemClick(object sender, EventArgs e)
         {
-            PluginInterface.FormPlugin.ToExcel(q.bt(1140600731), pj);
+            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600731), pj);
         }
 
         private void barButtonItem8_ItemClick(object sender, EventArgs e)
         {
-            PluginInterface.FormPlugin.ToExcel(q.bt(1140600758), rq);
+            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600758), rq);
         }
 
         private void barButtonItem9_ItemClick(object sender, EventArgs e)
         {
-            PluginInterface.FormPlugin.ToExcel(q.bt(1140600788), va);
+            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600788), va);
         }
 
         private void barButtonItem5_ItemClick(object sender, EventArgs e)
@@ -238,7 +238,7 @@ namespace Sto_Product_Report
             // The catch treats that as nothing to open.
             try
             {
-                xConf_Table = fo.GetFocusedDataRow()[q.bt(1140600813)].ToString();
+                xConf_Table = fo.GetFocusedDataRow()[StringTable.Get(1140600813)].ToString();
             }
             catch
             {
@@ -250,9 +250,9 @@ namespace Sto_Product_Report
 
             DataRow xdr = fo.GetFocusedDataRow();
             // The report is reloaded only when OpenExtForm returns true.
-            if (base.OpenExtForm(xConf_Table, xdr[q.bt(1140599839)].ToString()))
+            if (base.OpenExtForm(xConf_Table, xdr[StringTable.Get(1140599839)].ToString()))
             {
-                show_report(null, null);
+                OnRefreshRequested(null, null);
             }
         }
 
@@ -263,11 +263,11 @@ namespace Sto_Product_Report
             // row is read.
             if (gridView.FocusedRowHandle < 0) return;
             DataRow xdr = gridView.GetFocusedDataRow();
-            string xConf_Table = xdr[q.bt(1140600813)].ToString();
+            string xConf_Table = xdr[StringTable.Get(1140600813)].ToString();
             if (xConf_Table == string.Empty) return;
-            if (base.OpenExtForm(xConf_Table, xdr[q.bt(1140599839)].ToString()))
+            if (base.OpenExtForm(xConf_Table, xdr[StringTable.Get(1140599839)].ToString()))
             {
-                show_report(null, null);
+                OnRefreshRequested(null, null);
             }
         }
         private void gridView4_MouseClick(object sender, EventArgs e)
@@ -275,11 +275,11 @@ namespace Sto_Product_Report
             DevExpress.XtraGrid.Views.Grid.GridView gridView = xk.FocusedView as DevExpress.XtraGrid.Views.Grid.GridView;
             if (gridView.FocusedRowHandle < 0) return;
             DataRow xdr = gridView.GetFocusedDataRow();
-            string xConf_Table = xdr[q.bt(1140600813)].ToString();
+            string xConf_Table = xdr[StringTable.Get(1140600813)].ToString();
             if (xConf_Table == string.Empty) return;
-            if (base.OpenExtForm(xConf_Table, xdr[q.bt(1140599839)].ToString()))
+            if (base.OpenExtForm(xConf_Table, xdr[StringTable.Get(1140599839)].ToString()))
             {
-                show_report(null, null);
+                OnRefreshRequested(null, null);
             }
         }
         /// <summary>
@@ -290,17 +290,17 @@ namespace Sto_Product_Report
         private void show_report()
         {
             nv.DataSource = null;
-            if (ce.Tables.IndexOf(el) >= 0)
+            if (reportDataSet.Tables.IndexOf(tableName9) >= 0)
             {
-                ce.Tables.Remove(el);
+                reportDataSet.Tables.Remove(tableName9);
             }
-            // Loading runs behind the loading form, and Export1 runs only if it succeeds.
-            PluginInterface.FormPlugin.ShowLoading((FLoadingForm.TheProcess)Loading, (FLoadingForm.TheActionIfSucceed)Export1);
+            // _SearchPermission runs behind the loading form, and _PermissionSources runs only if it succeeds.
+            PluginInterface.FormPlugin.ShowLoading((FLoadingForm.TheProcess)_SearchPermission, (FLoadingForm.TheActionIfSucceed)_PermissionSources);
         }
         private void reseve_plan_CheckedChanged(object sender, EventArgs e)
         {
             // The column caption follows the current text of pg.
-            nw.Columns[q.bt(1140597280)].Caption = pg.Text;
+            nw.Columns[StringTable.Get(1140597280)].Caption = pg.Text;
         }
 
         private void PM_Click(object sender, EventArgs e)
@@ -308,7 +308,7 @@ namespace Sto_Product_Report
             // A report needs a value in pg, so a NULL-listed value shows a message and stops.
             if (PluginInterface.FormPlugin.NULL.Contains(pg.EditValue))
             {
-                MessageBox.Show(q.bt(1140599815));
+                MessageBox.Show(StringTable.Get(1140599815));
                 return;
             }
             show_report();
@@ -317,12 +317,12 @@ namespace Sto_Product_Report
         private void barButtonItem2_ItemClick(object sender, EventArgs e)
         {
             // The print title wraps the trimmed text of pg between two fixed strings.
-            PluginInterface.FormPlugin.ShowPrint(nv, q.bt(1140599932) + pg.Text.Trim() + q.bt(1140599939));
+            PluginInterface.FormPlugin.ShowPrint(nv, StringTable.Get(1140599932) + pg.Text.Trim() + StringTable.Get(1140599939));
         }
 
         private void barButtonItem3_ItemClick(object sender, EventArgs e)
         {
-            PluginInterface.FormPlugin.ToExcel(q.bt(1140599970), nv);
+            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140599970), nv);
         }
 
         /// <summary>
@@ -330,7 +330,7 @@ namespace Sto_Product_Report
         /// different column pair. Tag 0 here uses the pair that Tag 2 uses there, so Tag numbers
         /// can't be moved between the two views unchanged.
         /// </summary>
-        private void gridView6_CustomSummaryCalculate(object sender, CustomSummaryEventArgs e)
+        private void gridView6_CustomSummaryCalculate2(object sender, CustomSummaryEventArgs e)
         {
             int type = Convert.ToInt32(((DevExpress.XtraGrid.GridSummaryItem)e.Item).Tag);
             GridView summaryView = sender as GridView;
@@ -352,43 +352,43 @@ namespace Sto_Product_Report
                 switch (type)
                 {
                     case 0:
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140598748))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598748))))
                         {
-                            em += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140598748)));
+                            em += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598748)));
                         }
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140598724))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598724))))
                         {
-                            en += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140598724)));
+                            en += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598724)));
                         }
                         break;
                     case 1:
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140597849))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597849))))
                         {
-                            eo += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140597849)));
+                            eo += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597849)));
                         }
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140597824))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597824))))
                         {
-                            ep += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140597824)));
+                            ep += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597824)));
                         }
                         break;
                     case 2:
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140597969))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597969))))
                         {
-                            eq += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140597969)));
+                            eq += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597969)));
                         }
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140598568))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598568))))
                         {
-                            er += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140598568)));
+                            er += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598568)));
                         }
                         break;
                     case 3:
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140598148))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598148))))
                         {
-                            es += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140598148)));
+                            es += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598148)));
                         }
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140598532))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598532))))
                         {
-                            et += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, q.bt(1140598532)));
+                            et += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598532)));
                         }
                         break;
                     default:
@@ -534,6 +534,31 @@ namespace Sto_Product_Report
                 ev.Start();
             }
         }
+        /// <summary>
+        /// Picks the current month at start, as a click on its menu item would.
+        /// </summary>
+        private void buttonclck()
+        {
+            MTD_ItemClick(wy, null);
+        }
+
+        /// <summary>
+        /// A custom range starts from today in both date editors.
+        /// </summary>
+        private void reset()
+        {
+            gv.EditValue = DateTime.Now;
+            gu.EditValue = DateTime.Now;
+        }
+
+        /// <summary>
+        /// Exports the permission grid once its report has loaded.
+        /// </summary>
+        private void Export()
+        {
+            barButtonItem3_ItemClick(null, null);
+        }
+
         private void Timer1_Tick(object sender, EventArgs e)
         {
             

@@ -36,48 +36,6 @@ namespace Sto_Product_Report
         #endregion
 
 
-        public PMain()
-        {
-            InitializeComponent();
-                        
-            refreshButton.Image = (Image)_static.rm.GetObject("print");
-            searchButton.Image = (Image)_static.rm.GetObject("magnifier");
-            addButton.Image = (Image)_static.rm.GetObject("excel");
-            editButton.Image = (Image)_static.rm.GetObject("excel");
-            deleteButton.Image = (Image)_static.rm.GetObject("excel");
-            printButton.Image = (Image)_static.rm.GetObject("excel");
-            exportButton.Image = (Image)_static.rm.GetObject("excel");
-            helpButton.Image = (Image)_static.rm.GetObject("excel");
-            MainBandedView.KeyDown += new KeyEventHandler(CopySelectionOnCtrlC);
-            MainBandedView.CustomDrawCell += new RowCellCustomDrawEventHandler(HighlightCellsByValue);
-            MainBandedView.LostFocus += new EventHandler(ClearSelectionHandler);
-            mainDetailView.KeyDown += new KeyEventHandler(CopySelectionOnCtrlC);
-            mainDetailView.CustomDrawCell += new RowCellCustomDrawEventHandler(HighlightCellsByValue);
-            mainDetailView.LostFocus += new EventHandler(ClearSelectionHandler);
-            mainView.KeyDown += new KeyEventHandler(CopySelectionOnCtrlC);
-            mainView.CustomDrawCell += new RowCellCustomDrawEventHandler(HighlightCellsByValue);
-            mainView.LostFocus += new EventHandler(ClearSelectionHandler);
-            SecondBandedView.KeyDown += new KeyEventHandler(CopySelectionOnCtrlC);
-            SecondBandedView.CustomDrawCell += new RowCellCustomDrawEventHandler(HighlightCellsByValue);
-            SecondBandedView.LostFocus += new EventHandler(ClearSelectionHandler);
-            ledgerDetailView.KeyDown += new KeyEventHandler(CopySelectionOnCtrlC);
-            ledgerDetailView.CustomDrawCell += new RowCellCustomDrawEventHandler(HighlightCellsByValue);
-            ledgerDetailView.LostFocus += new EventHandler(ClearSelectionHandler);
-            sideView.KeyDown += new KeyEventHandler(CopySelectionOnCtrlC);
-            sideView.CustomDrawCell += new RowCellCustomDrawEventHandler(HighlightCellsByValue);
-            sideView.LostFocus += new EventHandler(ClearSelectionHandler);
-            extraView.KeyDown += new KeyEventHandler(CopySelectionOnCtrlC);
-            extraView.CustomDrawCell += new RowCellCustomDrawEventHandler(HighlightCellsByValue);
-            extraView.LostFocus += new EventHandler(ClearSelectionHandler);
-            stockView.KeyDown += new KeyEventHandler(CopySelectionOnCtrlC);
-            stockView.CustomDrawCell += new RowCellCustomDrawEventHandler(HighlightCellsByValue);
-            stockView.LostFocus += new EventHandler(ClearSelectionHandler);
-            lastView.KeyDown += new KeyEventHandler(CopySelectionOnCtrlC);
-            lastView.CustomDrawCell += new RowCellCustomDrawEventHandler(HighlightFocusedCell);
-            lastView.LostFocus += new EventHandler(ClearSelectionHandler);            
-
-            
-        }
         void ClearSelectionHandler(object sender, System.EventArgs e)
         {
             (sender as GridView).ClearSelection();
@@ -171,13 +129,13 @@ namespace Sto_Product_Report
         {
             SqlCommand cmdSelect = new SqlCommand(string.Empty, base.Conn);
             cmdSelect.CommandTimeout = 1200;
-            cmdSelect.Parameters.Add("@finishdate", SqlDbType.DateTime).Value = StartDateEdit.EditValue;
-            cmdSelect.Parameters.Add("@startdate", SqlDbType.DateTime).Value = EndDateEdit.EditValue;
-            if (Convert.ToInt32(ProductLookUp.EditValue) > -1)
-                cmdSelect.Parameters.Add("@stowarehouse_id", SqlDbType.Int).Value = ProductLookUp.EditValue;
+            cmdSelect.Parameters.Add("@finishdate", SqlDbType.DateTime).Value = gv.EditValue;
+            cmdSelect.Parameters.Add("@startdate", SqlDbType.DateTime).Value = gu.EditValue;
+            if (Convert.ToInt32(fj.EditValue) > -1)
+                cmdSelect.Parameters.Add("@stowarehouse_id", SqlDbType.Int).Value = fj.EditValue;
             else
                 cmdSelect.Parameters.Add("@stowarehouse_id", SqlDbType.Int).Value = DBNull.Value;
-            if (onlyActiveCheck.Checked)
+            if (mz.Checked)
                 cmdSelect.Parameters.Add("@pos", SqlDbType.Float).Value = 1;
             else
                 cmdSelect.Parameters.Add("@pos", SqlDbType.Float).Value = DBNull.Value;
@@ -185,10 +143,10 @@ namespace Sto_Product_Report
                 cmdSelect.Parameters.Add("@stowarehouse_idd", SqlDbType.Int).Value = DefaultSettings.active_warehouse_id;
             else
                 cmdSelect.Parameters.Add("@stowarehouse_idd", SqlDbType.Int).Value = DBNull.Value;
-            cmdSelect.Parameters.Add("@xx", SqlDbType.Bit).Value = includeZeroCheck.Checked;
-            cmdSelect.Parameters.Add("@xx1", SqlDbType.Bit).Value = includeInactiveCheck.Checked;
+            cmdSelect.Parameters.Add("@xx", SqlDbType.Bit).Value = ud.Checked;
+            cmdSelect.Parameters.Add("@xx1", SqlDbType.Bit).Value = abo.Checked;
 
-            cmdSelect.CommandText = SqlTextResources.ca().GetString("SProductReportScm1", CultureInfo.GetCultureInfo("en-US"));
+            cmdSelect.CommandText = SqlTextResources.GetResourceManager().GetString("SProductReportScm1", CultureInfo.GetCultureInfo("en-US"));
 
             SqlDataAdapter sdaSelect = new SqlDataAdapter(cmdSelect);
 
@@ -213,13 +171,13 @@ namespace Sto_Product_Report
 
         private void BindGridData()
         {
-            mainGrid.DataSource = null;
-            mainGrid.LevelTree.Nodes.Clear();
-            detailGrid.DataSource = null;
-            SecondGridControl.DataSource = null;
-            SecondGridControl.LevelTree.Nodes.Clear();
-            pivotGrid.DataSource = null;
-            pivotGrid.LevelTree.Nodes.Clear();            
+            fe.DataSource = null;
+            fe.LevelTree.Nodes.Clear();
+            fn.DataSource = null;
+            hi.DataSource = null;
+            hi.LevelTree.Nodes.Clear();
+            rq.DataSource = null;
+            rq.LevelTree.Nodes.Clear();            
             reportData.Relations.Clear();
 
             if (reportData.Tables.IndexOf(masterTableName) >= 0)
@@ -254,14 +212,14 @@ namespace Sto_Product_Report
                 reportData.Relations.Add("relMaster3", reportData.Tables[stockTableName].Columns["stoic_id"],
                     reportData.Tables[masterTableName].Columns["stoic_id"]);
                
-                mainGrid.DataSource = reportData.Tables[masterTableName];
-                detailGrid.DataSource = reportData.Tables[detailTableName];
-                SecondGridControl.DataSource = reportData.Tables[ledgerTableName];
-                archiveGrid.DataSource = reportData.Tables[summaryTableName];
-                pivotGrid.DataSource = reportData.Tables[stockTableName];
-                mainGrid.LevelTree.Nodes.Add("relMaster", mainDetailView);
-                SecondGridControl.LevelTree.Nodes.Add("relMaster2", ledgerDetailView);
-                pivotGrid.LevelTree.Nodes.Add("relMaster3", stockView);               
+                fe.DataSource = reportData.Tables[masterTableName];
+                fn.DataSource = reportData.Tables[detailTableName];
+                hi.DataSource = reportData.Tables[ledgerTableName];
+                pj.DataSource = reportData.Tables[summaryTableName];
+                rq.DataSource = reportData.Tables[stockTableName];
+                fe.LevelTree.Nodes.Add("relMaster", jf);
+                hi.LevelTree.Nodes.Add("relMaster2", hw);
+                rq.LevelTree.Nodes.Add("relMaster3", rr);               
             }
 
 
@@ -272,48 +230,48 @@ namespace Sto_Product_Report
         private void LoadColumnLayout()
         {
 
-            for (int i = 0; i < MainBandedView.Columns.Count; i++)
+            for (int i = 0; i < gd.Columns.Count; i++)
             {
-                if (MainBandedView.Columns[i].FieldName.Length > 9 && MainBandedView.Columns[i].FieldName.Substring(0, 9) == "sto_depo_")
-                    MainBandedView.Columns[i].VisibleIndex = -1;
+                if (gd.Columns[i].FieldName.Length > 9 && gd.Columns[i].FieldName.Substring(0, 9) == "sto_depo_")
+                    gd.Columns[i].VisibleIndex = -1;
             }
 
-            for (int i = 0; i < mainDetailView.Columns.Count; i++)
+            for (int i = 0; i < jf.Columns.Count; i++)
             {
-                if (mainDetailView.Columns[i].FieldName.Length > 9 && mainDetailView.Columns[i].FieldName.Substring(0, 9) == "sto_depo_")
-                    mainDetailView.Columns[i].VisibleIndex = -1;
+                if (jf.Columns[i].FieldName.Length > 9 && jf.Columns[i].FieldName.Substring(0, 9) == "sto_depo_")
+                    jf.Columns[i].VisibleIndex = -1;
             }
 
-            for (int i = 0; i < mainView.Columns.Count; i++)
+            for (int i = 0; i < fo.Columns.Count; i++)
             {
-                if (mainView.Columns[i].FieldName.Length > 9 && mainView.Columns[i].FieldName.Substring(0, 9) == "sto_depo_")
-                    mainView.Columns[i].VisibleIndex = -1;
+                if (fo.Columns[i].FieldName.Length > 9 && fo.Columns[i].FieldName.Substring(0, 9) == "sto_depo_")
+                    fo.Columns[i].VisibleIndex = -1;
             }
 
-            for (int i = 0; i < lastView.Columns.Count; i++)
+            for (int i = 0; i < vb.Columns.Count; i++)
             {
-                if (lastView.Columns[i].FieldName.Length > 9 && lastView.Columns[i].FieldName.Substring(0, 9) == "sto_depo_")
-                    lastView.Columns[i].VisibleIndex = -1;
+                if (vb.Columns[i].FieldName.Length > 9 && vb.Columns[i].FieldName.Substring(0, 9) == "sto_depo_")
+                    vb.Columns[i].VisibleIndex = -1;
             }
             DBRes.Fill(reportData, "SProductReportScm3", "sto_depo");
             if (reportData.Tables["sto_depo"].Rows.Count == 0)
             {
-                detailBand.Visible = false;
-                mainBand.Visible = false;
-                summaryBand.Visible = false;
-                stockBand.Visible = false;               
+                aam.Visible = false;
+                wu.Visible = false;
+                abn.Visible = false;
+                vs.Visible = false;               
             }
             var depotIndex = 0;
             for (depotIndex = 0; depotIndex < reportData.Tables["sto_depo"].Rows.Count; depotIndex++)
             {
-                MainBandedView.Columns["sto_depo_" + (depotIndex + 1)].Caption = (reportData.Tables["sto_depo"].Rows[depotIndex]["stow_ad"].ToString());
-                MainBandedView.Columns["sto_depo_" + (depotIndex + 1)].VisibleIndex = depotIndex;
-                mainDetailView.Columns["sto_depo_" + (depotIndex + 1)].Caption = (reportData.Tables["sto_depo"].Rows[depotIndex]["stow_ad"].ToString());
-                mainDetailView.Columns["sto_depo_" + (depotIndex + 1)].VisibleIndex = depotIndex;
-                mainView.Columns["sto_depo_" + (depotIndex + 1)].Caption = (reportData.Tables["sto_depo"].Rows[depotIndex]["stow_ad"].ToString());
-                mainView.Columns["sto_depo_" + (depotIndex + 1)].VisibleIndex = depotIndex;
-                lastView.Columns["sto_depo_" + (depotIndex + 1)].Caption = (reportData.Tables["sto_depo"].Rows[depotIndex]["stow_ad"].ToString());
-                lastView.Columns["sto_depo_" + (depotIndex + 1)].VisibleIndex = depotIndex;
+                gd.Columns["sto_depo_" + (depotIndex + 1)].Caption = (reportData.Tables["sto_depo"].Rows[depotIndex]["stow_ad"].ToString());
+                gd.Columns["sto_depo_" + (depotIndex + 1)].VisibleIndex = depotIndex;
+                jf.Columns["sto_depo_" + (depotIndex + 1)].Caption = (reportData.Tables["sto_depo"].Rows[depotIndex]["stow_ad"].ToString());
+                jf.Columns["sto_depo_" + (depotIndex + 1)].VisibleIndex = depotIndex;
+                fo.Columns["sto_depo_" + (depotIndex + 1)].Caption = (reportData.Tables["sto_depo"].Rows[depotIndex]["stow_ad"].ToString());
+                fo.Columns["sto_depo_" + (depotIndex + 1)].VisibleIndex = depotIndex;
+                vb.Columns["sto_depo_" + (depotIndex + 1)].Caption = (reportData.Tables["sto_depo"].Rows[depotIndex]["stow_ad"].ToString());
+                vb.Columns["sto_depo_" + (depotIndex + 1)].VisibleIndex = depotIndex;
             }
 
 
@@ -324,29 +282,29 @@ namespace Sto_Product_Report
         {
             SetPermissionVars();
             DBRes.Fill(ReportData, "mfSelectUserWarehouse "+FormPlugin.UserID.ToString()+"", warehouseTableName);
-            productLookUp.Properties.DataSource = ReportData.Tables[warehouseTableName];
-            ProductLookUp.Properties.DataSource = ReportData.Tables[warehouseTableName];
+            ut.Properties.DataSource = ReportData.Tables[warehouseTableName];
+            fj.Properties.DataSource = ReportData.Tables[warehouseTableName];
             if (ReportData.Tables[warehouseTableName].Rows.Count > 0)
             {
                 if (ReportData.Tables[warehouseTableName].Select("stow_id=" + DefaultSettings.active_warehouse_id.ToString()).Length > 0)
                 {
-                    ProductLookUp.EditValue = DefaultSettings.active_warehouse_id;
-                    productLookUp.EditValue = DefaultSettings.active_warehouse_id;
+                    fj.EditValue = DefaultSettings.active_warehouse_id;
+                    ut.EditValue = DefaultSettings.active_warehouse_id;
                 }
                 else
                 {
-                    ProductLookUp.EditValue = ReportData.Tables[warehouseTableName].Rows[0]["stow_id"];
-                    productLookUp.EditValue = ReportData.Tables[warehouseTableName].Rows[0]["stow_id"];
+                    fj.EditValue = ReportData.Tables[warehouseTableName].Rows[0]["stow_id"];
+                    ut.EditValue = ReportData.Tables[warehouseTableName].Rows[0]["stow_id"];
                 }
             }
-            fromDateEdit.EditValue = DateTime.Now.AddMonths(-3);
-            endDateEdit.EditValue = DateTime.Now;
+            uv.EditValue = DateTime.Now.AddMonths(-3);
+            uu.EditValue = DateTime.Now;
             
             var flag = isEditable;
              flag = isDeletable;
              flag = isPrintable;    
             LoadColumnLayout();
-            periodComboBox.SelectedIndex = 0;
+            hc.SelectedIndex = 0;
         }
         private void OnRefreshRequested(object sender, System.EventArgs e)
         {

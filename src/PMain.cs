@@ -23,48 +23,48 @@ namespace Sto_Product_Report
         /// 0.30000000000000004 rather than 0.3, and equality tests or rounding on summed amounts
         /// must allow for that.
         /// </summary>
-        private double cp;
-        private double cq;
-        private double cr;
-        private double cs;
-        private double ct;
-        private double cu;
-        private double cv;
-        private double cw;
-        private double cx;
-        private double cy;
-        private double cz;
-        private double da;
-        private double db;
-        private double dc;
-        private double dd;
-        private double de;
-        private double df;
-        private double dg;
-        private double dh;
-        private double di;
-        private double dj;
-        private double dk;
-        private double dl;
-        private double dm;
-        private double dn;
+        private double ZFSUM;
+        private double ZFSUM2;
+        private double ZFSUM3;
+        private double ZFSUM4;
+        private double ZTSUM;
+        private double ZTSUM2;
+        private double ZTSUM3;
+        private double ZTSUM4;
+        private double QTY;
+        private double QTY2;
+        private double EFF1;
+        private double EFF2;
+        private double EFF3;
+        private double EFF4;
+        private double GY01;
+        private double GY02;
+        private double GY03;
+        private double GY04;
+        private double GY05;
+        private double GY06;
+        private double GY07;
+        private double GY08;
+        private double G5_01;
+        private double G5_02;
+        private double G5_03;
         /// <summary>
         /// The sequence skips do, and later if, in and is, because those are C# keywords and could
         /// only name a field when written with an @ prefix.
         /// </summary>
-        private double dp;
-        private double dq;
-        private double dr;
-        private double ds;
-        private double dt;
-        private double du;
-        private double dv;
-        private double dw;
-        private double dx;
-        private double dy;
-        private double dz;
-        private double ea;
-        private double eb;
+        private double G5_04;
+        private double G5_05;
+        private double G5_06;
+        private double G5_07;
+        private double G5_08;
+        private double G6_01;
+        private double G6_02;
+        private double G6_03;
+        private double G6_04;
+        private double G6_05;
+        private double G6_06;
+        private double G6_07;
+        private double G6_08;
         private double ec;
         private double ed;
         private double ee;
