@@ -141,18 +141,8 @@ namespace Sto_Product_Report {
             this.jf = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridView();
             this.fe.MainView = this.gd;
             this.fe.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { this.gd, this.jf });
-            this.gd.GridControl = this.fe;
-            this.gd.Name = "gd";
-            this.gd.OptionsView.ShowGroupPanel = false;
-            this.gd.OptionsBehavior.Editable = false;
-            this.gd.OptionsSelection.MultiSelect = true;
-            this.gd.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CellSelect;
-            this.jf.GridControl = this.fe;
-            this.jf.Name = "View11";
-            this.jf.OptionsView.ShowGroupPanel = false;
-            this.jf.OptionsBehavior.Editable = false;
-            this.jf.OptionsSelection.MultiSelect = true;
-            this.jf.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CellSelect;
+            InitView(this.gd, this.fe, "gd");
+            InitView(this.jf, this.fe, "View11");
             this.fb.Controls.Add(this.fe);
             this.fb.Controls.Add(this.kh);
             this.fm = new DevExpress.XtraTab.XtraTabPage();
@@ -170,12 +160,7 @@ namespace Sto_Product_Report {
             this.fo = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridView();
             this.fn.MainView = this.fo;
             this.fn.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { this.fo });
-            this.fo.GridControl = this.fn;
-            this.fo.Name = "fo";
-            this.fo.OptionsView.ShowGroupPanel = false;
-            this.fo.OptionsBehavior.Editable = false;
-            this.fo.OptionsSelection.MultiSelect = true;
-            this.fo.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CellSelect;
+            InitView(this.fo, this.fn, "fo");
             this.fm.Controls.Add(this.fn);
             this.fm.Controls.Add(this.ki);
             this.hh = new DevExpress.XtraTab.XtraTabPage();
@@ -194,18 +179,8 @@ namespace Sto_Product_Report {
             this.hw = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridView();
             this.hi.MainView = this.hj;
             this.hi.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { this.hj, this.hw });
-            this.hj.GridControl = this.hi;
-            this.hj.Name = "hj";
-            this.hj.OptionsView.ShowGroupPanel = false;
-            this.hj.OptionsBehavior.Editable = false;
-            this.hj.OptionsSelection.MultiSelect = true;
-            this.hj.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CellSelect;
-            this.hw.GridControl = this.hi;
-            this.hw.Name = "View12";
-            this.hw.OptionsView.ShowGroupPanel = false;
-            this.hw.OptionsBehavior.Editable = false;
-            this.hw.OptionsSelection.MultiSelect = true;
-            this.hw.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CellSelect;
+            InitView(this.hj, this.hi, "hj");
+            InitView(this.hw, this.hi, "View12");
             this.hh.Controls.Add(this.hi);
             this.hh.Controls.Add(this.kj);
             this.pi = new DevExpress.XtraTab.XtraTabPage();
@@ -223,12 +198,7 @@ namespace Sto_Product_Report {
             this.qv = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridView();
             this.pj.MainView = this.qv;
             this.pj.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { this.qv });
-            this.qv.GridControl = this.pj;
-            this.qv.Name = "qv";
-            this.qv.OptionsView.ShowGroupPanel = false;
-            this.qv.OptionsBehavior.Editable = false;
-            this.qv.OptionsSelection.MultiSelect = true;
-            this.qv.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CellSelect;
+            InitView(this.qv, this.pj, "qv");
             this.pi.Controls.Add(this.pj);
             this.pi.Controls.Add(this.rh);
             this.rp = new DevExpress.XtraTab.XtraTabPage();
@@ -247,18 +217,8 @@ namespace Sto_Product_Report {
             this.rr = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridView();
             this.rq.MainView = this.sx;
             this.rq.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { this.sx, this.rr });
-            this.sx.GridControl = this.rq;
-            this.sx.Name = "sx";
-            this.sx.OptionsView.ShowGroupPanel = false;
-            this.sx.OptionsBehavior.Editable = false;
-            this.sx.OptionsSelection.MultiSelect = true;
-            this.sx.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CellSelect;
-            this.rr.GridControl = this.rq;
-            this.rr.Name = "bandedGridView1";
-            this.rr.OptionsView.ShowGroupPanel = false;
-            this.rr.OptionsBehavior.Editable = false;
-            this.rr.OptionsSelection.MultiSelect = true;
-            this.rr.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CellSelect;
+            InitView(this.sx, this.rq, "sx");
+            InitView(this.rr, this.rq, "bandedGridView1");
             this.rp.Controls.Add(this.rq);
             this.rp.Controls.Add(this.ub);
             this.uq = new DevExpress.XtraTab.XtraTabPage();
@@ -276,12 +236,7 @@ namespace Sto_Product_Report {
             this.vb = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridView();
             this.va.MainView = this.vb;
             this.va.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { this.vb });
-            this.vb.GridControl = this.va;
-            this.vb.Name = "vb";
-            this.vb.OptionsView.ShowGroupPanel = false;
-            this.vb.OptionsBehavior.Editable = false;
-            this.vb.OptionsSelection.MultiSelect = true;
-            this.vb.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CellSelect;
+            InitView(this.vb, this.va, "vb");
             this.uq.Controls.Add(this.va);
             this.uq.Controls.Add(this.uy);
             this.xj = new DevExpress.XtraTab.XtraTabPage();
@@ -300,18 +255,8 @@ namespace Sto_Product_Report {
             this.xl = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridView();
             this.xk.MainView = this.yo;
             this.xk.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { this.yo, this.xl });
-            this.yo.GridControl = this.xk;
-            this.yo.Name = "yo";
-            this.yo.OptionsView.ShowGroupPanel = false;
-            this.yo.OptionsBehavior.Editable = false;
-            this.yo.OptionsSelection.MultiSelect = true;
-            this.yo.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CellSelect;
-            this.xl.GridControl = this.xk;
-            this.xl.Name = "xl";
-            this.xl.OptionsView.ShowGroupPanel = false;
-            this.xl.OptionsBehavior.Editable = false;
-            this.xl.OptionsSelection.MultiSelect = true;
-            this.xl.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CellSelect;
+            InitView(this.yo, this.xk, "yo");
+            InitView(this.xl, this.xk, "xl");
             this.xj.Controls.Add(this.xk);
             this.xj.Controls.Add(this.aae);
             this.nu = new DevExpress.XtraTab.XtraTabPage();
@@ -329,12 +274,7 @@ namespace Sto_Product_Report {
             this.nw = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridView();
             this.nv.MainView = this.nw;
             this.nv.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { this.nw });
-            this.nw.GridControl = this.nv;
-            this.nw.Name = "nw";
-            this.nw.OptionsView.ShowGroupPanel = false;
-            this.nw.OptionsBehavior.Editable = false;
-            this.nw.OptionsSelection.MultiSelect = true;
-            this.nw.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CellSelect;
+            InitView(this.nw, this.nv, "nw");
             this.nu.Controls.Add(this.nv);
             this.nu.Controls.Add(this.ox);
             this.ur = new DevExpress.XtraEditors.PanelControl();
@@ -531,6 +471,19 @@ namespace Sto_Product_Report {
             this.Load += new System.EventHandler(this.PMain_Load);
             this.Load += new System.EventHandler(this.PMain_Load_2);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.PMain_FormClosed);
+        }
+
+        /// <summary>
+        /// Ties a view to its grid under the name the code looks it up by; cells are selected one by
+        /// one and not edited.
+        /// </summary>
+        private static void InitView(DevExpress.XtraGrid.Views.BandedGrid.BandedGridView view, DevExpress.XtraGrid.GridControl grid, string name) {
+            view.GridControl = grid;
+            view.Name = name;
+            view.OptionsView.ShowGroupPanel = false;
+            view.OptionsBehavior.Editable = false;
+            view.OptionsSelection.MultiSelect = true;
+            view.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CellSelect;
         }
 
         /// <summary>
