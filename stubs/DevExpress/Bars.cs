@@ -1,11 +1,11 @@
 // Stand-in for the DevExpress XtraBars pieces the screen uses (bar manager, bar items, popup
 // menu), written for this project: a PopupMenu shows as a ContextMenuStrip.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.Utils;
 
 namespace DevExpress.XtraBars
 {
@@ -41,24 +41,13 @@ namespace DevExpress.XtraBars
         public BarManagerItems Items { get; private set; }
     }
 
-    public class BarManagerItems : IEnumerable<BarItem>
+    public class BarManagerItems : ItemList<BarItem>
     {
         private readonly BarManager manager;
-        private readonly List<BarItem> list = new List<BarItem>();
 
         internal BarManagerItems(BarManager manager)
         {
             this.manager = manager;
-        }
-
-        public int Count
-        {
-            get { return list.Count; }
-        }
-
-        public BarItem this[int index]
-        {
-            get { return list[index]; }
         }
 
         public void Add(BarItem item)
@@ -80,15 +69,6 @@ namespace DevExpress.XtraBars
             return list.Contains(item);
         }
 
-        public IEnumerator<BarItem> GetEnumerator()
-        {
-            return list.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
-        }
     }
 
     public class BarItem : Component

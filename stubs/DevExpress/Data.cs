@@ -2,6 +2,8 @@
 // written for this project. Namespaces that the screen imports but takes nothing from hold an
 // empty internal placeholder.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 
 namespace DevExpress.Data
@@ -62,6 +64,35 @@ namespace DevExpress.Utils
 
         public Color BackColor { get; set; }
         public Color ForeColor { get; set; }
+    }
+
+    /// <summary>
+    /// The list behind the stand-in's collections (columns, bands, views, levels, items, pages):
+    /// each collection adds its own Add, which ties the item to its owner.
+    /// </summary>
+    public abstract class ItemList<T> : IEnumerable<T>
+    {
+        internal readonly List<T> list = new List<T>();
+
+        public int Count
+        {
+            get { return list.Count; }
+        }
+
+        public T this[int index]
+        {
+            get { return list[index]; }
+        }
+
+        public IEnumerator<T> GetEnumerator()
+        {
+            return list.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
     }
 }
 

@@ -3,7 +3,6 @@
 // by an inner DataGridView in virtual mode; a row handle is the row's index in the view's
 // DataView.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -168,24 +167,13 @@ namespace DevExpress.XtraGrid
         }
     }
 
-    public class ViewRepositoryCollection : IEnumerable<BaseView>
+    public class ViewRepositoryCollection : ItemList<BaseView>
     {
         private readonly GridControl grid;
-        private readonly List<BaseView> list = new List<BaseView>();
 
         internal ViewRepositoryCollection(GridControl grid)
         {
             this.grid = grid;
-        }
-
-        public int Count
-        {
-            get { return list.Count; }
-        }
-
-        public BaseView this[int index]
-        {
-            get { return list[index]; }
         }
 
         public void Add(BaseView view)
@@ -205,15 +193,6 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        public IEnumerator<BaseView> GetEnumerator()
-        {
-            return list.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
-        }
     }
 
     public class GridLevelTree
@@ -238,24 +217,13 @@ namespace DevExpress.XtraGrid
         public BaseView LevelTemplate { get; private set; }
     }
 
-    public class GridLevelNodeCollection : IEnumerable<GridLevelNode>
+    public class GridLevelNodeCollection : ItemList<GridLevelNode>
     {
         private readonly GridControl grid;
-        private readonly List<GridLevelNode> list = new List<GridLevelNode>();
 
         internal GridLevelNodeCollection(GridControl grid)
         {
             this.grid = grid;
-        }
-
-        public int Count
-        {
-            get { return list.Count; }
-        }
-
-        public GridLevelNode this[int index]
-        {
-            get { return list[index]; }
         }
 
         /// <summary>
@@ -291,15 +259,6 @@ namespace DevExpress.XtraGrid
             grid.RebuildLayout();
         }
 
-        public IEnumerator<GridLevelNode> GetEnumerator()
-        {
-            return list.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
-        }
     }
 
     public class GridSummaryItem
@@ -507,24 +466,13 @@ namespace DevExpress.XtraGrid.Columns
         }
     }
 
-    public class GridColumnCollection : IEnumerable<GridColumn>
+    public class GridColumnCollection : ItemList<GridColumn>
     {
         private readonly ColumnView view;
-        private readonly List<GridColumn> list = new List<GridColumn>();
 
         internal GridColumnCollection(ColumnView view)
         {
             this.view = view;
-        }
-
-        public int Count
-        {
-            get { return list.Count; }
-        }
-
-        public GridColumn this[int index]
-        {
-            get { return list[index]; }
         }
 
         /// <summary>
@@ -563,35 +511,15 @@ namespace DevExpress.XtraGrid.Columns
             }
         }
 
-        public IEnumerator<GridColumn> GetEnumerator()
-        {
-            return list.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
-        }
     }
 
-    public class GridColumnSummaryItemCollection : IEnumerable<GridColumnSummaryItem>
+    public class GridColumnSummaryItemCollection : ItemList<GridColumnSummaryItem>
     {
         private readonly GridColumn column;
-        private readonly List<GridColumnSummaryItem> list = new List<GridColumnSummaryItem>();
 
         internal GridColumnSummaryItemCollection(GridColumn column)
         {
             this.column = column;
-        }
-
-        public int Count
-        {
-            get { return list.Count; }
-        }
-
-        public GridColumnSummaryItem this[int index]
-        {
-            get { return list[index]; }
         }
 
         public void Add(GridColumnSummaryItem item)
@@ -605,15 +533,6 @@ namespace DevExpress.XtraGrid.Columns
             }
         }
 
-        public IEnumerator<GridColumnSummaryItem> GetEnumerator()
-        {
-            return list.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
-        }
     }
 }
 
@@ -1963,24 +1882,13 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         }
     }
 
-    public class GridBandCollection : IEnumerable<GridBand>
+    public class GridBandCollection : ItemList<GridBand>
     {
         private readonly BandedGridView view;
-        private readonly List<GridBand> list = new List<GridBand>();
 
         internal GridBandCollection(BandedGridView view)
         {
             this.view = view;
-        }
-
-        public int Count
-        {
-            get { return list.Count; }
-        }
-
-        public GridBand this[int index]
-        {
-            get { return list[index]; }
         }
 
         public void Add(GridBand band)
@@ -1998,35 +1906,15 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             }
         }
 
-        public IEnumerator<GridBand> GetEnumerator()
-        {
-            return list.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
-        }
     }
 
-    public class GridBandColumnCollection : IEnumerable<BandedGridColumn>
+    public class GridBandColumnCollection : ItemList<BandedGridColumn>
     {
         private readonly GridBand band;
-        internal readonly List<BandedGridColumn> list = new List<BandedGridColumn>();
 
         internal GridBandColumnCollection(GridBand band)
         {
             this.band = band;
-        }
-
-        public int Count
-        {
-            get { return list.Count; }
-        }
-
-        public BandedGridColumn this[int index]
-        {
-            get { return list[index]; }
         }
 
         /// <summary>
@@ -2037,15 +1925,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             column.OwnerBand = band;
         }
 
-        public IEnumerator<BandedGridColumn> GetEnumerator()
-        {
-            return list.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
-        }
     }
 }
 

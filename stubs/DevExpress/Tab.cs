@@ -1,9 +1,9 @@
 // Stand-in for the DevExpress XtraTab controls, written for this project: an XtraTabControl shows
 // the pages with PageVisible set as tabs of an inner Windows Forms TabControl.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using DevExpress.Utils;
 
 namespace DevExpress.XtraTab
 {
@@ -127,24 +127,13 @@ namespace DevExpress.XtraTab
         }
     }
 
-    public class XtraTabPageCollection : IEnumerable<XtraTabPage>
+    public class XtraTabPageCollection : ItemList<XtraTabPage>
     {
         private readonly XtraTabControl owner;
-        private readonly List<XtraTabPage> list = new List<XtraTabPage>();
 
         internal XtraTabPageCollection(XtraTabControl owner)
         {
             this.owner = owner;
-        }
-
-        public int Count
-        {
-            get { return list.Count; }
-        }
-
-        public XtraTabPage this[int index]
-        {
-            get { return list[index]; }
         }
 
         public void Add(XtraTabPage page)
@@ -162,14 +151,5 @@ namespace DevExpress.XtraTab
             }
         }
 
-        public IEnumerator<XtraTabPage> GetEnumerator()
-        {
-            return list.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
-        }
     }
 }
