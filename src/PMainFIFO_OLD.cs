@@ -6,8 +6,9 @@ using PluginInterface;
 namespace Sto_Product_Report
 {
     /// <summary>
-    /// The old FIFO screen, opened from the report with the report's connection. It shows its own
-    /// grid.
+    /// The old FIFO screen, opened from the report with the report's connection. What it shows is
+    /// not in these sources (its one caller only creates it, hands it the connection and shows
+    /// it), so it opens as an empty screen with an empty grid of its own.
     /// </summary>
     public class PMainFIFO_OLD : FormPlugin
     {

@@ -315,10 +315,10 @@ namespace Sto_Product_Report.Tests
                     foreach (string[] part in new[] { "fb:gd:jf", "hh:hj:hw", "rp:sx:rr" }.Select(x => x.Split(':')))
                     {
                         s.Tab(part[0]);
-                        s.View(part[1]).LeftCoord = 200;
-                        Ui.Pump();
+                        s.Scroll(part[1], 200);
                         Assert.Equal(200, s.View(part[1]).LeftCoord);
                         Assert.Equal(200, s.View(part[2]).LeftCoord);
+                        Assert.Equal(new[] { -200, -200 }, new[] { s.CellsLeft(part[1]), s.CellsLeft(part[2]) });
                     }
                 }
             });

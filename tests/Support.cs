@@ -13,7 +13,9 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.BandedGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
 using PluginInterface;
 
@@ -243,11 +245,33 @@ namespace Sto_Product_Report.Tests
         // A left double click on the first cell of the row of the grid's main view.
         public void DoubleClick(string grid, int row)
         {
-            DataGridView inner = Get<GridControl>(grid).Controls.OfType<Control>()
-                .Select(c => c.Controls.OfType<DataGridView>().FirstOrDefault()).First(g => g != null);
+            DataGridView inner = Inner(Get<GridControl>(grid).MainView);
             Rectangle cell = inner.GetCellDisplayRectangle(0, row, false);
             Call(inner, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, cell.X + 5, cell.Y + 5, 0));
             Ui.Pump();
+        }
+
+        // The user drags the view's horizontal scroll bar to the value.
+        public void Scroll(string view, int value)
+        {
+            Control pane = Inner(View(view)).Parent.Parent;
+            Call(pane.Controls.OfType<HScrollBar>().Single(), "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbTrack, value));
+            Ui.Pump();
+        }
+
+        // Where the view's cells begin, in its grid control's coordinates.
+        public int CellsLeft(string view)
+        {
+            DataGridView inner = Inner(View(view));
+            Rectangle header = inner.GetCellDisplayRectangle(0, -1, false);
+            return View(view).GridControl.PointToClient(inner.PointToScreen(header.Location)).X;
+        }
+
+        // The DataGridView that paints the view in the DevExpress stand-in.
+        private static DataGridView Inner(BaseView view)
+        {
+            object pane = typeof(GridView).GetProperty("Pane", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+            return (DataGridView)pane.GetType().GetProperty("Grid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pane);
         }
 
         // The form name and key of each screen the host was asked to open; clears the messages.

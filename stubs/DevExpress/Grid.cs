@@ -1296,10 +1296,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                         }
                     }
                     grid.Columns.AddRange(columns);
-                    if (leftCoord > 0)
-                    {
-                        leftCoord = pane.ScrollTo(leftCoord);
-                    }
                 }
                 if (rowsDirty)
                 {
@@ -1315,6 +1311,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             ShowSelection();
             EnsureSummaries();
+            leftCoord = pane.ScrollTo(leftCoord);
             pane.UpdateStrips();
             grid.Invalidate();
             if (levelsDirty)
@@ -1345,9 +1342,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (row >= 0 && row < grid.RowCount && grid.ColumnCount > 0)
             {
                 int column = grid.CurrentCell != null ? grid.CurrentCell.ColumnIndex : 0;
-                int offset = grid.HorizontalScrollingOffset;
                 grid.CurrentCell = grid[column, row];
-                pane.ScrollTo(offset);
             }
         }
 
@@ -1412,11 +1407,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             OnFocusedRowChanged(false);
         }
 
-        internal void OnGridScroll()
+        internal void OnGridScroll(int coord)
         {
             if (!syncing)
             {
-                SetLeftCoord(pane.Grid.HorizontalScrollingOffset);
+                SetLeftCoord(coord);
             }
         }
 
@@ -1425,7 +1420,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (!syncing && index < shown.Count)
             {
                 shown[index].SetWidthFromGrid(width);
-                pane.InvalidateStrips();
+                OnGridScroll(pane.ScrollTo(leftCoord));
             }
         }
 
@@ -1437,27 +1432,41 @@ namespace DevExpress.XtraGrid.Views.Grid
     }
 
     /// <summary>
-    /// What one view shows inside the grid control: band headers, the rows, the footer.
+    /// What one view shows inside the grid control: band headers, the rows, the footer and the
+    /// horizontal scroll bar. The pane scrolls by moving the whole inner control to the left by
+    /// its offset, which the band headers and the footer paint with too (the inner control of
+    /// Mono scrolls by whole columns only).
     /// </summary>
     internal class ViewPane : Panel
     {
         private readonly GridView view;
+        private readonly Panel cells = new Panel();
         private readonly Strip bands;
         private readonly Strip footer;
+        private readonly HScrollBar scrollBar = new HScrollBar();
+        private int offset;
+        private bool placing;
 
         internal ViewPane(GridView view)
         {
             this.view = view;
             Grid = new InnerGrid(view);
-            Grid.Dock = DockStyle.Fill;
+            cells.Dock = DockStyle.Fill;
+            cells.Controls.Add(Grid);
+            cells.Resize += delegate { OnCellsResized(); };
             bands = new Strip(PaintBands);
             bands.Dock = DockStyle.Top;
             footer = new Strip(PaintFooter);
             footer.Dock = DockStyle.Bottom;
             footer.Visible = false;
-            Controls.Add(Grid);
+            scrollBar.Dock = DockStyle.Bottom;
+            scrollBar.Visible = false;
+            scrollBar.SmallChange = 20;
+            scrollBar.Scroll += delegate(object sender, ScrollEventArgs e) { view.OnGridScroll(ScrollTo(e.NewValue)); };
+            Controls.Add(cells);
             Controls.Add(bands);
             Controls.Add(footer);
+            Controls.Add(scrollBar);
         }
 
         internal InnerGrid Grid { get; private set; }
@@ -1476,26 +1485,65 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         /// <summary>
-        /// Sets the inner control's horizontal offset, as far as it goes, and returns the offset
-        /// it took.
+        /// Moves the columns to the left by the offset, as far as they go, sets the scroll bar to
+        /// match and returns the offset it took.
         /// </summary>
         internal int ScrollTo(int offset)
         {
-            int max = 0;
+            int width = 0;
             foreach (DataGridViewColumn column in Grid.Columns)
             {
-                max += column.Width;
+                width += column.Width;
             }
-            max -= Grid.ClientSize.Width - (Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0);
-            int target = Math.Max(0, Math.Min(offset, max));
+            int visible = Math.Max(1, VisibleWidth());
+            this.offset = Math.Max(0, Math.Min(offset, width - visible));
+            placing = true;
             try
             {
-                Grid.HorizontalScrollingOffset = target;
+                scrollBar.Maximum = Math.Max(0, width - 1);
+                scrollBar.LargeChange = visible;
+                scrollBar.Value = this.offset;
+                scrollBar.Visible = width > visible;
+                Grid.Bounds = new Rectangle(-this.offset, 0, cells.ClientSize.Width + this.offset, cells.ClientSize.Height);
             }
-            catch (ArgumentOutOfRangeException)
+            finally
             {
+                placing = false;
             }
-            return Grid.HorizontalScrollingOffset;
+            InvalidateStrips();
+            return this.offset;
+        }
+
+        /// <summary>
+        /// Scrolls as far as needed to show the whole column.
+        /// </summary>
+        internal void ShowColumn(int index)
+        {
+            int left = 0;
+            for (int i = 0; i < index; i++)
+            {
+                left += Grid.Columns[i].Width;
+            }
+            int right = left + Grid.Columns[index].Width;
+            if (left < offset || right > offset + VisibleWidth())
+            {
+                view.OnGridScroll(ScrollTo(left < offset ? left : right - VisibleWidth()));
+            }
+        }
+
+        // The width the cells are shown in: the pane less the inner control's vertical scroll bar.
+        private int VisibleWidth()
+        {
+            VScrollBar rows = Grid.ScrollBar<VScrollBar>();
+            return cells.ClientSize.Width - (rows != null && rows.Visible ? rows.Width : 0);
+        }
+
+        private void OnCellsResized()
+        {
+            if (Grid.IsHandleCreated && !placing)
+            {
+                view.OnGridScroll(ScrollTo(view.LeftCoord));
+            }
         }
 
         /// <summary>
@@ -1519,25 +1567,29 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private int FirstColumnX()
         {
-            return (Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0) - Grid.HorizontalScrollingOffset;
+            return -offset;
         }
 
-        // Keeps what is scrolled off to the left out of the row header area.
+        // Keeps the strips to the width the cells are shown in.
         private void ClipToColumns(Graphics g, Rectangle bounds)
         {
-            int left = FirstColumnX() + Grid.HorizontalScrollingOffset;
-            g.SetClip(new Rectangle(left, 0, Math.Max(0, bounds.Width - left), bounds.Height));
+            g.SetClip(new Rectangle(0, 0, Math.Max(0, VisibleWidth()), bounds.Height));
         }
 
-        // Graphics.DrawString keeps to the clip set above (TextRenderer does not under Mono).
+        // Graphics.DrawString keeps to the clip set above (TextRenderer does not under Mono), and
+        // here to the text's own rectangle too: under Mono a text wider than its rectangle runs
+        // over it.
         private void DrawText(Graphics g, string text, Rectangle r, StringAlignment alignment)
         {
             using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap))
+            using (Region clip = g.Clip)
             {
                 format.Alignment = alignment;
                 format.LineAlignment = StringAlignment.Center;
                 format.Trimming = StringTrimming.EllipsisCharacter;
+                g.IntersectClip(r);
                 g.DrawString(text, Font, SystemBrushes.ControlText, r, format);
+                g.Clip = clip;
             }
         }
 
@@ -1561,7 +1613,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 Rectangle r = new Rectangle(x, 0, width - 1, bounds.Height - 1);
                 g.DrawRectangle(SystemPens.ControlDark, r);
                 // The caption is centred on the part of the band that is in view.
-                Rectangle text = Rectangle.Intersect(r, new Rectangle(FirstColumnX() + Grid.HorizontalScrollingOffset, 0, bounds.Width, bounds.Height));
+                Rectangle text = Rectangle.Intersect(r, new Rectangle(0, 0, VisibleWidth(), bounds.Height));
                 DrawText(g, band == null ? string.Empty : band.Caption, text, StringAlignment.Center);
                 x += width;
             }
@@ -1629,8 +1681,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             AllowUserToOrderColumns = false;
             SelectionMode = DataGridViewSelectionMode.CellSelect;
             EditMode = DataGridViewEditMode.EditProgrammatically;
-            RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            RowHeadersWidth = 24;
+            RowHeadersVisible = false;
+            ScrollBars = ScrollBars.Vertical;
             ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             BackgroundColor = SystemColors.Window;
             BorderStyle = BorderStyle.None;
@@ -1730,15 +1782,36 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             base.OnCurrentCellChanged(e);
             view.OnGridCurrentCellChanged();
+            if (!view.syncing && CurrentCell != null)
+            {
+                view.Pane.ShowColumn(CurrentCell.ColumnIndex);
+            }
         }
 
+        // The pane does the horizontal scrolling: when Mono's DataGridView scrolls its columns by
+        // itself (to a clicked or keyed cell), its own scroll bar goes back to 0 and a resize
+        // brings its first column back.
         protected override void OnScroll(ScrollEventArgs e)
         {
             base.OnScroll(e);
-            if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll)
+            if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll && e.NewValue != 0)
             {
-                view.OnGridScroll();
+                ScrollBar<HScrollBar>().Value = 0;
+                OnResize(EventArgs.Empty);
             }
+        }
+
+        // Mono's DataGridView keeps its scroll bars among its child controls.
+        internal T ScrollBar<T>() where T : ScrollBar
+        {
+            foreach (Control control in Controls)
+            {
+                if (control is T)
+                {
+                    return (T)control;
+                }
+            }
+            return null;
         }
 
         protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e)
