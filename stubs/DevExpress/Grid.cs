@@ -1525,9 +1525,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                 left += Grid.Columns[i].Width;
             }
             int right = left + Grid.Columns[index].Width;
-            if (left < offset || right > offset + VisibleWidth())
+            int visible = VisibleWidth();
+            if (left < offset || right > offset + visible)
             {
-                view.OnGridScroll(ScrollTo(left < offset ? left : right - VisibleWidth()));
+                view.OnGridScroll(ScrollTo(left < offset ? left : right - visible));
             }
         }
 
@@ -1596,6 +1597,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void PaintBands(Graphics g, Rectangle bounds)
         {
             ClipToColumns(g, bounds);
+            Rectangle inView = new Rectangle(0, 0, VisibleWidth(), bounds.Height);
             int x = FirstColumnX();
             int i = 0;
             int count = Math.Min(view.shown.Count, Grid.ColumnCount);
@@ -1613,7 +1615,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 Rectangle r = new Rectangle(x, 0, width - 1, bounds.Height - 1);
                 g.DrawRectangle(SystemPens.ControlDark, r);
                 // The caption is centred on the part of the band that is in view.
-                Rectangle text = Rectangle.Intersect(r, new Rectangle(0, 0, VisibleWidth(), bounds.Height));
+                Rectangle text = Rectangle.Intersect(r, inView);
                 DrawText(g, band == null ? string.Empty : band.Caption, text, StringAlignment.Center);
                 x += width;
             }
