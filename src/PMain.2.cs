@@ -214,8 +214,8 @@ namespace Sto_Product_Report
                 }
 
                 //หมดอายุตัวแดง เตือนก่อนหมอด 30 วัน
-                if (((DateTime.Now - gu.DateTime).TotalDays <= 30) && e.Column.FieldName == "dpr_date" ||
-                   e.Column.FieldName == "REQ_DATE")
+                if (((DateTime.Now - gu.DateTime).TotalDays <= 30) && (e.Column.FieldName == "dpr_date" ||
+                   e.Column.FieldName == "REQ_DATE"))
                     {
                     if (!(NULL.Contains(e.CellValue)))
                     {

@@ -25,27 +25,27 @@ namespace Sto_Product_Report
             // One counter is reused by every loop below. Each loop sets it back to zero before it
             // starts.
             int count;
-            // The length test has to come first. Substring(0, 9) then only runs on field names of
-            // ten or more characters. On a name shorter than nine characters it would throw
-            // ArgumentOutOfRangeException and stop the reset partway.
+            // The length test has to come first. Substring(0, 10) then only runs on field names of
+            // ten or more characters. On a shorter name it would throw ArgumentOutOfRangeException
+            // and stop the reset partway.
             for (count = 0; count < this.fo.Columns.Count; count = count + 1)
-                if ((this.fo.Columns[count].FieldName.Length <= 9) || !(this.fo.Columns[count].FieldName.Substring(0, 9) == "COLOR_CODE"))
+                if ((this.fo.Columns[count].FieldName.Length <= 9) || !(this.fo.Columns[count].FieldName.Substring(0, 10) == "COLOR_CODE"))
                     this.fo.Columns[count].Visible = true;
             for (count = 0; count < this.yo.Columns.Count; count = count + 1)
-                if ((this.yo.Columns[count].FieldName.Length <= 9) || !(this.yo.Columns[count].FieldName.Substring(0, 9) == "COLOR_CODE"))
+                if ((this.yo.Columns[count].FieldName.Length <= 9) || !(this.yo.Columns[count].FieldName.Substring(0, 10) == "COLOR_CODE"))
                     this.yo.Columns[count].Visible = true;
             for (count = 0; count < this.xl.Columns.Count; count = count + 1)
-                if ((this.xl.Columns[count].FieldName.Length <= 9) || !(this.xl.Columns[count].FieldName.Substring(0, 9) == "COLOR_CODE"))
+                if ((this.xl.Columns[count].FieldName.Length <= 9) || !(this.xl.Columns[count].FieldName.Substring(0, 10) == "COLOR_CODE"))
                     this.xl.Columns[count].Visible = true;
             // On gd, PostDateTime, UpdateDateTime and data_flag are never set visible here. They
             // are not hidden either, so they keep whatever visibility they already had before this
             // call.
             for (count = 0; count < this.gd.Columns.Count; count = count + 1)
-                if ((this.gd.Columns[count].FieldName.Length <= 9) || !(this.gd.Columns[count].FieldName.Substring(0, 9) == "COLOR_CODE"))
+                if ((this.gd.Columns[count].FieldName.Length <= 9) || !(this.gd.Columns[count].FieldName.Substring(0, 10) == "COLOR_CODE"))
                     if (((this.gd.Columns[count].FieldName != "PostDateTime") && (this.gd.Columns[count].FieldName != "UpdateDateTime")) && (this.gd.Columns[count].FieldName != "data_flag"))
                         this.gd.Columns[count].Visible = true;
             for (count = 0; count < this.jf.Columns.Count; count = count + 1)
-                if ((this.jf.Columns[count].FieldName.Length <= 9) || !(this.jf.Columns[count].FieldName.Substring(0, 9) == "COLOR_CODE"))
+                if ((this.jf.Columns[count].FieldName.Length <= 9) || !(this.jf.Columns[count].FieldName.Substring(0, 10) == "COLOR_CODE"))
                     this.jf.Columns[count].Visible = true;
             // hj, hw, sx, rr and nw have no field-name test, so every one of their columns is set
             // visible.

@@ -257,6 +257,7 @@ namespace Sto_Product_Report
             {
                 _SqlComma.Parameters.Clear();
                 _SqlComma.Dispose();
+                _sqlda.Dispose();
                 SetOrShowErrMsg(StringTable.Get(1140605612) + ex.Message);
                 return;
             }
@@ -290,6 +291,8 @@ namespace Sto_Product_Report
             }
             catch (_SqlException ex)
             {
+                _SqlComma.Dispose();
+                _sqlda.Dispose();
                 SetOrShowErrMsg(StringTable.Get(1140605697) + ex.Message);
                 return;
             }

@@ -129,8 +129,8 @@ namespace Sto_Product_Report
         {
             SqlCommand cmdSelect = new SqlCommand(string.Empty, base.Conn);
             cmdSelect.CommandTimeout = 1200;
-            cmdSelect.Parameters.Add("@finishdate", SqlDbType.DateTime).Value = gv.EditValue;
-            cmdSelect.Parameters.Add("@startdate", SqlDbType.DateTime).Value = gu.EditValue;
+            cmdSelect.Parameters.Add("@finishdate", SqlDbType.DateTime).Value = gu.EditValue;
+            cmdSelect.Parameters.Add("@startdate", SqlDbType.DateTime).Value = gv.EditValue;
             if (Convert.ToInt32(fj.EditValue) > -1)
                 cmdSelect.Parameters.Add("@stowarehouse_id", SqlDbType.Int).Value = fj.EditValue;
             else
@@ -158,6 +158,7 @@ namespace Sto_Product_Report
             {
                 cmdSelect.Parameters.Clear();
                 cmdSelect.Dispose();                
+                sdaSelect.Dispose();
                 SetOrShowErrMsg("Error: "+exceptn.Message);
                 return;
             }
@@ -192,7 +193,7 @@ namespace Sto_Product_Report
             reportData.Tables.Clear();
             ShowLoading(new PluginInterface.FLoadingForm.TheProcess(LoadReportData));
 
-            if (reportData.Tables.Count > 2)
+            if (reportData.Tables.Count > 4)
             {
 
 
