@@ -75,7 +75,7 @@ namespace Sto_Product_Report
             _SqlComma.Dispose();
             _sqlda.Dispose();
 
-            // Establecer los nombres de las tablas en tableName9 dataset del search
+            // Establecer los nombres de las tablas en el dataset del search
             try
             {
                 // Dataset Search
@@ -96,7 +96,7 @@ namespace Sto_Product_Report
                 return;
             }
 
-            // Si tableName9 modo es Detalle
+            // Si el modo es Detalle
             if (rn.Checked)
             {
                 SetProcessMsg(StringTable.Get(1140620967));
@@ -207,7 +207,7 @@ namespace Sto_Product_Report
             {
                 xk.LevelTree.Nodes.Add(StringTable.Get(1140605458), xl as _DevGridView);
             }
-            // Si no tiene registros tableName9 grid principal, ocultar tableName9 reclamo 
+            // Si no tiene registros el grid principal, ocultar el reclamo 
             if (reportDataSet.Tables[tableName1].Rows.Count == 0)
             {
                 // With no rows in tableName1, its page and the abo and abh controls are hidden. That makes
