@@ -21,9 +21,9 @@ namespace Sto_Product_Report
             //データ取得
             SqlCommand cmd = new SqlCommand(string.Empty, Conn);
             cmd.CommandTimeout = 20 * 60;
-            cmd.Parameters.Add("@FROM_DATE", SqlDbType.DateTime).Value = uv.EditValue;
-            cmd.Parameters.Add("@TO_DATE", SqlDbType.DateTime).Value = uu.EditValue;
-            cmd.Parameters.Add("@SITE_ALIAS_CD", SqlDbType.Int).Value = ut.EditValue;
+            cmd.Parameters.Add("@FROM_DATE", SqlDbType.DateTime).Value = brandStartDateEdit.EditValue;
+            cmd.Parameters.Add("@TO_DATE", SqlDbType.DateTime).Value = brandEndDateEdit.EditValue;
+            cmd.Parameters.Add("@SITE_ALIAS_CD", SqlDbType.Int).Value = brandCompanyLookUp.EditValue;
 
             //--商品別売上集計
             cmd.CommandText = SqlTextResources.GetResourceManager().GetString("SelectSql", CultureInfo.GetCultureInfo("ja-JP"));
@@ -38,12 +38,12 @@ namespace Sto_Product_Report
                 //Fill
                 da.Fill(reportData, extraTableName);
             }
-            catch (Exception ex)
+            catch (Exception components)
             {
                 cmd.Parameters.Clear();
                 cmd.Dispose();
 
-                SetOrShowErrMsg("データの取得に失敗しました。" + ex.Message);
+                SetOrShowErrMsg("データの取得に失敗しました。" + components.Message);
                 return;
             }
 
@@ -60,7 +60,7 @@ namespace Sto_Product_Report
         private void BindGrid()
         {
             DataTable tbl = reportData.Tables[extraTableName];
-            va.DataSource = tbl;
+            brandGrid.DataSource = tbl;
         }
 
         #endregion Candidates Display Data

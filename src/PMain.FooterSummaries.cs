@@ -24,7 +24,7 @@ namespace Sto_Product_Report
         #region 메인 이벤트
 
         /// <summary>
-        /// Sets the report start date only for the xd menu.
+        /// Sets the report start date only for the customRangeItem menu.
         /// </summary>
         void ERP_Menu_2_Click(object sender, EventArgs e)
         {
@@ -32,22 +32,22 @@ namespace Sto_Product_Report
             if (isLoading) return;
 
             // Any other selected menu, or none, leaves the dates untouched.
-            if (eu == null || (BarButtonItem)eu != xd)
+            if (selectedMenuItem == null || (BarButtonItem)selectedMenuItem != customRangeItem)
                 return;
 
-            dirtybasic();
+            SetRangeAfterLastRecord();
         }
 
         /// <summary>
         /// 범위 날짜 설정
         /// </summary>
-        void dirtybasic()
+        void SetRangeAfterLastRecord()
         {
             // The base date is always reset to now, whichever start date is chosen below.
-            gu.EditValue = DateTime.Now;
+            endDateEdit.EditValue = DateTime.Now;
             // The parameter takes the customer editor's current value, so a customer should be
             // chosen before this runs.
-            DBRes.AddParam(new SqlParameter("@CUST", SqlDbType.Int)).Value = fj.EditValue;
+            DBRes.AddParam(new SqlParameter("@CUST", SqlDbType.Int)).Value = companyLookUp.EditValue;
             // The result goes into table "001" of ds_StoPr, which is read right after.
             DBRes.Fill(ds_StoPr, "proc_StoPr_0047", "001");
 
@@ -66,7 +66,7 @@ namespace Sto_Product_Report
                 // well.
                 if(diff.TotalDays < 35)
                 {
-                    gv.EditValue = MINDATE;
+                    startDateEdit.EditValue = MINDATE;
                     return;
                 }
             }
@@ -76,13 +76,13 @@ namespace Sto_Product_Report
             {
                 // AddMonths(0) leaves the month unchanged, so this is the first day of the current
                 // month.
-                gv.EditValue = new DateTime(DateTime.Now.Year, DateTime.Now.AddMonths(0).Month, 1);
+                startDateEdit.EditValue = new DateTime(DateTime.Now.Year, DateTime.Now.AddMonths(0).Month, 1);
             }
             else
             {
                 // Year and month both come from AddMonths(-1), so in January this gives December 1
                 // of the previous year.
-                gv.EditValue = new DateTime(DateTime.Now.AddMonths(-1).Year, DateTime.Now.AddMonths(-1).Month, 1);
+                startDateEdit.EditValue = new DateTime(DateTime.Now.AddMonths(-1).Year, DateTime.Now.AddMonths(-1).Month, 1);
             }
         }
         /// <summary>

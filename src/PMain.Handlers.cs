@@ -32,7 +32,7 @@ namespace Sto_Product_Report
             // The Tag must convert to an int. A Tag outside 0 to 3 adds nothing and leaves
             // TotalValue unset.
             int type  = Convert.ToInt32(((DevExpress.XtraGrid.GridSummaryItem)e.Item).Tag);
-            GridView summaryView = sender as GridView;
+            GridView view = sender as GridView;
             // All eight sums are zeroed here whatever the Tag, but each Tag reads only its own
             // pair in Finalize.
             if (e.SummaryProcess == CustomSummaryProcess.Start)
@@ -53,43 +53,43 @@ namespace Sto_Product_Report
                 switch (type)
                 {
                     case 0:
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598148))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140598148))))
                         {
-                            ei += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598148)));
+                            ei += Convert.ToDouble(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140598148)));
                         }
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598532))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140598532))))
                         {
-                            ej += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598532)));
+                            ej += Convert.ToDouble(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140598532)));
                         }
                         break;
                     case 1:
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597969))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140597969))))
                         {
-                            eg += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597969)));
+                            eg += Convert.ToDouble(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140597969)));
                         }
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598568))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140598568))))
                         {
-                            eh += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598568)));
+                            eh += Convert.ToDouble(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140598568)));
                         }
                         break;
                     case 2:
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598748))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140598748))))
                         {
-                            ec += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598748)));
+                            ec += Convert.ToDouble(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140598748)));
                         }
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598724))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140598724))))
                         {
-                            ed += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598724)));
+                            ed += Convert.ToDouble(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140598724)));
                         }
                         break;
                     case 3:
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597849))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140597849))))
                         {
-                            ee += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597849)));
+                            ee += Convert.ToDouble(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140597849)));
                         }
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597824))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140597824))))
                         {
-                            ef += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597824)));
+                            ef += Convert.ToDouble(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140597824)));
                         }
                         break;
                     default:
@@ -130,13 +130,13 @@ namespace Sto_Product_Report
         /// This copies the horizontal scroll position onto the view with the matching name so the
         /// two scroll together. It runs on every call and walks all views.
         /// </summary>
-        private void gridView2_CustomUnboundColumnData(object sender, EventArgs e)
+        private void SyncClaimViewScroll(object sender, EventArgs e)
         {
-            for (int i = 0; i < xk.Views.Count; i++)
+            for (int i = 0; i < claimGrid.Views.Count; i++)
             {
-                if (xk.Views[i].Name == StringTable.Get(1140600487))
+                if (claimGrid.Views[i].Name == StringTable.Get(1140600487))
                 {
-                    (xk.Views[i] as GridView).LeftCoord = yo.LeftCoord;
+                    (claimGrid.Views[i] as GridView).LeftCoord = claimView.LeftCoord;
                 }
             }
 
@@ -144,70 +144,70 @@ namespace Sto_Product_Report
 
         private void gridView1_CustomUnboundColumnData(object sender, EventArgs e)
         {
-            for (int i = 0; i < fe.Views.Count; i++)
+            for (int i = 0; i < mainGrid.Views.Count; i++)
             {
-                if (fe.Views[i].Name == StringTable.Get(1140600536))
+                if (mainGrid.Views[i].Name == StringTable.Get(1140600536))
                 {
-                    (fe.Views[i] as GridView).LeftCoord = gd.LeftCoord;
+                    (mainGrid.Views[i] as GridView).LeftCoord = mainView.LeftCoord;
                 }
             }
         }
 
         private void gridView90_CustomUnboundColumnData(object sender, EventArgs e)
         {
-            for (int i = 0; i < hi.Views.Count; i++)
+            for (int i = 0; i < ledgerGrid.Views.Count; i++)
             {
-                if (hi.Views[i].Name == StringTable.Get(1140600513))
+                if (ledgerGrid.Views[i].Name == StringTable.Get(1140600513))
                 {
-                    (hi.Views[i] as GridView).LeftCoord = hj.LeftCoord;
+                    (ledgerGrid.Views[i] as GridView).LeftCoord = ledgerView.LeftCoord;
                 }
             }
         }
 
         private void gridView4_CustomUnboundColumnData(object sender, EventArgs e)
         {
-            for (int i = 0; i < rq.Views.Count; i++)
+            for (int i = 0; i < stockGrid.Views.Count; i++)
             {
-                if (rq.Views[i].Name == StringTable.Get(1140600556))
+                if (stockGrid.Views[i].Name == StringTable.Get(1140600556))
                 {
-                    (rq.Views[i] as GridView).LeftCoord = sx.LeftCoord;
+                    (stockGrid.Views[i] as GridView).LeftCoord = stockView.LeftCoord;
                 }
             }
         }
 
         private void barButtonItem1_ItemClick(object sender, EventArgs e)
         {
-            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600600), xk);
+            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600600), claimGrid);
         }
 
         private void barButtonItem4_ItemClick(object sender, EventArgs e)
         {
-            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600636), fe);
+            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600636), mainGrid);
         }
 
         private void barButtonItem6_ItemClick(object sender, EventArgs e)
         {
-            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600657), fn);
+            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600657), detailGrid);
         }
 
         private void barButtonItem12_ItemClick(object sender, EventArgs e)
         {
-            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600696), hi);
+            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600696), ledgerGrid);
         }
 
         private void barButtonItem7_ItemClick(object sender, EventArgs e)
         {
-            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600731), pj);
+            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600731), summaryGrid);
         }
 
         private void barButtonItem8_ItemClick(object sender, EventArgs e)
         {
-            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600758), rq);
+            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600758), stockGrid);
         }
 
         private void barButtonItem9_ItemClick(object sender, EventArgs e)
         {
-            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600788), va);
+            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600788), brandGrid);
         }
 
         private void barButtonItem5_ItemClick(object sender, EventArgs e)
@@ -230,15 +230,15 @@ namespace Sto_Product_Report
 
         private void gridView3_MouseClick(object sender, MouseEventArgs e)
         {
-            // The handler goes on only when _MouseCheck accepts this click on fo.
-            if (!PluginInterface._static._MouseCheck(e, fo)) return;
+            // The handler goes on only when _MouseCheck accepts this click on detailView.
+            if (!PluginInterface._static._MouseCheck(e, detailView)) return;
 
             string xConf_Table = string.Empty;
             // If no data row is focused, GetFocusedDataRow returns null and the indexer throws.
             // The catch treats that as nothing to open.
             try
             {
-                xConf_Table = fo.GetFocusedDataRow()[StringTable.Get(1140600813)].ToString();
+                xConf_Table = detailView.GetFocusedDataRow()[StringTable.Get(1140600813)].ToString();
             }
             catch
             {
@@ -248,7 +248,7 @@ namespace Sto_Product_Report
             // A row with an empty value in this column has nothing to open.
             if (xConf_Table == string.Empty) return;
 
-            DataRow xdr = fo.GetFocusedDataRow();
+            DataRow xdr = detailView.GetFocusedDataRow();
             // The report is reloaded only when OpenExtForm returns true.
             if (base.OpenExtForm(xConf_Table, xdr[StringTable.Get(1140599839)].ToString()))
             {
@@ -258,7 +258,7 @@ namespace Sto_Product_Report
 
         private void MTD_Click(object sender, EventArgs e)
         {
-            DevExpress.XtraGrid.Views.Grid.GridView gridView = fe.FocusedView as DevExpress.XtraGrid.Views.Grid.GridView;
+            DevExpress.XtraGrid.Views.Grid.GridView gridView = mainGrid.FocusedView as DevExpress.XtraGrid.Views.Grid.GridView;
             // Negative handles, such as group rows, have no DataRow, so they are left before the
             // row is read.
             if (gridView.FocusedRowHandle < 0) return;
@@ -272,7 +272,7 @@ namespace Sto_Product_Report
         }
         private void gridView4_MouseClick(object sender, EventArgs e)
         {
-            DevExpress.XtraGrid.Views.Grid.GridView gridView = xk.FocusedView as DevExpress.XtraGrid.Views.Grid.GridView;
+            DevExpress.XtraGrid.Views.Grid.GridView gridView = claimGrid.FocusedView as DevExpress.XtraGrid.Views.Grid.GridView;
             if (gridView.FocusedRowHandle < 0) return;
             DataRow xdr = gridView.GetFocusedDataRow();
             string xConf_Table = xdr[StringTable.Get(1140600813)].ToString();
@@ -289,24 +289,24 @@ namespace Sto_Product_Report
         /// </summary>
         private void show_report()
         {
-            nv.DataSource = null;
-            if (reportDataSet.Tables.IndexOf(tableName9) >= 0)
+            permissionGrid.DataSource = null;
+            if (reportDataSet.Tables.IndexOf(permissionTable) >= 0)
             {
-                reportDataSet.Tables.Remove(tableName9);
+                reportDataSet.Tables.Remove(permissionTable);
             }
             // _SearchPermission runs behind the loading form, and _PermissionSources runs only if it succeeds.
             PluginInterface.FormPlugin.ShowLoading((FLoadingForm.TheProcess)_SearchPermission, (FLoadingForm.TheActionIfSucceed)_PermissionSources);
         }
         private void reseve_plan_CheckedChanged(object sender, EventArgs e)
         {
-            // The column caption follows the current text of pg.
-            nw.Columns[StringTable.Get(1140597280)].Caption = pg.Text;
+            // The column caption follows the current text of warehouseLookUp.
+            permissionView.Columns[StringTable.Get(1140597280)].Caption = warehouseLookUp.Text;
         }
 
         private void PM_Click(object sender, EventArgs e)
         {
-            // A report needs a value in pg, so a NULL-listed value shows a message and stops.
-            if (PluginInterface.FormPlugin.NULL.Contains(pg.EditValue))
+            // A report needs a value in warehouseLookUp, so a NULL-listed value shows a message and stops.
+            if (PluginInterface.FormPlugin.NULL.Contains(warehouseLookUp.EditValue))
             {
                 MessageBox.Show(StringTable.Get(1140599815));
                 return;
@@ -316,13 +316,13 @@ namespace Sto_Product_Report
 
         private void barButtonItem2_ItemClick(object sender, EventArgs e)
         {
-            // The print title wraps the trimmed text of pg between two fixed strings.
-            PluginInterface.FormPlugin.ShowPrint(nv, StringTable.Get(1140599932) + pg.Text.Trim() + StringTable.Get(1140599939));
+            // The print title wraps the trimmed text of warehouseLookUp between two fixed strings.
+            PluginInterface.FormPlugin.ShowPrint(permissionGrid, StringTable.Get(1140599932) + warehouseLookUp.Text.Trim() + StringTable.Get(1140599939));
         }
 
         private void barButtonItem3_ItemClick(object sender, EventArgs e)
         {
-            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140599970), nv);
+            PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140599970), permissionGrid);
         }
 
         /// <summary>
@@ -333,7 +333,7 @@ namespace Sto_Product_Report
         private void gridView6_CustomSummaryCalculate2(object sender, CustomSummaryEventArgs e)
         {
             int type = Convert.ToInt32(((DevExpress.XtraGrid.GridSummaryItem)e.Item).Tag);
-            GridView summaryView = sender as GridView;
+            GridView view = sender as GridView;
             if (e.SummaryProcess == CustomSummaryProcess.Start)
             {
                 em = 0.0;
@@ -352,43 +352,43 @@ namespace Sto_Product_Report
                 switch (type)
                 {
                     case 0:
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598748))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140598748))))
                         {
-                            em += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598748)));
+                            em += Convert.ToDouble(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140598748)));
                         }
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598724))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140598724))))
                         {
-                            en += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598724)));
+                            en += Convert.ToDouble(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140598724)));
                         }
                         break;
                     case 1:
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597849))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140597849))))
                         {
-                            eo += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597849)));
+                            eo += Convert.ToDouble(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140597849)));
                         }
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597824))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140597824))))
                         {
-                            ep += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597824)));
+                            ep += Convert.ToDouble(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140597824)));
                         }
                         break;
                     case 2:
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597969))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140597969))))
                         {
-                            eq += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140597969)));
+                            eq += Convert.ToDouble(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140597969)));
                         }
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598568))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140598568))))
                         {
-                            er += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598568)));
+                            er += Convert.ToDouble(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140598568)));
                         }
                         break;
                     case 3:
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598148))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140598148))))
                         {
-                            es += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598148)));
+                            es += Convert.ToDouble(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140598148)));
                         }
-                        if (!PluginInterface.FormPlugin.NULL.Contains(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598532))))
+                        if (!PluginInterface.FormPlugin.NULL.Contains(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140598532))))
                         {
-                            et += Convert.ToDouble(summaryView.GetRowCellValue(e.RowHandle, StringTable.Get(1140598532)));
+                            et += Convert.ToDouble(view.GetRowCellValue(e.RowHandle, StringTable.Get(1140598532)));
                         }
                         break;
                     default:
@@ -434,13 +434,13 @@ namespace Sto_Product_Report
         {
             // A quick month pick runs from day 1 of the month in the item's Tag to that month's
             // last day. The Tag must hold a DateTime or the cast throws.
-            eu = wy;
-            DateTime sDate = (DateTime)wy.Tag;
-            gv.EditValue = new DateTime(sDate.Year, sDate.Month, 1);
+            selectedMenuItem = currentMonthItem;
+            DateTime sDate = (DateTime)currentMonthItem.Tag;
+            startDateEdit.EditValue = new DateTime(sDate.Year, sDate.Month, 1);
             DateTime x;
             // Adding a month and then taking off a day finds the last day of any month length. For
             // day 1 of a 31-day month, this steps to day 1 of the next month and back to day 31.
-            x = gv.DateTime.AddMonths(1);
+            x = startDateEdit.DateTime.AddMonths(1);
             x = x.AddDays(-1);
             // For the current month the end is capped at now, so it also carries the current time
             // of day.
@@ -448,107 +448,107 @@ namespace Sto_Product_Report
             {
                 x = DateTime.Now;
             }
-            gu.EditValue = x;
+            endDateEdit.EditValue = x;
         }
 
         private void barButtonItem11_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            eu = wz;
-            DateTime sDate = (DateTime)wz.Tag;
-            gv.EditValue = new DateTime(sDate.Year, sDate.Month, 1);
+            selectedMenuItem = previousMonthItem1;
+            DateTime sDate = (DateTime)previousMonthItem1.Tag;
+            startDateEdit.EditValue = new DateTime(sDate.Year, sDate.Month, 1);
             DateTime x;
-            x = gv.DateTime.AddMonths(1);
+            x = startDateEdit.DateTime.AddMonths(1);
             x = x.AddDays(-1);
             if (x > DateTime.Now)
             {
                 x = DateTime.Now;
             }
-            gu.EditValue = x;
+            endDateEdit.EditValue = x;
         }
 
         private void barButtonItem13_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            eu = xa;
-            DateTime sDate = (DateTime)xa.Tag;
-            gv.EditValue = new DateTime(sDate.Year, sDate.Month, 1);
+            selectedMenuItem = previousMonthItem2;
+            DateTime sDate = (DateTime)previousMonthItem2.Tag;
+            startDateEdit.EditValue = new DateTime(sDate.Year, sDate.Month, 1);
             DateTime x;
-            x = gv.DateTime.AddMonths(1);
+            x = startDateEdit.DateTime.AddMonths(1);
             x = x.AddDays(-1);
             if (x > DateTime.Now)
             {
                 x = DateTime.Now;
             }
-            gu.EditValue = x;
+            endDateEdit.EditValue = x;
         }
 
         private void barButtonItem14_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            eu = xb;
-            DateTime sDate = (DateTime)xb.Tag;
-            gv.EditValue = new DateTime(sDate.Year, sDate.Month, 1);
+            selectedMenuItem = previousMonthItem3;
+            DateTime sDate = (DateTime)previousMonthItem3.Tag;
+            startDateEdit.EditValue = new DateTime(sDate.Year, sDate.Month, 1);
             DateTime x;
-            x = gv.DateTime.AddMonths(1);
+            x = startDateEdit.DateTime.AddMonths(1);
             x = x.AddDays(-1);
             if (x > DateTime.Now)
             {
                 x = DateTime.Now;
             }
-            gu.EditValue = x;
+            endDateEdit.EditValue = x;
         }
 
         private void barButtonItem15_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            eu = xc;
-            DateTime sDate = (DateTime)xc.Tag;
-            gv.EditValue = new DateTime(sDate.Year, sDate.Month, 1);
+            selectedMenuItem = previousMonthItem4;
+            DateTime sDate = (DateTime)previousMonthItem4.Tag;
+            startDateEdit.EditValue = new DateTime(sDate.Year, sDate.Month, 1);
             DateTime x;
-            x = gv.DateTime.AddMonths(1);
+            x = startDateEdit.DateTime.AddMonths(1);
             x = x.AddDays(-1);
             if (x > DateTime.Now)
             {
                 x = DateTime.Now;
             }
-            gu.EditValue = x;
+            endDateEdit.EditValue = x;
         }
 
         private void barButtonItem16_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // A custom range resets the inputs, focuses the start editor with one character
             // selected at position 5, and then flashes both date editors.
-            eu = xd;
-            reset();
-            gv.Select();
-            gv.SelectionStart = 5;
-            gv.SelectionLength = 1;
+            selectedMenuItem = customRangeItem;
+            ResetDates();
+            startDateEdit.Select();
+            startDateEdit.SelectionStart = 5;
+            startDateEdit.SelectionLength = 1;
             // The timer is created and its handler attached only once, so repeated clicks don't
             // add handlers.
-            if(ev == null)
+            if(blinkTimer == null)
             {
-                ev = new System.Windows.Forms.Timer();
-                ev.Interval = 100;
-                ev.Tick += Timer1_Tick;
+                blinkTimer = new System.Windows.Forms.Timer();
+                blinkTimer.Interval = 100;
+                blinkTimer.Tick += Timer1_Tick;
             }
             // A flash already running is not restarted.
-            if(!ev.Enabled)
+            if(!blinkTimer.Enabled)
             {
-                ev.Start();
+                blinkTimer.Start();
             }
         }
         /// <summary>
         /// Picks the current month at start, as a click on its menu item would.
         /// </summary>
-        private void buttonclck()
+        private void SelectCurrentMonth()
         {
-            MTD_ItemClick(wy, null);
+            MTD_ItemClick(currentMonthItem, null);
         }
 
         /// <summary>
         /// A custom range starts from today in both date editors.
         /// </summary>
-        private void reset()
+        private void ResetDates()
         {
-            gv.EditValue = DateTime.Now;
-            gu.EditValue = DateTime.Now;
+            startDateEdit.EditValue = DateTime.Now;
+            endDateEdit.EditValue = DateTime.Now;
         }
 
         /// <summary>
@@ -564,22 +564,22 @@ namespace Sto_Product_Report
             
             // Odd ticks paint yellow and even ticks paint white. Stopping on tick 6 gives three
             // flashes, about 600 ms at the 100 ms interval, and always ends on white.
-            ew += 1;
-           if(ew % 2 == 1)
+            blinkCount += 1;
+           if(blinkCount % 2 == 1)
             {
                
-                gv.BackColor = Color.Yellow;
-                gu.BackColor = Color.Yellow;
+                startDateEdit.BackColor = Color.Yellow;
+                endDateEdit.BackColor = Color.Yellow;
             }
             else
             {
-                gv.BackColor = Color.White;
-                gu.BackColor = Color.White;
-                if(ew >= 6)
+                startDateEdit.BackColor = Color.White;
+                endDateEdit.BackColor = Color.White;
+                if(blinkCount >= 6)
                 {
                     // The counter goes back to 0 so the next flash starts with yellow.
-                    ew = 0;
-                    ev.Stop();
+                    blinkCount = 0;
+                    blinkTimer.Stop();
                 }
             }
 
@@ -587,59 +587,59 @@ namespace Sto_Product_Report
 
         private void dateEdit_DATES_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
         {
-            DateTime x = gv.DateTime;
+            DateTime x = startDateEdit.DateTime;
             try
             {
                 x = Convert.ToDateTime(e.NewValue);
             }
             catch
             {
-                x = gv.DateTime;
+                x = startDateEdit.DateTime;
             }
 
             // EditValueChanging runs before the new value is committed, so the incoming value is
             // read from e.NewValue. A value that can't be converted falls back to the date already
-            // shown. A span over 60 days unchecks mz, and 60 days or less checks it.
-            if((gu.DateTime - x ).TotalDays > 60)
+            // shown. A span over 60 days unchecks onlyActiveCheck, and 60 days or less checks it.
+            if((endDateEdit.DateTime - x ).TotalDays > 60)
             {
-                mz.Checked = false;
+                onlyActiveCheck.Checked = false;
             }
             else
             {
-                mz.Checked = true;
+                onlyActiveCheck.Checked = true;
             }
         }
 
         private void dateEdit_DATEE_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
         {
-            DateTime x = gu.DateTime;
+            DateTime x = endDateEdit.DateTime;
             try
             {
                 x = Convert.ToDateTime(e.NewValue);
             }
             catch
             {
-                x = gu.DateTime;
+                x = endDateEdit.DateTime;
             }
             // This is the end-date twin of the check above. It measures the incoming end against
             // the committed start, using the same 60-day limit.
-            if ((x - gv.DateTime).TotalDays > 60)
+            if ((x - startDateEdit.DateTime).TotalDays > 60)
             {
-                mz.Checked = false;
+                onlyActiveCheck.Checked = false;
             }
             else
             {
-                mz.Checked = true;
+                onlyActiveCheck.Checked = true;
             }
 
         }
 
         protected override void Dispose(bool disposing)
         {
-            // ex is disposed with the form only when disposing is true and ex is not null.
-            if (disposing && (ex != null))
+            // components is disposed with the form only when disposing is true and components is not null.
+            if (disposing && (components != null))
             {
-                ex.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

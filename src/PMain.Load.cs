@@ -12,69 +12,69 @@ namespace Sto_Product_Report
     {
         private DataSet reportDataSet = new DataSet();
         private DataSet companyDataSet = new DataSet();
-        private string tableName1 = "TABLE1";
-        private string tableName2 = "TABLE2";
-        private string tableName3 = "TABLE3";
-        private string tableName4 = "TABLE4";
-        private string tableName5 = "TABLE5";
-        private string tableName6 = "TABLE6";
-        private string tableName7 = "TABLE7";
+        private string claimTable = "TABLE1";
+        private string claimDetailTable = "TABLE2";
+        private string masterTable = "TABLE3";
+        private string detailTable = "TABLE4";
+        private string ledgerTable = "TABLE5";
+        private string summaryTable = "TABLE6";
+        private string stockTable = "TABLE7";
         private string companyTable = "USER_COMPANY";
         private string warehouseTable = "WAREHOUSE";
-        private string tableName8 = "TABLE8";
-        private string tableName9 = "TABLE9";
+        private string brandTable = "TABLE8";
+        private string permissionTable = "TABLE9";
 
         public PMain()
         {
             InitializeComponent();
             //set image page
-            fg.Image = (Image)_static.rm.GetObject("refresh-16");
-            aaf.Image = (Image)_static.rm.GetObject("xls-16");
-            kp.Image = (Image)_static.rm.GetObject("xls-16");
-            kq.Image = (Image)_static.rm.GetObject("xls-16");
-            kr.Image = (Image)_static.rm.GetObject("xls-16");
-            ri.Image = (Image)_static.rm.GetObject("xls-16");
-            uc.Image = (Image)_static.rm.GetObject("xls-16");
-            uz.Image = (Image)_static.rm.GetObject("xls-16");
-            ux.Image = (Image)_static.rm.GetObject("edit-20");
+            refreshButton.Image = (Image)_static.rm.GetObject("refresh-16");
+            claimExcelButton.Image = (Image)_static.rm.GetObject("xls-16");
+            mainExcelButton.Image = (Image)_static.rm.GetObject("xls-16");
+            detailExcelButton.Image = (Image)_static.rm.GetObject("xls-16");
+            ledgerExcelButton.Image = (Image)_static.rm.GetObject("xls-16");
+            summaryExcelButton.Image = (Image)_static.rm.GetObject("xls-16");
+            stockExcelButton.Image = (Image)_static.rm.GetObject("xls-16");
+            brandExcelButton.Image = (Image)_static.rm.GetObject("xls-16");
+            brandSearchButton.Image = (Image)_static.rm.GetObject("edit-20");
 
             //clear select when click non cell
-            yo.KeyDown += Gridview_KeyDown;
-            ((GridView)(yo)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
-            yo.LostFocus += Gridview_LostFocus;
-            xl.KeyDown += Gridview_KeyDown;
-            ((GridView)(xl)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
-            xl.LostFocus += Gridview_LostFocus;
-            gd.KeyDown += Gridview_KeyDown;
-            ((GridView)(gd)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
-            gd.LostFocus += Gridview_LostFocus;
-            jf.KeyDown += Gridview_KeyDown;
-            ((GridView)(jf)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
-            jf.LostFocus += Gridview_LostFocus;
-            fo.KeyDown += Gridview_KeyDown;
-            ((GridView)(fo)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
-            fo.LostFocus += Gridview_LostFocus;
-            hj.KeyDown += Gridview_KeyDown;
-            ((GridView)(hj)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
-            hj.LostFocus += Gridview_LostFocus;
-            hw.KeyDown += Gridview_KeyDown;
-            ((GridView)(hw)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
-            hw.LostFocus += Gridview_LostFocus;
-            qv.KeyDown += Gridview_KeyDown;
-            ((GridView)(qv)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
-            qv.LostFocus += Gridview_LostFocus;
-            sx.KeyDown += Gridview_KeyDown;
-            ((GridView)(sx)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
-            sx.LostFocus += Gridview_LostFocus;
-            rr.KeyDown += Gridview_KeyDown;
-            ((GridView)(rr)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
-            rr.LostFocus += Gridview_LostFocus;
-            nw.KeyDown += Gridview_KeyDown;
-            ((GridView)(nw)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
-            nw.LostFocus += Gridview_LostFocus;
-            vb.KeyDown += Gridview_KeyDown;
-            ((GridView)(vb)).CustomDrawCell += new RowCellCustomDrawEventHandler(HighlightFocusedCell);
-            vb.LostFocus += Gridview_LostFocus;
+            claimView.KeyDown += Gridview_KeyDown;
+            ((GridView)(claimView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            claimView.LostFocus += Gridview_LostFocus;
+            claimDetailView.KeyDown += Gridview_KeyDown;
+            ((GridView)(claimDetailView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            claimDetailView.LostFocus += Gridview_LostFocus;
+            mainView.KeyDown += Gridview_KeyDown;
+            ((GridView)(mainView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            mainView.LostFocus += Gridview_LostFocus;
+            mainDetailView.KeyDown += Gridview_KeyDown;
+            ((GridView)(mainDetailView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            mainDetailView.LostFocus += Gridview_LostFocus;
+            detailView.KeyDown += Gridview_KeyDown;
+            ((GridView)(detailView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            detailView.LostFocus += Gridview_LostFocus;
+            ledgerView.KeyDown += Gridview_KeyDown;
+            ((GridView)(ledgerView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            ledgerView.LostFocus += Gridview_LostFocus;
+            ledgerDetailView.KeyDown += Gridview_KeyDown;
+            ((GridView)(ledgerDetailView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            ledgerDetailView.LostFocus += Gridview_LostFocus;
+            summaryView.KeyDown += Gridview_KeyDown;
+            ((GridView)(summaryView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            summaryView.LostFocus += Gridview_LostFocus;
+            stockView.KeyDown += Gridview_KeyDown;
+            ((GridView)(stockView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            stockView.LostFocus += Gridview_LostFocus;
+            stockDetailView.KeyDown += Gridview_KeyDown;
+            ((GridView)(stockDetailView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            stockDetailView.LostFocus += Gridview_LostFocus;
+            permissionView.KeyDown += Gridview_KeyDown;
+            ((GridView)(permissionView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            permissionView.LostFocus += Gridview_LostFocus;
+            brandView.KeyDown += Gridview_KeyDown;
+            ((GridView)(brandView)).CustomDrawCell += new RowCellCustomDrawEventHandler(HighlightFocusedCell);
+            brandView.LostFocus += Gridview_LostFocus;
         }
 
         //clear select when click non cell
@@ -214,7 +214,7 @@ namespace Sto_Product_Report
                 }
 
                 //หมดอายุตัวแดง เตือนก่อนหมอด 30 วัน
-                if (((DateTime.Now - gu.DateTime).TotalDays <= 30) && (e.Column.FieldName == "dpr_date" ||
+                if (((DateTime.Now - endDateEdit.DateTime).TotalDays <= 30) && (e.Column.FieldName == "dpr_date" ||
                    e.Column.FieldName == "REQ_DATE"))
                     {
                     if (!(NULL.Contains(e.CellValue)))
@@ -244,44 +244,44 @@ namespace Sto_Product_Report
         private void resetControls()
         {
             // Grids are unbound before their tables are removed below.
-            fn.DataSource = null;
-            xk.DataSource = null;
-            fe.DataSource = null;
-            fe.LevelTree.Nodes.Clear();
-            hi.DataSource = null;
-            hi.LevelTree.Nodes.Clear();
-            pj.DataSource = null;
-            rq.DataSource = null;
+            detailGrid.DataSource = null;
+            claimGrid.DataSource = null;
+            mainGrid.DataSource = null;
+            mainGrid.LevelTree.Nodes.Clear();
+            ledgerGrid.DataSource = null;
+            ledgerGrid.LevelTree.Nodes.Clear();
+            summaryGrid.DataSource = null;
+            stockGrid.DataSource = null;
             // Relations go first, then each table's constraints, so that Tables.Clear can remove
             // the tables.
             reportDataSet.Relations.Clear();
-            if (reportDataSet.Tables.IndexOf(tableName1) >= 0)
+            if (reportDataSet.Tables.IndexOf(claimTable) >= 0)
             {
-                reportDataSet.Tables[tableName1].Constraints.Clear();
+                reportDataSet.Tables[claimTable].Constraints.Clear();
             }
-            if (reportDataSet.Tables.IndexOf(tableName2) >= 0)
+            if (reportDataSet.Tables.IndexOf(claimDetailTable) >= 0)
             {
-                reportDataSet.Tables[tableName2].Constraints.Clear();
+                reportDataSet.Tables[claimDetailTable].Constraints.Clear();
             }
-            if (reportDataSet.Tables.IndexOf(tableName3) >= 0)
+            if (reportDataSet.Tables.IndexOf(masterTable) >= 0)
             {
-                reportDataSet.Tables[tableName3].Constraints.Clear();
+                reportDataSet.Tables[masterTable].Constraints.Clear();
             }
-            if (reportDataSet.Tables.IndexOf(tableName4) >= 0)
+            if (reportDataSet.Tables.IndexOf(detailTable) >= 0)
             {
-                reportDataSet.Tables[tableName4].Constraints.Clear();
+                reportDataSet.Tables[detailTable].Constraints.Clear();
             }
-            if (reportDataSet.Tables.IndexOf(tableName5) >= 0)
+            if (reportDataSet.Tables.IndexOf(ledgerTable) >= 0)
             {
-                reportDataSet.Tables[tableName5].Constraints.Clear();
+                reportDataSet.Tables[ledgerTable].Constraints.Clear();
             }
-            if (reportDataSet.Tables.IndexOf(tableName6) >= 0)
+            if (reportDataSet.Tables.IndexOf(summaryTable) >= 0)
             {
-                reportDataSet.Tables[tableName6].Constraints.Clear();
+                reportDataSet.Tables[summaryTable].Constraints.Clear();
             }
-            if (reportDataSet.Tables.IndexOf(tableName7) >= 0)
+            if (reportDataSet.Tables.IndexOf(stockTable) >= 0)
             {
-                reportDataSet.Tables[tableName7].Constraints.Clear();
+                reportDataSet.Tables[stockTable].Constraints.Clear();
             }
             // This also removes the PMNAME and WAREHOUSE tables filled during load.
             reportDataSet.Tables.Clear();
@@ -295,55 +295,55 @@ namespace Sto_Product_Report
         {
             // Hides every column named custfield plus at least one more character. Columns are
             // re-shown below only for rows in PMNAME.
-            for (int i = 0; i < yo.Columns.Count; i++)
+            for (int i = 0; i < claimView.Columns.Count; i++)
             {
-                if (yo.Columns[i].FieldName.Length > 9 && yo.Columns[i].FieldName.Substring(0, 9) == "custfield")
+                if (claimView.Columns[i].FieldName.Length > 9 && claimView.Columns[i].FieldName.Substring(0, 9) == "custfield")
                 {
-                    yo.Columns[i].VisibleIndex = -1;
+                    claimView.Columns[i].VisibleIndex = -1;
                 }
             }
-            for (int i = 0; i < gd.Columns.Count; i++)
+            for (int i = 0; i < mainView.Columns.Count; i++)
             {
-                if (gd.Columns[i].FieldName.Length > 9 && gd.Columns[i].FieldName.Substring(0, 9) == "custfield")
+                if (mainView.Columns[i].FieldName.Length > 9 && mainView.Columns[i].FieldName.Substring(0, 9) == "custfield")
                 {
-                    gd.Columns[i].VisibleIndex = -1;
+                    mainView.Columns[i].VisibleIndex = -1;
                 }
             }
-            for (int i = 0; i < fo.Columns.Count; i++)
+            for (int i = 0; i < detailView.Columns.Count; i++)
             {
-                if (fo.Columns[i].FieldName.Length > 9 && fo.Columns[i].FieldName.Substring(0, 9) == "custfield")
+                if (detailView.Columns[i].FieldName.Length > 9 && detailView.Columns[i].FieldName.Substring(0, 9) == "custfield")
                 {
-                    fo.Columns[i].VisibleIndex = -1;
+                    detailView.Columns[i].VisibleIndex = -1;
                 }
             }
-            for (int i = 0; i < vb.Columns.Count; i++)
+            for (int i = 0; i < brandView.Columns.Count; i++)
             {
-                if (vb.Columns[i].FieldName.Length > 9 && vb.Columns[i].FieldName.Substring(0, 9) == "custfield")
+                if (brandView.Columns[i].FieldName.Length > 9 && brandView.Columns[i].FieldName.Substring(0, 9) == "custfield")
                 {
-                    vb.Columns[i].VisibleIndex = -1;
+                    brandView.Columns[i].VisibleIndex = -1;
                 }
             }
             DBRes.Fill(reportDataSet, "SELECT PNAME, PMORDER, PMNAME FROM PMNAME", "PMNAME");
             if (reportDataSet.Tables["PMNAME"].Rows.Count == 0)
             {
-                aam.Visible = false;
-                wu.Visible = false;
-                abn.Visible = false;
-                vs.Visible = false;
+                claimCustomBand.Visible = false;
+                mainCustomBand.Visible = false;
+                detailCustomBand.Visible = false;
+                brandCustomBand.Visible = false;
             }
             // Row i shows custfield(i+1) at position i, captioned by its PMORDER. Three rows show
             // custfield1 to custfield3 at positions 0 to 2. Each grid must have a custfield column
             // for every row.
             for (int i = 0; i < reportDataSet.Tables["PMNAME"].Rows.Count; i++)
             {
-                yo.Columns["custfield" + (i + 1)].Caption = reportDataSet.Tables["PMNAME"].Rows[i]["PMORDER"].ToString();
-                yo.Columns["custfield" + (i + 1)].VisibleIndex = i;
-                gd.Columns["custfield" + (i + 1)].Caption = reportDataSet.Tables["PMNAME"].Rows[i]["PMORDER"].ToString();
-                gd.Columns["custfield" + (i + 1)].VisibleIndex = i;
-                fo.Columns["custfield" + (i + 1)].Caption = reportDataSet.Tables["PMNAME"].Rows[i]["PMORDER"].ToString();
-                fo.Columns["custfield" + (i + 1)].VisibleIndex = i;
-                vb.Columns["custfield" + (i + 1)].Caption = reportDataSet.Tables["PMNAME"].Rows[i]["PMORDER"].ToString();
-                vb.Columns["custfield" + (i + 1)].VisibleIndex = i;
+                claimView.Columns["custfield" + (i + 1)].Caption = reportDataSet.Tables["PMNAME"].Rows[i]["PMORDER"].ToString();
+                claimView.Columns["custfield" + (i + 1)].VisibleIndex = i;
+                mainView.Columns["custfield" + (i + 1)].Caption = reportDataSet.Tables["PMNAME"].Rows[i]["PMORDER"].ToString();
+                mainView.Columns["custfield" + (i + 1)].VisibleIndex = i;
+                detailView.Columns["custfield" + (i + 1)].Caption = reportDataSet.Tables["PMNAME"].Rows[i]["PMORDER"].ToString();
+                detailView.Columns["custfield" + (i + 1)].VisibleIndex = i;
+                brandView.Columns["custfield" + (i + 1)].Caption = reportDataSet.Tables["PMNAME"].Rows[i]["PMORDER"].ToString();
+                brandView.Columns["custfield" + (i + 1)].VisibleIndex = i;
             }
         }
         #endregion
@@ -354,8 +354,8 @@ namespace Sto_Product_Report
             SetPermissionVars();
             // Lists only the companies linked to the current user.
             DBRes.Fill(companyDataSet, "SELECT U_CMPID, U_CMPID + ' : ' + U_CMPNAME AS U_CMPNAME, U_WHID, U_REQDATE, U_REQDATE_FROM FROM USER_COMPANY WHERE U_ID = " + UserID.ToString(), companyTable);
-            fj.Properties.DataSource = companyDataSet.Tables[companyTable];
-            ut.Properties.DataSource = companyDataSet.Tables[companyTable];
+            companyLookUp.Properties.DataSource = companyDataSet.Tables[companyTable];
+            brandCompanyLookUp.Properties.DataSource = companyDataSet.Tables[companyTable];
             if (companyDataSet.Tables[companyTable].Rows.Count > 0)
             {
                 // The default active warehouse id is used when it matches one of the user's
@@ -363,36 +363,36 @@ namespace Sto_Product_Report
                 // editors stay unset.
                 if (companyDataSet.Tables[companyTable].Select("U_CMPID = " + DefaultSettings.active_warehouse_id.ToString()).Length != 0)
                 {
-                    fj.EditValue = DefaultSettings.active_warehouse_id;
-                    ut.EditValue = DefaultSettings.active_warehouse_id;
+                    companyLookUp.EditValue = DefaultSettings.active_warehouse_id;
+                    brandCompanyLookUp.EditValue = DefaultSettings.active_warehouse_id;
                 }
                 else
                 {
-                    fj.EditValue = companyDataSet.Tables[companyTable].Rows[0]["U_CMPID"];
-                    ut.EditValue = companyDataSet.Tables[companyTable].Rows[0]["U_CMPID"];
+                    companyLookUp.EditValue = companyDataSet.Tables[companyTable].Rows[0]["U_CMPID"];
+                    brandCompanyLookUp.EditValue = companyDataSet.Tables[companyTable].Rows[0]["U_CMPID"];
                 }
             }
             // The default range is the last three months up to now.
-            uv.EditValue = DateTime.Now.AddMonths(-3);
-            uu.EditValue = DateTime.Now;
+            brandStartDateEdit.EditValue = DateTime.Now.AddMonths(-3);
+            brandEndDateEdit.EditValue = DateTime.Now;
 
             DBRes.Fill(reportDataSet, "SELECT WH_CODE, WH_NAME1 FROM WAREHOUSE", warehouseTable);
-            pg.Properties.DataSource = reportDataSet.Tables[warehouseTable];
+            warehouseLookUp.Properties.DataSource = reportDataSet.Tables[warehouseTable];
 
             if (!DefaultSettings.is_OF_DB)
             {
-                rn.Visible = false;
-                wj.Visible = false;
+                detailModeCheck.Visible = false;
+                openOrderBand.Visible = false;
             }
 
             SetColumnAlias();
 
             //ตอนเริ่มโปรแกรม ให้เลือกอันแรกก่อน
-            hc.SelectedIndex = 0;
+            costOptionCombo.SelectedIndex = 0;
 
             // Attached last, so these handlers react only to changes made after this point.
-            gv.EditValueChanging += dateEdit_DATES_EditValueChanging;
-            gu.EditValueChanging += dateEdit_DATEE_EditValueChanging;
+            startDateEdit.EditValueChanging += dateEdit_DATES_EditValueChanging;
+            endDateEdit.EditValueChanging += dateEdit_DATEE_EditValueChanging;
 
         }
         #endregion
@@ -403,18 +403,18 @@ namespace Sto_Product_Report
             // Captions read year-month with a two-digit month and a trailing space, for the
             // current month and the four before it. Tag keeps the DateTime. If now is in month 2,
             // the captions run 02, 01, then the previous year's 12, 11 and 10.
-            wy.Caption = n.Year.ToString() + "-" + (n.Month < 10 ? "0" : string.Empty) + n.Month.ToString() + " ";
-            wy.Tag = n;
-            wz.Caption = n.AddMonths(-1).Year.ToString() + "-" + (n.AddMonths(-1).Month < 10 ? "0" : string.Empty) + n.AddMonths(-1).Month.ToString() + " ";
-            wz.Tag = n.AddMonths(-1);
-            xa.Caption = n.AddMonths(-2).Year.ToString() + "-" + (n.AddMonths(-2).Month < 10 ? "0" : string.Empty) + n.AddMonths(-2).Month.ToString() + " ";
-            xa.Tag = n.AddMonths(-2);
-            xb.Caption = n.AddMonths(-3).Year.ToString() + "-" + (n.AddMonths(-3).Month < 10 ? "0" : string.Empty) + n.AddMonths(-3).Month.ToString() + " ";
-            xb.Tag = n.AddMonths(-3);
-            xc.Caption = n.AddMonths(-4).Year.ToString() + "-" + (n.AddMonths(-4).Month < 10 ? "0" : string.Empty) + n.AddMonths(-4).Month.ToString() + " ";
-            xc.Tag = n.AddMonths(-4);
-            buttonclck();
-            // isLoading stays set until buttonclck has returned.
+            currentMonthItem.Caption = n.Year.ToString() + "-" + (n.Month < 10 ? "0" : string.Empty) + n.Month.ToString() + " ";
+            currentMonthItem.Tag = n;
+            previousMonthItem1.Caption = n.AddMonths(-1).Year.ToString() + "-" + (n.AddMonths(-1).Month < 10 ? "0" : string.Empty) + n.AddMonths(-1).Month.ToString() + " ";
+            previousMonthItem1.Tag = n.AddMonths(-1);
+            previousMonthItem2.Caption = n.AddMonths(-2).Year.ToString() + "-" + (n.AddMonths(-2).Month < 10 ? "0" : string.Empty) + n.AddMonths(-2).Month.ToString() + " ";
+            previousMonthItem2.Tag = n.AddMonths(-2);
+            previousMonthItem3.Caption = n.AddMonths(-3).Year.ToString() + "-" + (n.AddMonths(-3).Month < 10 ? "0" : string.Empty) + n.AddMonths(-3).Month.ToString() + " ";
+            previousMonthItem3.Tag = n.AddMonths(-3);
+            previousMonthItem4.Caption = n.AddMonths(-4).Year.ToString() + "-" + (n.AddMonths(-4).Month < 10 ? "0" : string.Empty) + n.AddMonths(-4).Month.ToString() + " ";
+            previousMonthItem4.Tag = n.AddMonths(-4);
+            SelectCurrentMonth();
+            // isLoading stays set until SelectCurrentMonth has returned.
             isLoading = false;
         }
 
@@ -427,22 +427,22 @@ namespace Sto_Product_Report
             {
                 // If no row matches, rows[0] throws. The catch below then shows the message, and
                 // the return skips the reload.
-                DataRow[] rows = companyDataSet.Tables[companyTable].Select("U_CMPID = " + fj.EditValue.ToString());
+                DataRow[] rows = companyDataSet.Tables[companyTable].Select("U_CMPID = " + companyLookUp.EditValue.ToString());
                 bool showreq_ = false; bool showdate_ = true;
                 // Request columns show only when U_REQDATE is true and either no start date is set
-                // or gu's date is on or after it.
+                // or endDateEdit's date is on or after it.
                 if (!(NULL.Contains(rows[0]["U_REQDATE"])) && Convert.ToBoolean(rows[0]["U_REQDATE"]))
                 {
                     if (NULL.Contains(rows[0]["U_REQDATE_FROM"]) ||
                         (!(NULL.Contains(rows[0]["U_REQDATE_FROM"])) &&
-                        (gu.DateTime - Convert.ToDateTime(rows[0]["U_REQDATE_FROM"])).TotalDays >= 0))
+                        (endDateEdit.DateTime - Convert.ToDateTime(rows[0]["U_REQDATE_FROM"])).TotalDays >= 0))
                     {
                         showreq_ = true;
-                        // wt is hidden only when a start date is set and gv's date is on or after
+                        // requestBand is hidden only when a start date is set and startDateEdit's date is on or after
                         // it.
                         if (!(NULL.Contains(rows[0]["U_REQDATE_FROM"])))
                         {
-                            if ((gv.DateTime - Convert.ToDateTime(rows[0]["U_REQDATE_FROM"])).TotalDays >= 0)
+                            if ((startDateEdit.DateTime - Convert.ToDateTime(rows[0]["U_REQDATE_FROM"])).TotalDays >= 0)
                             {
                                 showdate_ = false;
                             }
@@ -451,36 +451,36 @@ namespace Sto_Product_Report
                 }
                 if (!showreq_)
                 {
-                    gd.Columns["jf_at"].Visible = false;
-                    gd.Columns["jf_prlstno"].Visible = false;
-                    gd.Columns["dpr_date"].Visible = false;
-                    jf.Columns["MAT_REF"].Width = 140;
-                    jf.Columns["jf_at"].Visible = false;
-                    jf.Columns["jf_prlstno"].Visible = false;
-                    jf.Columns["dpr_date"].Visible = false;
+                    mainView.Columns["jf_at"].Visible = false;
+                    mainView.Columns["jf_prlstno"].Visible = false;
+                    mainView.Columns["dpr_date"].Visible = false;
+                    mainDetailView.Columns["MAT_REF"].Width = 140;
+                    mainDetailView.Columns["jf_at"].Visible = false;
+                    mainDetailView.Columns["jf_prlstno"].Visible = false;
+                    mainDetailView.Columns["dpr_date"].Visible = false;
                 }
                 else
                 {
-                    gd.Columns["jf_at"].Visible = true;
-                    gd.Columns["jf_prlstno"].Visible = true;
-                    gd.Columns["dpr_date"].Visible = true;
-                    jf.Columns["jf_at"].Visible = true;
-                    jf.Columns["jf_prlstno"].Visible = true;
-                    jf.Columns["dpr_date"].Visible = true;
-                    jf.Columns["MAT_REF"].Width = 140;
+                    mainView.Columns["jf_at"].Visible = true;
+                    mainView.Columns["jf_prlstno"].Visible = true;
+                    mainView.Columns["dpr_date"].Visible = true;
+                    mainDetailView.Columns["jf_at"].Visible = true;
+                    mainDetailView.Columns["jf_prlstno"].Visible = true;
+                    mainDetailView.Columns["dpr_date"].Visible = true;
+                    mainDetailView.Columns["MAT_REF"].Width = 140;
                 }
 
                 if (!showdate_)
                 {
-                    wt.Visible = false;
+                    requestBand.Visible = false;
                 }
                 else
                 {
-                    wt.Visible = true;
+                    requestBand.Visible = true;
                 }
-            }catch (Exception ex)
+            }catch (Exception components)
             {
-                SetOrShowErrMsg("Something went wrong: " + ex.Message);
+                SetOrShowErrMsg("Something went wrong: " + components.Message);
                 return;
             }
 

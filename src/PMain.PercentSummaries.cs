@@ -65,25 +65,25 @@ namespace Sto_Product_Report
 
         void InitializeDateRange(object sender, EventArgs e)
         {
-            DBRes.AddParam(new System.Data.SqlClient.SqlParameter("@pd_group", SqlDbType.Int)).Value = fj.EditValue;
+            DBRes.AddParam(new System.Data.SqlClient.SqlParameter("@pd_group", SqlDbType.Int)).Value = companyLookUp.EditValue;
             DBRes.Fill(ReportData, "SELECT getdate()-30 AS vat_bdate, getdate() AS vat_edate UNION	SELECT MAX(x.vat_bdate)  AS vat_bdate, MAX(x.vat_edate) AS vat_edate FROM ( SELECT vat.vat_date AS vat_bdate, vat.vat_date AS vat_edate FROM vat_transaction_tmp AS vat  INNER JOIN product ON vat.pdt_code = product.pdt_code WHERE product.pdt_group=@pd_group UNION ALL SELECT vat.vat_bdate AS vat_bdate, vat.vat_edate AS vat_edate	FROM vat_monthly_tmp AS vat INNER JOIN product ON vat.pdt_code = product.pdt_code	WHERE product.pdt_group=@pd_group) x", "Report");
             // The UNION comes back in no set order: the fixed current-date row, and the group's last
             // transaction date, which is NULL when the group has none and earlier than now otherwise.
             DataRow[] dates = ReportData.Tables["Report"].Select("vat_edate IS NOT NULL", "vat_edate");
             if (dates.Length > 1)
             {
-                this.gv.EditValue = Convert.ToDateTime(dates[0]["vat_edate"]).AddDays(1);
+                this.startDateEdit.EditValue = Convert.ToDateTime(dates[0]["vat_edate"]).AddDays(1);
                 //ย้อนหลังไม่เกิน 30 วัน
-                if ((System.DateTime.Now - this.gv.DateTime).TotalDays > 30)
+                if ((System.DateTime.Now - this.startDateEdit.DateTime).TotalDays > 30)
                 {
-                    this.gv.EditValue = System.DateTime.Now.AddDays(-30);
+                    this.startDateEdit.EditValue = System.DateTime.Now.AddDays(-30);
                 }
             }
             else
             {
-                this.gv.EditValue = System.DateTime.Now.AddDays(-7);
+                this.startDateEdit.EditValue = System.DateTime.Now.AddDays(-7);
             }
-            this.gu.EditValue = DateTime.Now;
+            this.endDateEdit.EditValue = DateTime.Now;
         }
 
         private void CalculatePercentSummaryA(object sender, CustomSummaryEventArgs e)
@@ -533,11 +533,11 @@ namespace Sto_Product_Report
 
         private void SyncFirstViewLeftCoord(object sender, EventArgs e)
         {
-            for (int i = 0; i < fe.Views.Count; i++)
+            for (int i = 0; i < mainGrid.Views.Count; i++)
             {
-                if (fe.Views[i].Name == "View11")
+                if (mainGrid.Views[i].Name == "View11")
                 {
-                    (fe.Views[i] as GridView).LeftCoord = gd.LeftCoord;
+                    (mainGrid.Views[i] as GridView).LeftCoord = mainView.LeftCoord;
                 }
             }
 
@@ -545,11 +545,11 @@ namespace Sto_Product_Report
 
         private void SyncSecondViewLeftCoord(object sender, EventArgs e)
         {
-            for (int i = 0; i < hi.Views.Count; i++)
+            for (int i = 0; i < ledgerGrid.Views.Count; i++)
             {
-                if (hi.Views[i].Name == "View12")
+                if (ledgerGrid.Views[i].Name == "View12")
                 {
-                    (hi.Views[i] as GridView).LeftCoord = hj.LeftCoord;
+                    (ledgerGrid.Views[i] as GridView).LeftCoord = ledgerView.LeftCoord;
                 }
             }
         }

@@ -129,13 +129,13 @@ namespace Sto_Product_Report
         {
             SqlCommand cmdSelect = new SqlCommand(string.Empty, base.Conn);
             cmdSelect.CommandTimeout = 1200;
-            cmdSelect.Parameters.Add("@finishdate", SqlDbType.DateTime).Value = gu.EditValue;
-            cmdSelect.Parameters.Add("@startdate", SqlDbType.DateTime).Value = gv.EditValue;
-            if (Convert.ToInt32(fj.EditValue) > -1)
-                cmdSelect.Parameters.Add("@stowarehouse_id", SqlDbType.Int).Value = fj.EditValue;
+            cmdSelect.Parameters.Add("@finishdate", SqlDbType.DateTime).Value = endDateEdit.EditValue;
+            cmdSelect.Parameters.Add("@startdate", SqlDbType.DateTime).Value = startDateEdit.EditValue;
+            if (Convert.ToInt32(companyLookUp.EditValue) > -1)
+                cmdSelect.Parameters.Add("@stowarehouse_id", SqlDbType.Int).Value = companyLookUp.EditValue;
             else
                 cmdSelect.Parameters.Add("@stowarehouse_id", SqlDbType.Int).Value = DBNull.Value;
-            if (mz.Checked)
+            if (onlyActiveCheck.Checked)
                 cmdSelect.Parameters.Add("@pos", SqlDbType.Float).Value = 1;
             else
                 cmdSelect.Parameters.Add("@pos", SqlDbType.Float).Value = DBNull.Value;
@@ -143,8 +143,8 @@ namespace Sto_Product_Report
                 cmdSelect.Parameters.Add("@stowarehouse_idd", SqlDbType.Int).Value = DefaultSettings.active_warehouse_id;
             else
                 cmdSelect.Parameters.Add("@stowarehouse_idd", SqlDbType.Int).Value = DBNull.Value;
-            cmdSelect.Parameters.Add("@xx", SqlDbType.Bit).Value = ud.Checked;
-            cmdSelect.Parameters.Add("@xx1", SqlDbType.Bit).Value = abo.Checked;
+            cmdSelect.Parameters.Add("@xx", SqlDbType.Bit).Value = includeZeroCheck.Checked;
+            cmdSelect.Parameters.Add("@xx1", SqlDbType.Bit).Value = includeInactiveCheck.Checked;
 
             cmdSelect.CommandText = SqlTextResources.GetResourceManager().GetString("SProductReportScm1", CultureInfo.GetCultureInfo("en-US"));
 
@@ -172,13 +172,13 @@ namespace Sto_Product_Report
 
         private void BindGridData()
         {
-            fe.DataSource = null;
-            fe.LevelTree.Nodes.Clear();
-            fn.DataSource = null;
-            hi.DataSource = null;
-            hi.LevelTree.Nodes.Clear();
-            rq.DataSource = null;
-            rq.LevelTree.Nodes.Clear();            
+            mainGrid.DataSource = null;
+            mainGrid.LevelTree.Nodes.Clear();
+            detailGrid.DataSource = null;
+            ledgerGrid.DataSource = null;
+            ledgerGrid.LevelTree.Nodes.Clear();
+            stockGrid.DataSource = null;
+            stockGrid.LevelTree.Nodes.Clear();            
             reportData.Relations.Clear();
 
             if (reportData.Tables.IndexOf(masterTableName) >= 0)
@@ -213,14 +213,14 @@ namespace Sto_Product_Report
                 reportData.Relations.Add("relMaster3", reportData.Tables[stockTableName].Columns["stoic_id"],
                     reportData.Tables[masterTableName].Columns["stoic_id"]);
                
-                fe.DataSource = reportData.Tables[masterTableName];
-                fn.DataSource = reportData.Tables[detailTableName];
-                hi.DataSource = reportData.Tables[ledgerTableName];
-                pj.DataSource = reportData.Tables[summaryTableName];
-                rq.DataSource = reportData.Tables[stockTableName];
-                fe.LevelTree.Nodes.Add("relMaster", jf);
-                hi.LevelTree.Nodes.Add("relMaster2", hw);
-                rq.LevelTree.Nodes.Add("relMaster3", rr);               
+                mainGrid.DataSource = reportData.Tables[masterTableName];
+                detailGrid.DataSource = reportData.Tables[detailTableName];
+                ledgerGrid.DataSource = reportData.Tables[ledgerTableName];
+                summaryGrid.DataSource = reportData.Tables[summaryTableName];
+                stockGrid.DataSource = reportData.Tables[stockTableName];
+                mainGrid.LevelTree.Nodes.Add("relMaster", mainDetailView);
+                ledgerGrid.LevelTree.Nodes.Add("relMaster2", ledgerDetailView);
+                stockGrid.LevelTree.Nodes.Add("relMaster3", stockDetailView);               
             }
 
 
@@ -231,48 +231,48 @@ namespace Sto_Product_Report
         private void LoadColumnLayout()
         {
 
-            for (int i = 0; i < gd.Columns.Count; i++)
+            for (int i = 0; i < mainView.Columns.Count; i++)
             {
-                if (gd.Columns[i].FieldName.Length > 9 && gd.Columns[i].FieldName.Substring(0, 9) == "sto_depo_")
-                    gd.Columns[i].VisibleIndex = -1;
+                if (mainView.Columns[i].FieldName.Length > 9 && mainView.Columns[i].FieldName.Substring(0, 9) == "sto_depo_")
+                    mainView.Columns[i].VisibleIndex = -1;
             }
 
-            for (int i = 0; i < jf.Columns.Count; i++)
+            for (int i = 0; i < mainDetailView.Columns.Count; i++)
             {
-                if (jf.Columns[i].FieldName.Length > 9 && jf.Columns[i].FieldName.Substring(0, 9) == "sto_depo_")
-                    jf.Columns[i].VisibleIndex = -1;
+                if (mainDetailView.Columns[i].FieldName.Length > 9 && mainDetailView.Columns[i].FieldName.Substring(0, 9) == "sto_depo_")
+                    mainDetailView.Columns[i].VisibleIndex = -1;
             }
 
-            for (int i = 0; i < fo.Columns.Count; i++)
+            for (int i = 0; i < detailView.Columns.Count; i++)
             {
-                if (fo.Columns[i].FieldName.Length > 9 && fo.Columns[i].FieldName.Substring(0, 9) == "sto_depo_")
-                    fo.Columns[i].VisibleIndex = -1;
+                if (detailView.Columns[i].FieldName.Length > 9 && detailView.Columns[i].FieldName.Substring(0, 9) == "sto_depo_")
+                    detailView.Columns[i].VisibleIndex = -1;
             }
 
-            for (int i = 0; i < vb.Columns.Count; i++)
+            for (int i = 0; i < brandView.Columns.Count; i++)
             {
-                if (vb.Columns[i].FieldName.Length > 9 && vb.Columns[i].FieldName.Substring(0, 9) == "sto_depo_")
-                    vb.Columns[i].VisibleIndex = -1;
+                if (brandView.Columns[i].FieldName.Length > 9 && brandView.Columns[i].FieldName.Substring(0, 9) == "sto_depo_")
+                    brandView.Columns[i].VisibleIndex = -1;
             }
             DBRes.Fill(reportData, "SProductReportScm3", "sto_depo");
             if (reportData.Tables["sto_depo"].Rows.Count == 0)
             {
-                aam.Visible = false;
-                wu.Visible = false;
-                abn.Visible = false;
-                vs.Visible = false;               
+                claimCustomBand.Visible = false;
+                mainCustomBand.Visible = false;
+                detailCustomBand.Visible = false;
+                brandCustomBand.Visible = false;               
             }
             var depotIndex = 0;
             for (depotIndex = 0; depotIndex < reportData.Tables["sto_depo"].Rows.Count; depotIndex++)
             {
-                gd.Columns["sto_depo_" + (depotIndex + 1)].Caption = (reportData.Tables["sto_depo"].Rows[depotIndex]["stow_ad"].ToString());
-                gd.Columns["sto_depo_" + (depotIndex + 1)].VisibleIndex = depotIndex;
-                jf.Columns["sto_depo_" + (depotIndex + 1)].Caption = (reportData.Tables["sto_depo"].Rows[depotIndex]["stow_ad"].ToString());
-                jf.Columns["sto_depo_" + (depotIndex + 1)].VisibleIndex = depotIndex;
-                fo.Columns["sto_depo_" + (depotIndex + 1)].Caption = (reportData.Tables["sto_depo"].Rows[depotIndex]["stow_ad"].ToString());
-                fo.Columns["sto_depo_" + (depotIndex + 1)].VisibleIndex = depotIndex;
-                vb.Columns["sto_depo_" + (depotIndex + 1)].Caption = (reportData.Tables["sto_depo"].Rows[depotIndex]["stow_ad"].ToString());
-                vb.Columns["sto_depo_" + (depotIndex + 1)].VisibleIndex = depotIndex;
+                mainView.Columns["sto_depo_" + (depotIndex + 1)].Caption = (reportData.Tables["sto_depo"].Rows[depotIndex]["stow_ad"].ToString());
+                mainView.Columns["sto_depo_" + (depotIndex + 1)].VisibleIndex = depotIndex;
+                mainDetailView.Columns["sto_depo_" + (depotIndex + 1)].Caption = (reportData.Tables["sto_depo"].Rows[depotIndex]["stow_ad"].ToString());
+                mainDetailView.Columns["sto_depo_" + (depotIndex + 1)].VisibleIndex = depotIndex;
+                detailView.Columns["sto_depo_" + (depotIndex + 1)].Caption = (reportData.Tables["sto_depo"].Rows[depotIndex]["stow_ad"].ToString());
+                detailView.Columns["sto_depo_" + (depotIndex + 1)].VisibleIndex = depotIndex;
+                brandView.Columns["sto_depo_" + (depotIndex + 1)].Caption = (reportData.Tables["sto_depo"].Rows[depotIndex]["stow_ad"].ToString());
+                brandView.Columns["sto_depo_" + (depotIndex + 1)].VisibleIndex = depotIndex;
             }
 
 
@@ -283,29 +283,29 @@ namespace Sto_Product_Report
         {
             SetPermissionVars();
             DBRes.Fill(ReportData, "mfSelectUserWarehouse "+FormPlugin.UserID.ToString()+"", warehouseTableName);
-            ut.Properties.DataSource = ReportData.Tables[warehouseTableName];
-            fj.Properties.DataSource = ReportData.Tables[warehouseTableName];
+            brandCompanyLookUp.Properties.DataSource = ReportData.Tables[warehouseTableName];
+            companyLookUp.Properties.DataSource = ReportData.Tables[warehouseTableName];
             if (ReportData.Tables[warehouseTableName].Rows.Count > 0)
             {
                 if (ReportData.Tables[warehouseTableName].Select("stow_id=" + DefaultSettings.active_warehouse_id.ToString()).Length > 0)
                 {
-                    fj.EditValue = DefaultSettings.active_warehouse_id;
-                    ut.EditValue = DefaultSettings.active_warehouse_id;
+                    companyLookUp.EditValue = DefaultSettings.active_warehouse_id;
+                    brandCompanyLookUp.EditValue = DefaultSettings.active_warehouse_id;
                 }
                 else
                 {
-                    fj.EditValue = ReportData.Tables[warehouseTableName].Rows[0]["stow_id"];
-                    ut.EditValue = ReportData.Tables[warehouseTableName].Rows[0]["stow_id"];
+                    companyLookUp.EditValue = ReportData.Tables[warehouseTableName].Rows[0]["stow_id"];
+                    brandCompanyLookUp.EditValue = ReportData.Tables[warehouseTableName].Rows[0]["stow_id"];
                 }
             }
-            uv.EditValue = DateTime.Now.AddMonths(-3);
-            uu.EditValue = DateTime.Now;
+            brandStartDateEdit.EditValue = DateTime.Now.AddMonths(-3);
+            brandEndDateEdit.EditValue = DateTime.Now;
             
             var flag = isEditable;
              flag = isDeletable;
              flag = isPrintable;    
             LoadColumnLayout();
-            hc.SelectedIndex = 0;
+            costOptionCombo.SelectedIndex = 0;
         }
         private void OnRefreshRequested(object sender, System.EventArgs e)
         {

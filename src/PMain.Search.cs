@@ -35,22 +35,22 @@ namespace Sto_Product_Report
             _SqlCommand _SqlComma = new _SqlCommand(_String.Empty, Conn);
             // The value is in seconds, so 1200 allows the query 20 minutes before it times out.
             _SqlComma.CommandTimeout = 1200;
-            _SqlComma.Parameters.Add(StringTable.Get(1140617549), _SqlDbType.DateTime).Value = gv.EditValue;
-            _SqlComma.Parameters.Add(StringTable.Get(1140617595), _SqlDbType.DateTime).Value = gu.EditValue;
-            _SqlComma.Parameters.Add(StringTable.Get(1140597136), _SqlDbType.Int).Value = fj.EditValue;
-            _SqlComma.Parameters.Add(StringTable.Get(1140617579), _SqlDbType.Bit).Value = mz.Checked;
-            _SqlComma.Parameters.Add(StringTable.Get(1140617622), _SqlDbType.Bit).Value = ud.Checked;
+            _SqlComma.Parameters.Add(StringTable.Get(1140617549), _SqlDbType.DateTime).Value = startDateEdit.EditValue;
+            _SqlComma.Parameters.Add(StringTable.Get(1140617595), _SqlDbType.DateTime).Value = endDateEdit.EditValue;
+            _SqlComma.Parameters.Add(StringTable.Get(1140597136), _SqlDbType.Int).Value = companyLookUp.EditValue;
+            _SqlComma.Parameters.Add(StringTable.Get(1140617579), _SqlDbType.Bit).Value = onlyActiveCheck.Checked;
+            _SqlComma.Parameters.Add(StringTable.Get(1140617622), _SqlDbType.Bit).Value = includeZeroCheck.Checked;
             // This parameter is always sent as NULL from this search.
             _SqlComma.Parameters.Add(StringTable.Get(1140617659), _SqlDbType.Int).Value = DBNull.Value;
-            // _Relations shows abo only when the previous search returned rows in table tableName1. Until
+            // _Relations shows includeInactiveCheck only when the previous search returned rows in table claimTable. Until
             // then, and after an empty result, this flag goes out as NULL rather than false.
-            if (abo.Visible == false)
+            if (includeInactiveCheck.Visible == false)
             {
                 _SqlComma.Parameters.Add(StringTable.Get(1140617641), _SqlDbType.Bit).Value = DBNull.Value;
             }
             else
             {
-                _SqlComma.Parameters.Add(StringTable.Get(1140617641), _SqlDbType.Bit).Value = abo.Checked;
+                _SqlComma.Parameters.Add(StringTable.Get(1140617641), _SqlDbType.Bit).Value = includeInactiveCheck.Checked;
             }
 
             // The query text is read from resources under a fixed culture, so it does not change
@@ -62,12 +62,12 @@ namespace Sto_Product_Report
             {
                 _sqlda.Fill(reportDataSet);
             }
-            catch (_Exception ex)
+            catch (_Exception components)
             {
                 _SqlComma.Parameters.Clear();
                 _SqlComma.Dispose();
                 _sqlda.Dispose();
-                SetOrShowErrMsg(StringTable.Get(1140617703) + ex.Message);
+                SetOrShowErrMsg(StringTable.Get(1140617703) + components.Message);
                 return;
             }
 
@@ -79,25 +79,25 @@ namespace Sto_Product_Report
             try
             {
                 // Dataset Search
-                reportDataSet.Tables[0].TableName = tableName3;
+                reportDataSet.Tables[0].TableName = masterTable;
                 // If the batch returns fewer than seven tables, the indexer throws here and the
                 // search stops with an error message.
-                reportDataSet.Tables[1].TableName = tableName4;
-                reportDataSet.Tables[2].TableName = tableName5;
+                reportDataSet.Tables[1].TableName = detailTable;
+                reportDataSet.Tables[2].TableName = ledgerTable;
                 // Dataset Recap
-                reportDataSet.Tables[3].TableName = tableName6;
-                reportDataSet.Tables[4].TableName = tableName7;
-                reportDataSet.Tables[5].TableName = tableName1;
-                reportDataSet.Tables[6].TableName = tableName2;
+                reportDataSet.Tables[3].TableName = summaryTable;
+                reportDataSet.Tables[4].TableName = stockTable;
+                reportDataSet.Tables[5].TableName = claimTable;
+                reportDataSet.Tables[6].TableName = claimDetailTable;
             }
-            catch (_Exception ex)
+            catch (_Exception components)
             {
-                SetOrShowErrMsg(StringTable.Get(1140620836) + ex.Message);
+                SetOrShowErrMsg(StringTable.Get(1140620836) + components.Message);
                 return;
             }
 
             // Si el modo es Detalle
-            if (rn.Checked)
+            if (detailModeCheck.Checked)
             {
                 SetProcessMsg(StringTable.Get(1140620967));
 
@@ -105,9 +105,9 @@ namespace Sto_Product_Report
                 // without the bit flags.
                 using (_sqlda = new _SqlDataAdapter(StringTable.Get(1140621066), Conn))
                 {
-                    _sqlda.SelectCommand.Parameters.Add(StringTable.Get(1140617549), _SqlDbType.DateTime).Value = gv.EditValue;
-                    _sqlda.SelectCommand.Parameters.Add(StringTable.Get(1140617595), _SqlDbType.DateTime).Value = gu.EditValue;
-                    _sqlda.SelectCommand.Parameters.Add(StringTable.Get(1140597136), _SqlDbType.Int).Value = fj.EditValue;
+                    _sqlda.SelectCommand.Parameters.Add(StringTable.Get(1140617549), _SqlDbType.DateTime).Value = startDateEdit.EditValue;
+                    _sqlda.SelectCommand.Parameters.Add(StringTable.Get(1140617595), _SqlDbType.DateTime).Value = endDateEdit.EditValue;
+                    _sqlda.SelectCommand.Parameters.Add(StringTable.Get(1140597136), _SqlDbType.Int).Value = companyLookUp.EditValue;
 
                     using (var _ds = new _DataSet())
                     {
@@ -115,22 +115,22 @@ namespace Sto_Product_Report
                         {
                             _sqlda.Fill(_ds, StringTable.Get(1140606345));
                         }
-                        catch (_Exception ex)
+                        catch (_Exception components)
                         {
                             _sqlda.SelectCommand.Parameters.Clear();
                             _sqlda.Dispose();
-                            SetOrShowErrMsg(StringTable.Get(1140606397) + ex.Message);
+                            SetOrShowErrMsg(StringTable.Get(1140606397) + components.Message);
                             return;
                         }
                         _sqlda.SelectCommand.Parameters.Clear();
                         _sqlda.Dispose();
                         // Añadir columnas a la tabla recap detallado
-                        reportDataSet.Tables[tableName6].Columns.Add(StringTable.Get(1140596025), typeof(decimal));
-                        reportDataSet.Tables[tableName6].Columns.Add(StringTable.Get(1140596108), typeof(decimal));
-                        reportDataSet.Tables[tableName6].Columns.Add(StringTable.Get(1140596205), typeof(decimal));
-                        reportDataSet.Tables[tableName6].Columns.Add(StringTable.Get(1140595291), typeof(decimal));
-                        reportDataSet.Tables[tableName6].Columns.Add(StringTable.Get(1140595378), typeof(decimal));
-                        reportDataSet.Tables[tableName6].Columns.Add(StringTable.Get(1140595496), typeof(decimal));
+                        reportDataSet.Tables[summaryTable].Columns.Add(StringTable.Get(1140596025), typeof(decimal));
+                        reportDataSet.Tables[summaryTable].Columns.Add(StringTable.Get(1140596108), typeof(decimal));
+                        reportDataSet.Tables[summaryTable].Columns.Add(StringTable.Get(1140596205), typeof(decimal));
+                        reportDataSet.Tables[summaryTable].Columns.Add(StringTable.Get(1140595291), typeof(decimal));
+                        reportDataSet.Tables[summaryTable].Columns.Add(StringTable.Get(1140595378), typeof(decimal));
+                        reportDataSet.Tables[summaryTable].Columns.Add(StringTable.Get(1140595496), typeof(decimal));
 
                         // Actualizar la informaciòn en la tabla recap detallado 
                         foreach (_DataRow _dr_Det in _ds.Tables[StringTable.Get(1140606345)].Rows)
@@ -138,7 +138,7 @@ namespace Sto_Product_Report
                             // Matches rows by comparing the key column as strings. Only the first
                             // matching recap row is updated because of the break, and the nested
                             // loops cost detail rows × recap rows comparisons.
-                            foreach (_DataRow _dr in reportDataSet.Tables[tableName6].Rows)
+                            foreach (_DataRow _dr in reportDataSet.Tables[summaryTable].Rows)
                             {
                                 if (_dr_Det[StringTable.Get(1140599839)].ToString() == _dr[StringTable.Get(1140599839)].ToString())
                                 {
@@ -158,73 +158,73 @@ namespace Sto_Product_Report
         }
         private void _Relations()
         {
-            // The tableName1–tableName2 relation and its grid level are added only when tableName1 has rows.
-            if (reportDataSet.Tables[tableName1].Rows.Count > 0)
+            // The claimTable–claimDetailTable relation and its grid level are added only when claimTable has rows.
+            if (reportDataSet.Tables[claimTable].Rows.Count > 0)
             {
                 // DataRelation enforces constraints by default. Adding it throws if parent key
                 // values repeat or if a child key has no parent row.
                 reportDataSet.Relations
                     .Add(StringTable.Get(1140605458),
-                          reportDataSet.Tables[tableName1].Columns[StringTable.Get(1140601511)],
-                          reportDataSet.Tables[tableName2].Columns[StringTable.Get(1140601511)]);
+                          reportDataSet.Tables[claimTable].Columns[StringTable.Get(1140601511)],
+                          reportDataSet.Tables[claimDetailTable].Columns[StringTable.Get(1140601511)]);
             }
 
             reportDataSet.Relations
                     .Add(StringTable.Get(1140605440),
-                          reportDataSet.Tables[tableName3].Columns[StringTable.Get(1140605491)],
-                          reportDataSet.Tables[tableName4].Columns[StringTable.Get(1140605491)]);
+                          reportDataSet.Tables[masterTable].Columns[StringTable.Get(1140605491)],
+                          reportDataSet.Tables[detailTable].Columns[StringTable.Get(1140605491)]);
 
-            // Here tableName5 and tableName7 are the parents and tableName3 is the child, which is the opposite of the
-            // tableName3–tableName4 relation above.
+            // Here ledgerTable and stockTable are the parents and masterTable is the child, which is the opposite of the
+            // masterTable–detailTable relation above.
             reportDataSet.Relations
                     .Add(StringTable.Get(1140605474),
-                          reportDataSet.Tables[tableName5].Columns[StringTable.Get(1140605513)],
-                          reportDataSet.Tables[tableName3].Columns[StringTable.Get(1140605513)]);
+                          reportDataSet.Tables[ledgerTable].Columns[StringTable.Get(1140605513)],
+                          reportDataSet.Tables[masterTable].Columns[StringTable.Get(1140605513)]);
 
             reportDataSet.Relations
                     .Add(StringTable.Get(1140605562),
-                          reportDataSet.Tables[tableName7].Columns[StringTable.Get(1140605591)],
-                          reportDataSet.Tables[tableName3].Columns[StringTable.Get(1140605591)]);
+                          reportDataSet.Tables[stockTable].Columns[StringTable.Get(1140605591)],
+                          reportDataSet.Tables[masterTable].Columns[StringTable.Get(1140605591)]);
 
             // Sources
             // Padre
-            xk.DataSource = reportDataSet.Tables[tableName1];
+            claimGrid.DataSource = reportDataSet.Tables[claimTable];
             // Padres
-            fe.DataSource = reportDataSet.Tables[tableName3];
-            fn.DataSource = reportDataSet.Tables[tableName4];
-            hi.DataSource = reportDataSet.Tables[tableName5];
+            mainGrid.DataSource = reportDataSet.Tables[masterTable];
+            detailGrid.DataSource = reportDataSet.Tables[detailTable];
+            ledgerGrid.DataSource = reportDataSet.Tables[ledgerTable];
             // Recap
-            pj.DataSource = reportDataSet.Tables[tableName6];
-            rq.DataSource = reportDataSet.Tables[tableName7];
+            summaryGrid.DataSource = reportDataSet.Tables[summaryTable];
+            stockGrid.DataSource = reportDataSet.Tables[stockTable];
 
             // Each level node name must equal the name of its DataRelation, or the detail view
             // never binds to the child rows.
-            fe.LevelTree.Nodes.Add(StringTable.Get(1140605440), jf as _DevGridView);
-            hi.LevelTree.Nodes.Add(StringTable.Get(1140605474), hw as _DevGridView);
-            rq.LevelTree.Nodes.Add(StringTable.Get(1140605562), rr as _DevGridView);
+            mainGrid.LevelTree.Nodes.Add(StringTable.Get(1140605440), mainDetailView as _DevGridView);
+            ledgerGrid.LevelTree.Nodes.Add(StringTable.Get(1140605474), ledgerDetailView as _DevGridView);
+            stockGrid.LevelTree.Nodes.Add(StringTable.Get(1140605562), stockDetailView as _DevGridView);
 
-            if (reportDataSet.Tables[tableName1].Rows.Count > 0)
+            if (reportDataSet.Tables[claimTable].Rows.Count > 0)
             {
-                xk.LevelTree.Nodes.Add(StringTable.Get(1140605458), xl as _DevGridView);
+                claimGrid.LevelTree.Nodes.Add(StringTable.Get(1140605458), claimDetailView as _DevGridView);
             }
             // Si no tiene registros el grid principal, ocultar el reclamo 
-            if (reportDataSet.Tables[tableName1].Rows.Count == 0)
+            if (reportDataSet.Tables[claimTable].Rows.Count == 0)
             {
-                // With no rows in tableName1, its page and the abo and abh controls are hidden. That makes
-                // the next search send NULL for the abo flag.
+                // With no rows in claimTable, its page and the includeInactiveCheck and abh controls are hidden. That makes
+                // the next search send NULL for the includeInactiveCheck flag.
                 fl.PageVisible = false;
-                fk.SelectedTabPage = xj;
-                xj.Text = StringTable.Get(1140614406);
-                abo.Visible = false;
+                tabControl.SelectedTabPage = claimPage;
+                claimPage.Text = StringTable.Get(1140614406);
+                includeInactiveCheck.Visible = false;
                 abh.Visible = false;
             }
             // Mostrar
             else
             {
                 fl.PageVisible = true;
-                fk.SelectedTabPage = fl;
-                xj.Text = StringTable.Get(1140614580);
-                abo.Visible = true;
+                tabControl.SelectedTabPage = fl;
+                claimPage.Text = StringTable.Get(1140614580);
+                includeInactiveCheck.Visible = true;
                 abh.Visible = true;
             }
         }
@@ -235,30 +235,30 @@ namespace Sto_Product_Report
             _SqlComma.CommandTimeout = 1200;
             // Brand search reads its own date and location editors, not the ones used by the main
             // search.
-            _SqlComma.Parameters.Add(StringTable.Get(1140617549), _SqlDbType.DateTime).Value = uv.EditValue;
-            _SqlComma.Parameters.Add(StringTable.Get(1140617595), _SqlDbType.DateTime).Value = uu.EditValue;
-            _SqlComma.Parameters.Add(StringTable.Get(1140597136), _SqlDbType.Int).Value = ut.EditValue;
+            _SqlComma.Parameters.Add(StringTable.Get(1140617549), _SqlDbType.DateTime).Value = brandStartDateEdit.EditValue;
+            _SqlComma.Parameters.Add(StringTable.Get(1140617595), _SqlDbType.DateTime).Value = brandEndDateEdit.EditValue;
+            _SqlComma.Parameters.Add(StringTable.Get(1140597136), _SqlDbType.Int).Value = brandCompanyLookUp.EditValue;
             _SqlComma.CommandText = SqlTextResources.GetResourceManager().GetString(StringTable.Get(1140605577), CultureInfo.GetCultureInfo(StringTable.Get(1140617715)));
             _SqlDataAdapter _sqlda = new _SqlDataAdapter(_SqlComma);
 
             // Quitar la tabla al _DataSet 
-            if (reportDataSet.Tables.IndexOf(tableName8) >= 0)
+            if (reportDataSet.Tables.IndexOf(brandTable) >= 0)
             {
                 // The old table is dropped first because Fill into an existing table merges or
                 // appends rows instead of replacing them.
-                reportDataSet.Tables.Remove(tableName8);
+                reportDataSet.Tables.Remove(brandTable);
             }
 
             try
             {
-                _sqlda.Fill(reportDataSet, tableName8);
+                _sqlda.Fill(reportDataSet, brandTable);
             }
-            catch (_Exception ex)
+            catch (_Exception components)
             {
                 _SqlComma.Parameters.Clear();
                 _SqlComma.Dispose();
                 _sqlda.Dispose();
-                SetOrShowErrMsg(StringTable.Get(1140605612) + ex.Message);
+                SetOrShowErrMsg(StringTable.Get(1140605612) + components.Message);
                 return;
             }
 
@@ -270,7 +270,7 @@ namespace Sto_Product_Report
         }
         private void _BrandSources()
         {
-            va.DataSource = reportDataSet.Tables[tableName8];
+            brandGrid.DataSource = reportDataSet.Tables[brandTable];
         }
 
         private void _SearchPermission()
@@ -278,22 +278,22 @@ namespace Sto_Product_Report
             _SqlCommand _SqlComma = new _SqlCommand(string.Empty, Conn);
             _SqlComma.CommandTimeout = 1200;
             // Parámetros
-            _SqlComma.Parameters.Add(StringTable.Get(1140617549), _SqlDbType.DateTime).Value = gv.EditValue;
-            _SqlComma.Parameters.Add(StringTable.Get(1140617595), _SqlDbType.DateTime).Value = gu.EditValue;
-            _SqlComma.Parameters.Add(StringTable.Get(1140597136), _SqlDbType.Int).Value = fj.EditValue;
-            _SqlComma.Parameters.Add(StringTable.Get(1140605671), _SqlDbType.Int).Value = pg.EditValue;
+            _SqlComma.Parameters.Add(StringTable.Get(1140617549), _SqlDbType.DateTime).Value = startDateEdit.EditValue;
+            _SqlComma.Parameters.Add(StringTable.Get(1140617595), _SqlDbType.DateTime).Value = endDateEdit.EditValue;
+            _SqlComma.Parameters.Add(StringTable.Get(1140597136), _SqlDbType.Int).Value = companyLookUp.EditValue;
+            _SqlComma.Parameters.Add(StringTable.Get(1140605671), _SqlDbType.Int).Value = warehouseLookUp.EditValue;
             _SqlComma.CommandText = SqlTextResources.GetResourceManager().GetString(StringTable.Get(1140605721), CultureInfo.GetCultureInfo(StringTable.Get(1140617715)));
 
             _SqlDataAdapter _sqlda = new _SqlDataAdapter(_SqlComma);
             try
             {
-                _sqlda.Fill(reportDataSet, tableName9);
+                _sqlda.Fill(reportDataSet, permissionTable);
             }
-            catch (_SqlException ex)
+            catch (_SqlException components)
             {
                 _SqlComma.Dispose();
                 _sqlda.Dispose();
-                SetOrShowErrMsg(StringTable.Get(1140605697) + ex.Message);
+                SetOrShowErrMsg(StringTable.Get(1140605697) + components.Message);
                 return;
             }
             _SqlComma.Dispose();
@@ -302,7 +302,7 @@ namespace Sto_Product_Report
 
         private void _PermissionSources()
         {
-            nv.DataSource = reportDataSet.Tables[tableName9];
+            permissionGrid.DataSource = reportDataSet.Tables[permissionTable];
         }
     }
 }

@@ -85,54 +85,54 @@ namespace Sto_Product_Report
         /// Typed object, so a value type stored here is boxed and has to be cast back to its exact
         /// type, or the cast throws. Until assigned it is null.
         /// </summary>
-        private object eu;
+        private object selectedMenuItem;
         /// <summary>
         /// With System.Windows.Forms in scope this is the Windows Forms timer. Its Tick runs on the
         /// UI thread through the message loop, so a handler may touch controls, but no tick arrives
         /// while that thread is busy. It starts disabled with a 100 ms interval.
         /// </summary>
-        private Timer ev;
+        private Timer blinkTimer;
         /// <summary>
         /// Starts at 0. Unchecked int arithmetic wraps silently, so 2147483647 + 1 becomes
         /// -2147483648.
         /// </summary>
-        private int ew;
+        private int blinkCount;
         /// <summary>
         /// Components added to this IContainer are disposed together when the container is
         /// disposed.
         /// </summary>
-        private IContainer ex;
-        private SimpleButton ey;
-        private SimpleButton ez;
-        private SimpleButton fa;
+        private IContainer components;
+        private SimpleButton openDocumentButton;
+        private SimpleButton openClaimButton;
+        private SimpleButton fifoButton;
         /// <summary>
         /// An XtraTabPage is shown only after it is added to an XtraTabControl's TabPages
         /// collection, and its controls are created when the page is first shown.
         /// </summary>
-        private XtraTabPage fb;
+        private XtraTabPage mainPage;
         private XtraTabPage fc;
         private BarDockControl fd;
-        private GridControl fe;
-        private PanelControl ff;
-        private SimpleButton fg;
-        private LabelControl fh;
-        private LabelControl fi;
+        private GridControl mainGrid;
+        private PanelControl filterPanel;
+        private SimpleButton refreshButton;
+        private LabelControl companyLabel;
+        private LabelControl dateLabel;
         /// <summary>
         /// EditValue is null while nothing is selected. Once a row is chosen it holds that row's
         /// ValueMember value, not the displayed text, so code reading it must handle null and the
         /// key type.
         /// </summary>
-        private LookUpEdit fj;
-        private XtraTabControl fk;
+        private LookUpEdit companyLookUp;
+        private XtraTabControl tabControl;
         private XtraTabPage fl;
-        private XtraTabPage fm;
-        private GridControl fn;
+        private XtraTabPage detailPage;
+        private GridControl detailGrid;
         /// <summary>
         /// A BandedGridView displays only as the MainView of a GridControl or through one of its
         /// levels. A column appears in it only if it is in the view's Columns and is also placed
         /// under a band.
         /// </summary>
-        private BandedGridView fo;
+        private BandedGridView detailView;
         /// <summary>
         /// A BandedGridColumn whose OwnerBand is null stays hidden in a banded view even with
         /// Visible true. Its position comes from the band and its ColVIndex and RowIndex.
@@ -151,7 +151,7 @@ namespace Sto_Product_Report
         private BandedGridColumn ga;
         private BandedGridColumn gb;
         private BandedGridColumn gc;
-        private BandedGridView gd;
+        private BandedGridView mainView;
         private BandedGridColumn ge;
         private BandedGridColumn gf;
         private BandedGridColumn gg;
@@ -168,8 +168,8 @@ namespace Sto_Product_Report
         private BandedGridColumn gr;
         private BandedGridColumn gs;
         private BandedGridColumn gt;
-        private _dateEdit gu;
-        private _dateEdit gv;
+        private _dateEdit endDateEdit;
+        private _dateEdit startDateEdit;
         private BandedGridColumn gw;
         private BandedGridColumn gx;
         private BandedGridColumn gy;
@@ -180,14 +180,14 @@ namespace Sto_Product_Report
         /// SelectedIndex is -1 when no entry of Properties.Items is selected, including when free
         /// text that matches no item has been typed.
         /// </summary>
-        private ComboBoxEdit hc;
+        private ComboBoxEdit costOptionCombo;
         private BandedGridColumn hd;
         private BandedGridColumn he;
         private BandedGridColumn hf;
         private BandedGridColumn hg;
-        private XtraTabPage hh;
-        private GridControl hi;
-        private BandedGridView hj;
+        private XtraTabPage ledgerPage;
+        private GridControl ledgerGrid;
+        private BandedGridView ledgerView;
         private BandedGridColumn hk;
         private BandedGridColumn hl;
         private BandedGridColumn hm;
@@ -200,7 +200,7 @@ namespace Sto_Product_Report
         private BandedGridColumn ht;
         private BandedGridColumn hu;
         private BandedGridColumn hv;
-        private BandedGridView hw;
+        private BandedGridView ledgerDetailView;
         private BandedGridColumn hx;
         private BandedGridColumn hy;
         private BandedGridColumn hz;
@@ -232,7 +232,7 @@ namespace Sto_Product_Report
         private BandedGridColumn jc;
         private BandedGridColumn jd;
         private BandedGridColumn je;
-        private BandedGridView jf;
+        private BandedGridView mainDetailView;
         private BandedGridColumn jg;
         private BandedGridColumn jh;
         private BandedGridColumn ji;
@@ -260,17 +260,17 @@ namespace Sto_Product_Report
         private BandedGridColumn ke;
         private BandedGridColumn kf;
         private BandedGridColumn kg;
-        private PanelControl kh;
-        private PanelControl ki;
-        private PanelControl kj;
+        private PanelControl mainButtonPanel;
+        private PanelControl detailButtonPanel;
+        private PanelControl ledgerButtonPanel;
         private BandedGridColumn kk;
         private BandedGridColumn kl;
         private BandedGridColumn km;
         private BandedGridColumn kn;
         private BandedGridColumn ko;
-        private SimpleButton kp;
-        private SimpleButton kq;
-        private SimpleButton kr;
+        private SimpleButton mainExcelButton;
+        private SimpleButton detailExcelButton;
+        private SimpleButton ledgerExcelButton;
         private BandedGridColumn ks;
         private BandedGridColumn kt;
         private BandedGridColumn ku;
@@ -334,7 +334,7 @@ namespace Sto_Product_Report
         /// A CheckEdit starts unchecked. With AllowGrayed on it gains an indeterminate state, and
         /// Checked alone cannot tell that state from unchecked, while CheckState can.
         /// </summary>
-        private CheckEdit mz;
+        private CheckEdit onlyActiveCheck;
         private BandedGridColumn na;
         private BandedGridColumn nb;
         private BandedGridColumn nc;
@@ -355,9 +355,9 @@ namespace Sto_Product_Report
         private BandedGridColumn nr;
         private BandedGridColumn ns;
         private BandedGridColumn nt;
-        private XtraTabPage nu;
-        private GridControl nv;
-        private BandedGridView nw;
+        private XtraTabPage permissionPage;
+        private GridControl permissionGrid;
+        private BandedGridView permissionView;
         private BandedGridColumn nx;
         private BandedGridColumn ny;
         private BandedGridColumn nz;
@@ -382,61 +382,61 @@ namespace Sto_Product_Report
         private BandedGridColumn ou;
         private BandedGridColumn ov;
         private BandedGridColumn ow;
-        private PanelControl ox;
-        private SimpleButton oy;
-        private SimpleButton oz;
+        private PanelControl permissionButtonPanel;
+        private SimpleButton permissionPrintButton;
+        private SimpleButton permissionExcelButton;
         /// <summary>
         /// A GridBand groups column headers under one caption. Columns join a band through
         /// OwnerBand, and nested bands are held in the parent band's Children.
         /// </summary>
-        private GridBand pa;
-        private GridBand pb;
-        private GridBand pc;
-        private GridBand pd;
-        private GridBand pe;
-        private LabelControl pf;
-        private LookUpEdit pg;
-        private SimpleButton ph;
-        private XtraTabPage pi;
-        private GridControl pj;
-        private GridBand pk;
+        private GridBand mainStockBand;
+        private GridBand mainQuantityBand;
+        private GridBand mainCostBand;
+        private GridBand mainRatioBand;
+        private GridBand mainDetailLineBand;
+        private LabelControl warehouseLabel;
+        private LookUpEdit warehouseLookUp;
+        private SimpleButton permissionSearchButton;
+        private XtraTabPage summaryPage;
+        private GridControl summaryGrid;
+        private GridBand mainDetailCostBand;
         private BandedGridColumn pl;
         private BandedGridColumn pm;
         private BandedGridColumn pn;
-        private GridBand po;
+        private GridBand detailLineBand;
         private BandedGridColumn pp;
         private BandedGridColumn pq;
         private BandedGridColumn pr;
         private BandedGridColumn ps;
         private BandedGridColumn pt;
-        private GridBand pu;
+        private GridBand detailCostBand;
         private BandedGridColumn pv;
         private BandedGridColumn pw;
         private BandedGridColumn px;
         private BandedGridColumn py;
         private BandedGridColumn pz;
         private BandedGridColumn qa;
-        private GridBand qb;
+        private GridBand detailRatioBand;
         private BandedGridColumn qc;
         private BandedGridColumn qd;
         private BandedGridColumn qe;
         private BandedGridColumn qf;
         private BandedGridColumn qg;
         private BandedGridColumn qh;
-        private GridBand qi;
+        private GridBand ledgerItemBand;
         private BandedGridColumn qj;
         private BandedGridColumn qk;
         private BandedGridColumn ql;
         private BandedGridColumn qm;
         private BandedGridColumn qn;
         private BandedGridColumn qo;
-        private GridBand qp;
+        private GridBand ledgerCostBand;
         private BandedGridColumn qq;
         private BandedGridColumn qr;
         private BandedGridColumn qs;
         private BandedGridColumn qt;
         private BandedGridColumn qu;
-        private BandedGridView qv;
+        private BandedGridView summaryView;
         private BandedGridColumn qw;
         private BandedGridColumn qx;
         private BandedGridColumn qy;
@@ -448,104 +448,104 @@ namespace Sto_Product_Report
         private BandedGridColumn re;
         private BandedGridColumn rf;
         private BandedGridColumn rg;
-        private PanelControl rh;
-        private SimpleButton ri;
+        private PanelControl summaryButtonPanel;
+        private SimpleButton summaryExcelButton;
         private BandedGridColumn rj;
         private BandedGridColumn rk;
         private BandedGridColumn rl;
-        private CheckEdit rn;
+        private CheckEdit detailModeCheck;
         private BandedGridColumn ro;
-        private XtraTabPage rp;
-        private GridControl rq;
-        private BandedGridView rr;
-        private GridBand rs;
+        private XtraTabPage stockPage;
+        private GridControl stockGrid;
+        private BandedGridView stockDetailView;
+        private GridBand ledgerDetailDocumentBand;
         private BandedGridColumn rt;
         private BandedGridColumn ru;
         private BandedGridColumn rv;
-        private GridBand rw;
+        private GridBand ledgerDetailCostBand;
         private BandedGridColumn rx;
         private BandedGridColumn ry;
         private BandedGridColumn rz;
         private BandedGridColumn sa;
         private BandedGridColumn sb;
-        private GridBand sc;
+        private GridBand summaryGroupBand;
         private BandedGridColumn sd;
         private BandedGridColumn se;
         private BandedGridColumn sf;
         private BandedGridColumn sg;
         private BandedGridColumn sh;
         private BandedGridColumn si;
-        private GridBand sj;
+        private GridBand stockItemBand;
         private BandedGridColumn sk;
         private BandedGridColumn sl;
         private BandedGridColumn sm;
         private BandedGridColumn sn;
         private BandedGridColumn so;
         private BandedGridColumn sp;
-        private GridBand sq;
+        private GridBand stockCostBand;
         private BandedGridColumn sr;
         private BandedGridColumn ss;
         private BandedGridColumn st;
         private BandedGridColumn su;
         private BandedGridColumn sv;
         private BandedGridColumn sw;
-        private BandedGridView sx;
-        private GridBand sy;
+        private BandedGridView stockView;
+        private GridBand stockRatioBand;
         private BandedGridColumn sz;
-        private GridBand ta;
+        private GridBand stockDetailDocumentBand;
         private BandedGridColumn tb;
         private BandedGridColumn tc;
         private BandedGridColumn td;
         private BandedGridColumn te;
         private BandedGridColumn tf;
-        private GridBand tg;
+        private GridBand stockDetailCostBand;
         private BandedGridColumn th;
         private BandedGridColumn ti;
         private BandedGridColumn tj;
         private BandedGridColumn tk;
         private BandedGridColumn tl;
         private BandedGridColumn tm;
-        private GridBand tn;
+        private GridBand stockDetailRatioBand;
         private BandedGridColumn to;
         private BandedGridColumn tp;
         private BandedGridColumn tq;
         private BandedGridColumn tr;
         private BandedGridColumn ts;
         private BandedGridColumn tt;
-        private GridBand tu;
+        private GridBand brandBand;
         private BandedGridColumn tv;
         private BandedGridColumn tw;
         private BandedGridColumn tx;
         private BandedGridColumn ty;
         private BandedGridColumn tz;
         private BandedGridColumn ua;
-        private PanelControl ub;
-        private SimpleButton uc;
-        private CheckEdit ud;
+        private PanelControl stockButtonPanel;
+        private SimpleButton stockExcelButton;
+        private CheckEdit includeZeroCheck;
         private BandedGridColumn ue;
         private BandedGridColumn uf;
-        private GridBand ug;
-        private GridBand uh;
-        private GridBand ui;
-        private GridBand uj;
-        private GridBand uk;
-        private GridBand ul;
-        private GridBand um;
-        private GridBand un;
+        private GridBand brandRatioBand;
+        private GridBand claimBand;
+        private GridBand claimCostBand;
+        private GridBand claimRatioBand;
+        private GridBand claimDetailLineBand;
+        private GridBand claimDetailCostBand;
+        private GridBand permissionBand;
+        private GridBand permissionCostBand;
         private GridBand uo;
         private GridBand up;
-        private XtraTabPage uq;
-        private PanelControl ur;
-        private LabelControl us;
-        private LookUpEdit ut;
-        private _dateEdit uu;
-        private _dateEdit uv;
-        private LabelControl uw;
-        private SimpleButton ux;
-        private PanelControl uy;
-        private SimpleButton uz;
-        private GridControl va;
-        private BandedGridView vb;
+        private XtraTabPage brandPage;
+        private PanelControl brandFilterPanel;
+        private LabelControl brandCompanyLabel;
+        private LookUpEdit brandCompanyLookUp;
+        private _dateEdit brandEndDateEdit;
+        private _dateEdit brandStartDateEdit;
+        private LabelControl brandDateLabel;
+        private SimpleButton brandSearchButton;
+        private PanelControl brandButtonPanel;
+        private SimpleButton brandExcelButton;
+        private GridControl brandGrid;
+        private BandedGridView brandView;
         private GridBand vc;
         private BandedGridColumn vd;
         private BandedGridColumn ve;
@@ -562,7 +562,7 @@ namespace Sto_Product_Report
         private BandedGridColumn vp;
         private BandedGridColumn vq;
         private BandedGridColumn vr;
-        private GridBand vs;
+        private GridBand brandCustomBand;
         private BandedGridColumn vt;
         private BandedGridColumn vu;
         private BandedGridColumn vv;
@@ -579,7 +579,7 @@ namespace Sto_Product_Report
         private GridBand wg;
         private GridBand wh;
         private GridBand wi;
-        private GridBand wj;
+        private GridBand openOrderBand;
         private BandedGridColumn wk;
         private BandedGridColumn wl;
         private BandedGridColumn wm;
@@ -589,34 +589,34 @@ namespace Sto_Product_Report
         private GridBand wq;
         private GridBand wr;
         private GridBand ws;
-        private GridBand wt;
-        private GridBand wu;
-        private SimpleButton wv;
+        private GridBand requestBand;
+        private GridBand mainCustomBand;
+        private SimpleButton printButton;
         /// <summary>
         /// Clicking the main part of a DropDownButton raises Click, while the arrow opens whatever
         /// is set as DropDownControl, for example a PopupMenu.
         /// </summary>
-        private DropDownButton ww;
+        private DropDownButton periodButton;
         /// <summary>
         /// A PopupMenu shows only when its Manager refers to a BarManager, and its links may only
         /// point to items registered with that same manager.
         /// </summary>
-        private PopupMenu wx;
+        private PopupMenu periodMenu;
         /// <summary>
         /// A BarButtonItem reports a click through ItemClick, not Click. The item exists once in
         /// its manager and can appear in several menus through links.
         /// </summary>
-        private BarButtonItem wy;
-        private BarButtonItem wz;
-        private BarButtonItem xa;
-        private BarButtonItem xb;
-        private BarButtonItem xc;
-        private BarButtonItem xd;
+        private BarButtonItem currentMonthItem;
+        private BarButtonItem previousMonthItem1;
+        private BarButtonItem previousMonthItem2;
+        private BarButtonItem previousMonthItem3;
+        private BarButtonItem previousMonthItem4;
+        private BarButtonItem customRangeItem;
         /// <summary>
         /// A BarManager needs its Form set. Bars and popup menus tied to it show only through that
         /// manager.
         /// </summary>
-        private BarManager xe;
+        private BarManager barManager;
         /// <summary>
         /// These four BarDockControls are the top, bottom, left and right areas a BarManager docks
         /// bars into. They belong to the manager and are not placed by hand.
@@ -625,9 +625,9 @@ namespace Sto_Product_Report
         private BarDockControl xg;
         private BarDockControl xh;
         private BarDockControl xi;
-        private XtraTabPage xj;
-        private GridControl xk;
-        private BandedGridView xl;
+        private XtraTabPage claimPage;
+        private GridControl claimGrid;
+        private BandedGridView claimDetailView;
         private BandedGridColumn xm;
         private BandedGridColumn xn;
         private BandedGridColumn xo;
@@ -656,7 +656,7 @@ namespace Sto_Product_Report
         private BandedGridColumn yl;
         private BandedGridColumn ym;
         private BandedGridColumn yn;
-        private BandedGridView yo;
+        private BandedGridView claimView;
         private BandedGridColumn yp;
         private BandedGridColumn yq;
         private BandedGridColumn yr;
@@ -698,15 +698,15 @@ namespace Sto_Product_Report
         private BandedGridColumn aab;
         private BandedGridColumn aac;
         private BandedGridColumn aad;
-        private PanelControl aae;
-        private SimpleButton aaf;
+        private PanelControl claimButtonPanel;
+        private SimpleButton claimExcelButton;
         private GridBand aag;
         private GridBand aah;
         private GridBand aai;
         private GridBand aaj;
         private GridBand aak;
         private GridBand aal;
-        private GridBand aam;
+        private GridBand claimCustomBand;
         private GridBand aan;
         private GridBand aao;
         private GridBand aap;
@@ -733,7 +733,7 @@ namespace Sto_Product_Report
         private GridBand abk;
         private GridBand abl;
         private GridBand abm;
-        private GridBand abn;
-        private CheckEdit abo;
+        private GridBand detailCustomBand;
+        private CheckEdit includeInactiveCheck;
     }
 }

@@ -27,13 +27,13 @@ namespace Sto_Product_Report.Tests
                 Db.Seed();
                 using (Screen s = new Screen(warehouse: 20))
                 {
-                    Assert.Equal(2, ((DataTable)s.Get<LookUpEdit>("fj").Properties.DataSource).Rows.Count);
-                    Assert.Equal(2, ((DataTable)s.Get<LookUpEdit>("pg").Properties.DataSource).Rows.Count);
-                    Assert.Equal("20 : Second Co", s.Get<LookUpEdit>("fj").Text);
-                    Assert.Equal("20 : Second Co", s.Get<LookUpEdit>("ut").Text);
-                    Assert.Equal(DateTime.Today.AddMonths(-3), s.Get<DateEdit>("uv").DateTime.Date);
-                    Assert.Equal(DateTime.Today, s.Get<DateEdit>("uu").DateTime.Date);
-                    foreach (string view in new[] { "gd", "fo", "yo", "vb" })
+                    Assert.Equal(2, ((DataTable)s.Get<LookUpEdit>("companyLookUp").Properties.DataSource).Rows.Count);
+                    Assert.Equal(2, ((DataTable)s.Get<LookUpEdit>("warehouseLookUp").Properties.DataSource).Rows.Count);
+                    Assert.Equal("20 : Second Co", s.Get<LookUpEdit>("companyLookUp").Text);
+                    Assert.Equal("20 : Second Co", s.Get<LookUpEdit>("brandCompanyLookUp").Text);
+                    Assert.Equal(DateTime.Today.AddMonths(-3), s.Get<DateEdit>("brandStartDateEdit").DateTime.Date);
+                    Assert.Equal(DateTime.Today, s.Get<DateEdit>("brandEndDateEdit").DateTime.Date);
+                    foreach (string view in new[] { "mainView", "detailView", "claimView", "brandView" })
                     {
                         Assert.Equal("Colour", s.View(view).Columns["custfield1"].Caption);
                         Assert.Equal(0, s.View(view).Columns["custfield1"].VisibleIndex);
@@ -41,13 +41,13 @@ namespace Sto_Product_Report.Tests
                         Assert.Equal(1, s.View(view).Columns["custfield2"].VisibleIndex);
                     }
                     DateTime month = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
-                    string[] items = { "wy", "wz", "xa", "xb", "xc" };
+                    string[] items = { "currentMonthItem", "previousMonthItem1", "previousMonthItem2", "previousMonthItem3", "previousMonthItem4" };
                     for (int i = 0; i < items.Length; i++)
                     {
                         Assert.Equal(month.AddMonths(-i).ToString("yyyy-MM "), s.Get<BarButtonItem>(items[i]).Caption);
                     }
-                    Assert.Equal(month, s.Get<DateEdit>("gv").DateTime);
-                    Assert.Equal(DateTime.Today, s.Get<DateEdit>("gu").DateTime.Date);
+                    Assert.Equal(month, s.Get<DateEdit>("startDateEdit").DateTime);
+                    Assert.Equal(DateTime.Today, s.Get<DateEdit>("endDateEdit").DateTime.Date);
                     Assert.Empty(s.Messages);
                 }
             });
@@ -61,14 +61,14 @@ namespace Sto_Product_Report.Tests
                 Db.Seed();
                 using (Screen s = new Screen())
                 {
-                    s.Click("fg");
-                    Assert.Equal(new[] { 2, 3, 2, 2, 2 }, new[] { "gd", "fo", "hj", "qv", "sx" }.Select(v => s.View(v).DataRowCount));
-                    Assert.Equal(new[] { "L1", "L2" }, s.Rows("jf", "BarCode"));
-                    s.View("gd").FocusedRowHandle = 1;
-                    Assert.Equal(new[] { "L3" }, s.Rows("jf", "BarCode"));
-                    s.View("hj").FocusedRowHandle = 1;
-                    Assert.Equal(new[] { "BC101" }, s.Rows("hw", "BarCode"));
-                    Assert.Equal(new[] { "BC100" }, s.Rows("rr", "BarCode"));
+                    s.Click("refreshButton");
+                    Assert.Equal(new[] { 2, 3, 2, 2, 2 }, new[] { "mainView", "detailView", "ledgerView", "summaryView", "stockView" }.Select(v => s.View(v).DataRowCount));
+                    Assert.Equal(new[] { "L1", "L2" }, s.Rows("mainDetailView", "BarCode"));
+                    s.View("mainView").FocusedRowHandle = 1;
+                    Assert.Equal(new[] { "L3" }, s.Rows("mainDetailView", "BarCode"));
+                    s.View("ledgerView").FocusedRowHandle = 1;
+                    Assert.Equal(new[] { "BC101" }, s.Rows("ledgerDetailView", "BarCode"));
+                    Assert.Equal(new[] { "BC100" }, s.Rows("stockDetailView", "BarCode"));
                     Assert.Empty(s.Messages);
                 }
             });
@@ -83,15 +83,15 @@ namespace Sto_Product_Report.Tests
                 Db.AddDoc(102, 1, 20, DateTime.Today);
                 using (Screen s = new Screen())
                 {
-                    s.Get<LookUpEdit>("fj").EditValue = 20;
-                    Assert.True(s.View("gd").Columns["jf_at"].Visible);
-                    Assert.True(s.View("jf").Columns["dpr_date"].Visible);
-                    Assert.Equal(new[] { "BC102" }, s.Rows("gd", "BarCode"));
+                    s.Get<LookUpEdit>("companyLookUp").EditValue = 20;
+                    Assert.True(s.View("mainView").Columns["jf_at"].Visible);
+                    Assert.True(s.View("mainDetailView").Columns["dpr_date"].Visible);
+                    Assert.Equal(new[] { "BC102" }, s.Rows("mainView", "BarCode"));
 
-                    s.Get<LookUpEdit>("fj").EditValue = 10;
-                    Assert.False(s.View("gd").Columns["jf_at"].Visible);
-                    Assert.False(s.View("jf").Columns["dpr_date"].Visible);
-                    Assert.Equal(new[] { "BC100", "BC101" }, s.Rows("gd", "BarCode"));
+                    s.Get<LookUpEdit>("companyLookUp").EditValue = 10;
+                    Assert.False(s.View("mainView").Columns["jf_at"].Visible);
+                    Assert.False(s.View("mainDetailView").Columns["dpr_date"].Visible);
+                    Assert.Equal(new[] { "BC100", "BC101" }, s.Rows("mainView", "BarCode"));
                 }
             });
         }
@@ -104,7 +104,7 @@ namespace Sto_Product_Report.Tests
                 Db.Seed();
                 using (Screen s = new Screen(permissions: "cost"))
                 {
-                    ComboBoxEdit option = s.Get<ComboBoxEdit>("hc");
+                    ComboBoxEdit option = s.Get<ComboBoxEdit>("costOptionCombo");
                     Assert.Equal(0, option.SelectedIndex);
                     Assert.All(s.CostColumns(), Assert.False);
                     option.SelectedIndex = 1;
@@ -124,17 +124,17 @@ namespace Sto_Product_Report.Tests
                 Db.Exec("UPDATE STOCK_DOC SET mov_date = @p0", DateTime.Today.AddDays(-10));
                 using (Screen s = new Screen())
                 {
-                    DateEdit start = s.Get<DateEdit>("gv");
-                    DateEdit end = s.Get<DateEdit>("gu");
+                    DateEdit start = s.Get<DateEdit>("startDateEdit");
+                    DateEdit end = s.Get<DateEdit>("endDateEdit");
                     DateTime month = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
-                    s.Get<BarButtonItem>("wz").PerformClick();
+                    s.Get<BarButtonItem>("previousMonthItem1").PerformClick();
                     Assert.Equal(month.AddMonths(-1), start.DateTime);
                     Assert.Equal(month.AddDays(-1), end.DateTime);
 
                     List<string> flashes = new List<string>();
                     start.BackColorChanged += delegate { flashes.Add(start.BackColor.Name); };
                     DateTime before = DateTime.Now;
-                    s.Get<BarButtonItem>("xd").PerformClick();
+                    s.Get<BarButtonItem>("customRangeItem").PerformClick();
                     Assert.InRange(start.DateTime, before, DateTime.Now);
                     Assert.InRange(end.DateTime, before, DateTime.Now);
                     Assert.Equal(new[] { 5, 1 }, new[] { start.SelectionStart, start.SelectionLength });
@@ -142,7 +142,7 @@ namespace Sto_Product_Report.Tests
                     Ui.Pump(300);
                     Assert.Equal(new[] { "Yellow", "White", "Yellow", "White", "Yellow", "White" }, flashes);
 
-                    s.Click("ww");
+                    s.Click("periodButton");
                     Assert.Equal(DateTime.Today.AddDays(-9), start.DateTime);
                     Assert.Equal(DateTime.Today, end.DateTime.Date);
                 }
@@ -157,9 +157,9 @@ namespace Sto_Product_Report.Tests
                 Db.Seed();
                 using (Screen s = new Screen())
                 {
-                    DateEdit start = s.Get<DateEdit>("gv");
-                    DateEdit end = s.Get<DateEdit>("gu");
-                    CheckEdit span = s.Get<CheckEdit>("mz");
+                    DateEdit start = s.Get<DateEdit>("startDateEdit");
+                    DateEdit end = s.Get<DateEdit>("endDateEdit");
+                    CheckEdit span = s.Get<CheckEdit>("onlyActiveCheck");
                     end.Text = "2024-03-31";
                     start.Text = "2024-01-30";
                     Assert.False(span.Checked);
@@ -181,15 +181,15 @@ namespace Sto_Product_Report.Tests
                 Db.Seed();
                 using (Screen s = new Screen())
                 {
-                    s.Click("fg");
-                    s.Tab("uq");
-                    s.Click("ux");
+                    s.Click("refreshButton");
+                    s.Tab("brandPage");
+                    s.Click("brandSearchButton");
                     // tag 0 ZFCNT2/ZFCNT, 1 ZFCNT4/ZFCNT3, 2 OUTQNT/OKQNT, 3 USERQNT2/ZCRATIO
-                    Assert.Equal(new double?[] { 27.5, 50, 82.5, 40 }, s.Footers("gd"));
-                    Assert.Equal(new double?[] { 27.5, 50, 82.5, 40 }, s.Footers("sx"));
-                    Assert.Equal(new double?[] { 27.5, 50, 82.5, 40 }, s.Footers("vb"));
-                    Assert.Equal(new double?[] { 50, 25, 90, 25 }, s.Footers("rr"));
-                    Assert.Equal(new double?[] { null, null, null, 60 }, s.Footers("fo"));
+                    Assert.Equal(new double?[] { 27.5, 50, 82.5, 40 }, s.Footers("mainView"));
+                    Assert.Equal(new double?[] { 27.5, 50, 82.5, 40 }, s.Footers("stockView"));
+                    Assert.Equal(new double?[] { 27.5, 50, 82.5, 40 }, s.Footers("brandView"));
+                    Assert.Equal(new double?[] { 50, 25, 90, 25 }, s.Footers("stockDetailView"));
+                    Assert.Equal(new double?[] { null, null, null, 60 }, s.Footers("detailView"));
                 }
             });
         }
@@ -202,15 +202,15 @@ namespace Sto_Product_Report.Tests
                 Db.Seed();
                 using (Screen s = new Screen())
                 {
-                    s.Click("fg");
-                    Assert.Equal(Color.PaleGreen.ToArgb(), s.Back("gd", 1, "sto_qtywip"));
-                    Assert.Equal(Pink, s.Back("gd", 0, "sto_qtywip"));
-                    Assert.Equal(Yellow, s.Back("gd", 0, "stoPURCH"));
-                    Assert.Equal(Pink, s.Back("gd", 1, "stoPURCH"));
-                    Assert.Equal(Yellow, s.Back("gd", 1, "sto_qty"));
-                    Assert.Equal(0, s.Back("gd", 0, "BarCode"));
+                    s.Click("refreshButton");
+                    Assert.Equal(Color.PaleGreen.ToArgb(), s.Back("mainView", 1, "sto_qtywip"));
+                    Assert.Equal(Pink, s.Back("mainView", 0, "sto_qtywip"));
+                    Assert.Equal(Yellow, s.Back("mainView", 0, "stoPURCH"));
+                    Assert.Equal(Pink, s.Back("mainView", 1, "stoPURCH"));
+                    Assert.Equal(Yellow, s.Back("mainView", 1, "sto_qty"));
+                    Assert.Equal(0, s.Back("mainView", 0, "BarCode"));
 
-                    BandedGridView v = s.View("gd");
+                    BandedGridView v = s.View("mainView");
                     v.Focus();
                     v.SelectCell(0, v.Columns["sto_qtywip"]);
                     var e = v.RaiseCustomDrawCell(0, v.Columns["sto_qtywip"]);
@@ -228,8 +228,8 @@ namespace Sto_Product_Report.Tests
                 Db.Seed();
                 using (Screen s = new Screen())
                 {
-                    s.Click("fg");
-                    BandedGridView v = s.View("gd");
+                    s.Click("refreshButton");
+                    BandedGridView v = s.View("mainView");
                     v.Focus();
                     foreach (int row in new[] { 0, 1 })
                     {
@@ -252,11 +252,11 @@ namespace Sto_Product_Report.Tests
                 Db.Seed();
                 using (Screen s = new Screen())
                 {
-                    s.Click("fg");
-                    s.Tab("uq");
-                    s.Click("ux");
+                    s.Click("refreshButton");
+                    s.Tab("brandPage");
+                    s.Click("brandSearchButton");
                     // tab page : button : view : a text of its rows
-                    string[] exports = { "fb:kp:gd:BC100", "fm:kq:fo:L3", "hh:kr:hj:Item two", "pi:ri:qv:G2", "rp:uc:sx:B-2", "uq:uz:vb:BrandY", "xj:aaf:yo:", "nu:oz:nw:" };
+                    string[] exports = { "mainPage:mainExcelButton:mainView:BC100", "detailPage:detailExcelButton:detailView:L3", "ledgerPage:ledgerExcelButton:ledgerView:Item two", "summaryPage:summaryExcelButton:summaryView:G2", "stockPage:stockExcelButton:stockView:B-2", "brandPage:brandExcelButton:brandView:BrandY", "claimPage:claimExcelButton:claimView:", "permissionPage:permissionExcelButton:permissionView:" };
                     foreach (string[] part in exports.Select(x => x.Split(':')))
                     {
                         s.Tab(part[0]);
@@ -269,7 +269,7 @@ namespace Sto_Product_Report.Tests
                     Assert.Equal(8, s.Messages.Count(m => m.StartsWith("Saved ")));
 
                     int open = Application.OpenForms.Count;
-                    s.Click("wv");
+                    s.Click("printButton");
                     Assert.Equal(open + 1, Application.OpenForms.Count);
                     Application.OpenForms[open].Close();
                 }
@@ -284,19 +284,19 @@ namespace Sto_Product_Report.Tests
                 Db.Seed();
                 using (Screen s = new Screen())
                 {
-                    s.Click("fg");
+                    s.Click("refreshButton");
                     Db.AddDoc(102, 1, 10, DateTime.Today);
-                    s.Tab("fm");
-                    s.DoubleClick("fn", 1);
+                    s.Tab("detailPage");
+                    s.DoubleClick("detailGrid", 1);
                     Assert.Equal(new[] { "FLine", "L2" }, s.Opened());
-                    Assert.Equal(3, s.View("gd").DataRowCount);
+                    Assert.Equal(3, s.View("mainView").DataRowCount);
 
                     Db.AddDoc(103, 1, 10, DateTime.Today);
-                    s.Tab("fb");
-                    s.View("gd").FocusedRowHandle = 1;
-                    s.Click("ey");
+                    s.Tab("mainPage");
+                    s.View("mainView").FocusedRowHandle = 1;
+                    s.Click("openDocumentButton");
                     Assert.Equal(new[] { "FStock", "BC101" }, s.Opened());
-                    Assert.Equal(4, s.View("gd").DataRowCount);
+                    Assert.Equal(4, s.View("mainView").DataRowCount);
                 }
             });
         }
@@ -309,10 +309,10 @@ namespace Sto_Product_Report.Tests
                 Db.Seed();
                 using (Screen s = new Screen(permissions: "cost"))
                 {
-                    s.Get<ComboBoxEdit>("hc").SelectedIndex = 1;
-                    s.Click("fg");
+                    s.Get<ComboBoxEdit>("costOptionCombo").SelectedIndex = 1;
+                    s.Click("refreshButton");
                     // tab page : master view : level view
-                    foreach (string[] part in new[] { "fb:gd:jf", "hh:hj:hw", "rp:sx:rr" }.Select(x => x.Split(':')))
+                    foreach (string[] part in new[] { "mainPage:mainView:mainDetailView", "ledgerPage:ledgerView:ledgerDetailView", "stockPage:stockView:stockDetailView" }.Select(x => x.Split(':')))
                     {
                         s.Tab(part[0]);
                         s.Scroll(part[1], 200);
@@ -334,16 +334,16 @@ namespace Sto_Product_Report.Tests
                 Db.AddDoc(103, 2, 10, DateTime.Today.AddDays(-200), qty: 4);
                 using (Screen s = new Screen())
                 {
-                    s.Tab("uq");
-                    s.Click("ux");
-                    Assert.Equal(new[] { "BrandX:1:5", "BrandY:1:-2" }, s.Rows("vb", "brand_name", "doc_count", "sto_qty"));
-                    s.Get<LookUpEdit>("ut").EditValue = 20;
-                    s.Click("ux");
-                    Assert.Equal(new[] { "BrandX:1:7" }, s.Rows("vb", "brand_name", "doc_count", "sto_qty"));
-                    s.Get<LookUpEdit>("ut").EditValue = 10;
-                    s.Get<DateEdit>("uv").EditValue = DateTime.Today.AddDays(-300);
-                    s.Click("ux");
-                    Assert.Equal(new[] { "BrandX:1:5", "BrandY:2:2" }, s.Rows("vb", "brand_name", "doc_count", "sto_qty"));
+                    s.Tab("brandPage");
+                    s.Click("brandSearchButton");
+                    Assert.Equal(new[] { "BrandX:1:5", "BrandY:1:-2" }, s.Rows("brandView", "brand_name", "doc_count", "sto_qty"));
+                    s.Get<LookUpEdit>("brandCompanyLookUp").EditValue = 20;
+                    s.Click("brandSearchButton");
+                    Assert.Equal(new[] { "BrandX:1:7" }, s.Rows("brandView", "brand_name", "doc_count", "sto_qty"));
+                    s.Get<LookUpEdit>("brandCompanyLookUp").EditValue = 10;
+                    s.Get<DateEdit>("brandStartDateEdit").EditValue = DateTime.Today.AddDays(-300);
+                    s.Click("brandSearchButton");
+                    Assert.Equal(new[] { "BrandX:1:5", "BrandY:2:2" }, s.Rows("brandView", "brand_name", "doc_count", "sto_qty"));
                 }
             });
         }
@@ -370,7 +370,7 @@ namespace Sto_Product_Report.Tests
                     Application.Idle += close;
                     try
                     {
-                        s.Click("fa");
+                        s.Click("fifoButton");
                     }
                     finally
                     {

@@ -21,10 +21,10 @@ namespace Sto_Product_Report.Tests
                 Db.Exec("DELETE FROM PMNAME");
                 using (Screen s = new Screen(warehouse: 99, ofDb: false))
                 {
-                    Assert.Equal("10 : Main Co", s.Get<LookUpEdit>("fj").Text);
-                    Assert.Equal("10 : Main Co", s.Get<LookUpEdit>("ut").Text);
-                    Assert.All(new[] { "aam", "wu", "abn", "vs", "wj" }, band => Assert.False(s.Get<GridBand>(band).Visible));
-                    Assert.False(s.Get<CheckEdit>("rn").Visible);
+                    Assert.Equal("10 : Main Co", s.Get<LookUpEdit>("companyLookUp").Text);
+                    Assert.Equal("10 : Main Co", s.Get<LookUpEdit>("brandCompanyLookUp").Text);
+                    Assert.All(new[] { "claimCustomBand", "mainCustomBand", "detailCustomBand", "brandCustomBand", "openOrderBand" }, band => Assert.False(s.Get<GridBand>(band).Visible));
+                    Assert.False(s.Get<CheckEdit>("detailModeCheck").Visible);
                 }
             });
         }
@@ -39,19 +39,19 @@ namespace Sto_Product_Report.Tests
                     new DateTime(2024, 2, 20), new DateTime(2024, 3, 10), new DateTime(2024, 4, 10));
                 using (Screen s = new Screen())
                 {
-                    s.Get<DateEdit>("gv").EditValue = new DateTime(2024, 3, 1);
-                    s.Get<DateEdit>("gu").EditValue = new DateTime(2024, 3, 31);
+                    s.Get<DateEdit>("startDateEdit").EditValue = new DateTime(2024, 3, 1);
+                    s.Get<DateEdit>("endDateEdit").EditValue = new DateTime(2024, 3, 31);
                     // company : request columns shown : request band shown
                     foreach (string[] part in new[] { "30:True:False", "40:True:True", "50:False:True" }.Select(x => x.Split(':')))
                     {
-                        s.Get<LookUpEdit>("fj").EditValue = int.Parse(part[0]);
-                        Assert.Equal(bool.Parse(part[1]), s.View("gd").Columns["dpr_date"].Visible);
-                        Assert.Equal(bool.Parse(part[1]), s.View("jf").Columns["jf_prlstno"].Visible);
-                        Assert.Equal(bool.Parse(part[2]), s.Get<GridBand>("wt").Visible);
+                        s.Get<LookUpEdit>("companyLookUp").EditValue = int.Parse(part[0]);
+                        Assert.Equal(bool.Parse(part[1]), s.View("mainView").Columns["dpr_date"].Visible);
+                        Assert.Equal(bool.Parse(part[1]), s.View("mainDetailView").Columns["jf_prlstno"].Visible);
+                        Assert.Equal(bool.Parse(part[2]), s.Get<GridBand>("requestBand").Visible);
                     }
                     Assert.Empty(s.Messages);
 
-                    s.Get<LookUpEdit>("fj").EditValue = 99;
+                    s.Get<LookUpEdit>("companyLookUp").EditValue = 99;
                     Assert.StartsWith("Something went wrong: ", Assert.Single(s.Messages));
                 }
             });
@@ -65,11 +65,11 @@ namespace Sto_Product_Report.Tests
                 Db.Seed();
                 using (Screen s = new Screen(permissions: "edit"))
                 {
-                    s.Get<ComboBoxEdit>("hc").SelectedIndex = 1;
+                    s.Get<ComboBoxEdit>("costOptionCombo").SelectedIndex = 1;
                     Assert.All(s.CostColumns(), Assert.False);
-                    Assert.True(s.View("gd").Columns["cost_fin_dz"].Visible);
-                    s.Get<ComboBoxEdit>("hc").SelectedIndex = 0;
-                    Assert.False(s.View("gd").Columns["cost_fin_dz"].Visible);
+                    Assert.True(s.View("mainView").Columns["cost_fin_dz"].Visible);
+                    s.Get<ComboBoxEdit>("costOptionCombo").SelectedIndex = 0;
+                    Assert.False(s.View("mainView").Columns["cost_fin_dz"].Visible);
                 }
             });
         }
@@ -82,10 +82,10 @@ namespace Sto_Product_Report.Tests
                 Db.Seed();
                 using (Screen s = new Screen())
                 {
-                    DateEdit start = s.Get<DateEdit>("gv");
-                    DateEdit end = s.Get<DateEdit>("gu");
+                    DateEdit start = s.Get<DateEdit>("startDateEdit");
+                    DateEdit end = s.Get<DateEdit>("endDateEdit");
                     DateTime month = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
-                    string[] items = { "wy", "wz", "xa", "xb", "xc" };
+                    string[] items = { "currentMonthItem", "previousMonthItem1", "previousMonthItem2", "previousMonthItem3", "previousMonthItem4" };
                     for (int i = 2; i < items.Length; i++)
                     {
                         s.Get<BarButtonItem>(items[i]).PerformClick();
@@ -94,7 +94,7 @@ namespace Sto_Product_Report.Tests
                     }
                     DateTime last = month.AddMonths(1).AddDays(-1);
                     DateTime before = DateTime.Now;
-                    s.Get<BarButtonItem>("wy").PerformClick();
+                    s.Get<BarButtonItem>("currentMonthItem").PerformClick();
                     Assert.Equal(month, start.DateTime);
                     Assert.InRange(end.DateTime, new[] { last, before }.Min(), new[] { last, DateTime.Now }.Min());
                 }
@@ -110,22 +110,22 @@ namespace Sto_Product_Report.Tests
                 Db.Exec("UPDATE STOCK_DOC SET mov_date = @p0", DateTime.Today.AddDays(-40));
                 using (Screen s = new Screen())
                 {
-                    DateEdit start = s.Get<DateEdit>("gv");
+                    DateEdit start = s.Get<DateEdit>("startDateEdit");
                     DateTime now = DateTime.Now;
                     DateTime monthRule = now.Day > 5 ? new DateTime(now.Year, now.Month, 1) : new DateTime(now.AddMonths(-1).Year, now.AddMonths(-1).Month, 1);
-                    s.Get<BarButtonItem>("xd").PerformClick();
-                    s.Click("ww");
+                    s.Get<BarButtonItem>("customRangeItem").PerformClick();
+                    s.Click("periodButton");
                     Assert.Equal(monthRule, start.DateTime);
 
                     Db.Exec("DELETE FROM STOCK_DOC_LINE");
                     Db.Exec("DELETE FROM STOCK_DOC");
                     start.EditValue = new DateTime(2024, 1, 1);
-                    s.Click("ww");
+                    s.Click("periodButton");
                     Assert.Equal(monthRule, start.DateTime);
 
-                    s.Get<BarButtonItem>("xa").PerformClick();
+                    s.Get<BarButtonItem>("previousMonthItem2").PerformClick();
                     DateTime picked = start.DateTime;
-                    s.Click("ww");
+                    s.Click("periodButton");
                     Assert.Equal(picked, start.DateTime);
                 }
             });
@@ -141,8 +141,8 @@ namespace Sto_Product_Report.Tests
                 Db.Exec("UPDATE STOCK_DOC_LINE SET ZCRATIO = 0");
                 using (Screen s = new Screen())
                 {
-                    s.Click("fg");
-                    Assert.All(new[] { "gd", "fo", "sx", "rr" }, view => Assert.Equal(new double?[4], s.Footers(view)));
+                    s.Click("refreshButton");
+                    Assert.All(new[] { "mainView", "detailView", "stockView", "stockDetailView" }, view => Assert.Equal(new double?[4], s.Footers(view)));
                 }
             });
         }
@@ -157,15 +157,15 @@ namespace Sto_Product_Report.Tests
                 Db.Exec("UPDATE STOCK_DOC SET dpr_date = @p0 WHERE StockID = 102", DateTime.Today.AddDays(40));
                 using (Screen s = new Screen())
                 {
-                    s.Click("fg");
-                    Assert.Equal(JobTests.Yellow, s.Back("gd", 0, "dpr_date"));
-                    Assert.Equal(Color.Red.ToArgb(), s.Back("gd", 1, "dpr_date"));
-                    Assert.Equal(Color.White, s.View("gd").RaiseCustomDrawCell(1, s.View("gd").Columns["dpr_date"]).Appearance.ForeColor);
-                    Assert.Equal(0, s.Back("gd", 2, "dpr_date"));
+                    s.Click("refreshButton");
+                    Assert.Equal(JobTests.Yellow, s.Back("mainView", 0, "dpr_date"));
+                    Assert.Equal(Color.Red.ToArgb(), s.Back("mainView", 1, "dpr_date"));
+                    Assert.Equal(Color.White, s.View("mainView").RaiseCustomDrawCell(1, s.View("mainView").Columns["dpr_date"]).Appearance.ForeColor);
+                    Assert.Equal(0, s.Back("mainView", 2, "dpr_date"));
 
-                    s.Get<DateEdit>("gu").EditValue = DateTime.Today.AddDays(-31);
-                    Assert.Equal(0, s.Back("gd", 0, "dpr_date"));
-                    Assert.Equal(0, s.Back("gd", 1, "dpr_date"));
+                    s.Get<DateEdit>("endDateEdit").EditValue = DateTime.Today.AddDays(-31);
+                    Assert.Equal(0, s.Back("mainView", 0, "dpr_date"));
+                    Assert.Equal(0, s.Back("mainView", 1, "dpr_date"));
                 }
             });
         }
@@ -178,21 +178,21 @@ namespace Sto_Product_Report.Tests
                 Db.Seed();
                 using (Screen s = new Screen())
                 {
-                    s.Click("fg");
+                    s.Click("refreshButton");
                     Db.AddDoc(102, 1, 10, DateTime.Today, formName: "");
                     Db.Exec("UPDATE STOCK_DOC_LINE SET FormName = '' WHERE dtl_id = 1");
                     s.Answer = DialogResult.No;
-                    s.Click("ey");
-                    s.Tab("fm");
-                    s.DoubleClick("fn", 2);
+                    s.Click("openDocumentButton");
+                    s.Tab("detailPage");
+                    s.DoubleClick("detailGrid", 2);
                     Assert.Equal(new[] { "FStock", "BC100", "FLine", "L3" }, s.Opened());
-                    Assert.Equal(2, s.View("gd").DataRowCount);
+                    Assert.Equal(2, s.View("mainView").DataRowCount);
 
-                    s.Click("fg");
-                    s.DoubleClick("fn", 0);
-                    s.Tab("fb");
-                    s.View("gd").FocusedRowHandle = 2;
-                    s.Click("ey");
+                    s.Click("refreshButton");
+                    s.DoubleClick("detailGrid", 0);
+                    s.Tab("mainPage");
+                    s.View("mainView").FocusedRowHandle = 2;
+                    s.Click("openDocumentButton");
                     Assert.Empty(s.Messages);
                 }
             });
@@ -206,20 +206,20 @@ namespace Sto_Product_Report.Tests
                 Db.Seed();
                 using (Screen s = new Screen())
                 {
-                    s.Click("fg");
+                    s.Click("refreshButton");
                     Db.Exec("ALTER TABLE STOCK_DOC_LINE RENAME TO STOCK_DOC_LINE_OFF");
                     try
                     {
-                        s.Click("fg");
+                        s.Click("refreshButton");
                     }
                     finally
                     {
                         Db.Exec("ALTER TABLE STOCK_DOC_LINE_OFF RENAME TO STOCK_DOC_LINE");
                     }
                     Assert.StartsWith("Error: ", Assert.Single(s.Messages));
-                    Assert.Equal(0, s.View("gd").DataRowCount);
-                    s.Click("fg");
-                    Assert.Equal(2, s.View("gd").DataRowCount);
+                    Assert.Equal(0, s.View("mainView").DataRowCount);
+                    s.Click("refreshButton");
+                    Assert.Equal(2, s.View("mainView").DataRowCount);
                     Assert.Single(s.Messages);
                 }
             });

@@ -190,7 +190,7 @@ namespace Sto_Product_Report.Tests
         // Brings a tab page to the front, as a click on its tab does.
         public void Tab(string page)
         {
-            Get<XtraTabControl>("fk").SelectedTabPage = Get<XtraTabPage>(page);
+            Get<XtraTabControl>("tabControl").SelectedTabPage = Get<XtraTabPage>(page);
             Ui.Pump();
         }
 
@@ -229,7 +229,7 @@ namespace Sto_Product_Report.Tests
         // Whether one cost column of each view that the view option handles is visible.
         public bool[] CostColumns()
         {
-            string[] cells = { "gd:cost_fin_pcs", "jf:MKT_CST", "fo:Cost_Fin_nocm", "yo:FC_MKT_CST", "xl:DAILY_Cost_DZ", "hj:cost_fin_pr", "hw:MKT_CST_CM", "sx:DAILY_Cost_ST", "rr:cost_fin_sq", "nw:MKT_CST_SQF" };
+            string[] cells = { "mainView:cost_fin_pcs", "mainDetailView:MKT_CST", "detailView:Cost_Fin_nocm", "claimView:FC_MKT_CST", "claimDetailView:DAILY_Cost_DZ", "ledgerView:cost_fin_pr", "ledgerDetailView:MKT_CST_CM", "stockView:DAILY_Cost_ST", "stockDetailView:cost_fin_sq", "permissionView:MKT_CST_SQF" };
             return Array.ConvertAll(cells, cell => View(cell.Split(':')[0]).Columns[cell.Split(':')[1]].Visible);
         }
 
