@@ -64,7 +64,7 @@ namespace Sto_Product_Report {
             this.periodButton.Text = "Period";
             this.periodButton.SetBounds(570, 6, 90, 24);
             this.periodButton.DropDownControl = this.periodMenu;
-            this.periodButton.Click += new System.EventHandler(this.ERP_Menu_2_Click);
+            this.periodButton.Click += new System.EventHandler(this.periodButton_Click);
             this.costOptionCombo.SetBounds(666, 7, 150, 22);
             this.costOptionCombo.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             this.costOptionCombo.Properties.Items.AddRange(new object[] { "Without cost", "With cost" });
@@ -85,10 +85,10 @@ namespace Sto_Product_Report {
             this.openDocumentButton.Click += new System.EventHandler(this.OpenFocusedRow);
             this.openClaimButton.Text = "Open claim";
             this.openClaimButton.SetBounds(570, 35, 90, 24);
-            this.openClaimButton.Click += new System.EventHandler(this.gridView4_MouseClick);
+            this.openClaimButton.Click += new System.EventHandler(this.OpenClaimRow);
             this.fifoButton.Text = "FIFO";
             this.fifoButton.SetBounds(666, 35, 70, 24);
-            this.fifoButton.Click += new System.EventHandler(this.barButtonItem10_ItemClick);
+            this.fifoButton.Click += new System.EventHandler(this.OpenFifoScreen);
             this.printButton.Text = "Print";
             this.printButton.SetBounds(740, 35, 70, 24);
             this.printButton.Click += new System.EventHandler(this.PrintMainGrid);
@@ -102,24 +102,24 @@ namespace Sto_Product_Report {
             this.currentMonthItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.MTD_ItemClick);
             this.previousMonthItem1.Id = 1;
             this.previousMonthItem1.Name = "previousMonthItem1";
-            this.previousMonthItem1.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem11_ItemClick);
+            this.previousMonthItem1.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.previousMonthItem1_ItemClick);
             this.previousMonthItem2.Id = 2;
             this.previousMonthItem2.Name = "previousMonthItem2";
-            this.previousMonthItem2.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem13_ItemClick);
+            this.previousMonthItem2.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.previousMonthItem2_ItemClick);
             this.previousMonthItem3.Id = 3;
             this.previousMonthItem3.Name = "previousMonthItem3";
-            this.previousMonthItem3.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem14_ItemClick);
+            this.previousMonthItem3.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.previousMonthItem3_ItemClick);
             this.previousMonthItem4.Id = 4;
             this.previousMonthItem4.Name = "previousMonthItem4";
-            this.previousMonthItem4.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem15_ItemClick);
+            this.previousMonthItem4.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.previousMonthItem4_ItemClick);
             this.customRangeItem.Id = 5;
             this.customRangeItem.Name = "customRangeItem";
             this.customRangeItem.Caption = "Custom range";
-            this.customRangeItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem16_ItemClick);
+            this.customRangeItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.customRangeItem_ItemClick);
             this.periodMenu.Manager = this.barManager;
             this.periodMenu.AddItems(new DevExpress.XtraBars.BarItem[] { this.currentMonthItem, this.previousMonthItem1, this.previousMonthItem2, this.previousMonthItem3, this.previousMonthItem4, this.customRangeItem });
             this.blinkTimer.Interval = 100;
-            this.blinkTimer.Tick += new System.EventHandler(this.Timer1_Tick);
+            this.blinkTimer.Tick += new System.EventHandler(this.blinkTimer_Tick);
 
             //
             // tabControl: one page per grid
@@ -189,7 +189,7 @@ namespace Sto_Product_Report {
             this.claimButtonPanel = new DevExpress.XtraEditors.PanelControl();
             this.claimExcelButton = new DevExpress.XtraEditors.SimpleButton();
             this.claimGrid = new DevExpress.XtraGrid.GridControl();
-            LayOutPage(this.claimPage, "Claims", this.claimButtonPanel, this.claimExcelButton, this.barButtonItem1_ItemClick, this.claimGrid);
+            LayOutPage(this.claimPage, "Claims", this.claimButtonPanel, this.claimExcelButton, this.ExportClaimGridToExcel, this.claimGrid);
             this.claimView = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridView();
             this.claimDetailView = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridView();
             this.claimGrid.MainView = this.claimView;
@@ -200,7 +200,7 @@ namespace Sto_Product_Report {
             this.permissionButtonPanel = new DevExpress.XtraEditors.PanelControl();
             this.permissionExcelButton = new DevExpress.XtraEditors.SimpleButton();
             this.permissionGrid = new DevExpress.XtraGrid.GridControl();
-            LayOutPage(this.permissionPage, "Permission", this.permissionButtonPanel, this.permissionExcelButton, this.barButtonItem3_ItemClick, this.permissionGrid);
+            LayOutPage(this.permissionPage, "Permission", this.permissionButtonPanel, this.permissionExcelButton, this.ExportPermissionGridToExcel, this.permissionGrid);
             this.permissionView = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridView();
             this.permissionGrid.MainView = this.permissionView;
             this.permissionGrid.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { this.permissionView });
@@ -242,7 +242,7 @@ namespace Sto_Product_Report {
             this.permissionPrintButton = new DevExpress.XtraEditors.SimpleButton();
             this.permissionPrintButton.Text = "Print";
             this.permissionPrintButton.SetBounds(452, 4, 80, 24);
-            this.permissionPrintButton.Click += new System.EventHandler(this.barButtonItem2_ItemClick);
+            this.permissionPrintButton.Click += new System.EventHandler(this.PrintPermissionGrid);
             this.permissionButtonPanel.Controls.AddRange(new System.Windows.Forms.Control[] { this.warehouseLabel, this.warehouseLookUp, this.permissionSearchButton, this.permissionPrintButton });
             this.tabControl.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] { this.mainPage, this.detailPage, this.ledgerPage, this.summaryPage, this.stockPage, this.brandPage, this.claimPage, this.permissionPage });
             //
@@ -369,17 +369,17 @@ namespace Sto_Product_Report {
             // footer percentages: the tag of each summary item picks its pair of columns
             //
             AddSummaries(this.mainView);
-            this.mainView.CustomSummaryCalculate += new DevExpress.Data.CustomSummaryEventHandler(this.gridView1_CustomSummaryCalculate);
+            this.mainView.CustomSummaryCalculate += new DevExpress.Data.CustomSummaryEventHandler(this.mainView_CustomSummaryCalculate);
             AddSummaries(this.claimView);
-            this.claimView.CustomSummaryCalculate += new DevExpress.Data.CustomSummaryEventHandler(this.gridView2_CustomSummaryCalculate);
+            this.claimView.CustomSummaryCalculate += new DevExpress.Data.CustomSummaryEventHandler(this.claimView_CustomSummaryCalculate);
             AddSummaries(this.detailView);
-            this.detailView.CustomSummaryCalculate += new DevExpress.Data.CustomSummaryEventHandler(this.gridView3_CustomSummaryCalculate);
+            this.detailView.CustomSummaryCalculate += new DevExpress.Data.CustomSummaryEventHandler(this.detailView_CustomSummaryCalculate);
             AddSummaries(this.stockView);
-            this.stockView.CustomSummaryCalculate += new DevExpress.Data.CustomSummaryEventHandler(this.gridView4_CustomSummaryCalculate);
+            this.stockView.CustomSummaryCalculate += new DevExpress.Data.CustomSummaryEventHandler(this.stockView_CustomSummaryCalculate);
             AddSummaries(this.brandView);
-            this.brandView.CustomSummaryCalculate += new DevExpress.Data.CustomSummaryEventHandler(this.gridView5_CustomSummaryCalculate);
+            this.brandView.CustomSummaryCalculate += new DevExpress.Data.CustomSummaryEventHandler(this.brandView_CustomSummaryCalculate);
             AddSummaries(this.stockDetailView);
-            this.stockDetailView.CustomSummaryCalculate += new DevExpress.Data.CustomSummaryEventHandler(this.gridView6_CustomSummaryCalculate);
+            this.stockDetailView.CustomSummaryCalculate += new DevExpress.Data.CustomSummaryEventHandler(this.stockDetailView_CustomSummaryCalculate);
             //
             // opening a row and scroll sync
             //

@@ -26,7 +26,7 @@ namespace Sto_Product_Report
         /// <summary>
         /// Sets the report start date only for the customRangeItem menu.
         /// </summary>
-        void ERP_Menu_2_Click(object sender, EventArgs e)
+        void periodButton_Click(object sender, EventArgs e)
         {
             // Clicks that arrive while the screen is loading are ignored.
             if (isLoading) return;
@@ -91,7 +91,7 @@ namespace Sto_Product_Report
         /// percentages. Example for tag 2 with rows OKQNT/OUTQNT of 100/90 and 300/240: 330 / 400 *
         /// 100 = 82.5.
         /// </summary>
-        void gridView1_CustomSummaryCalculate(Object sender, CustomSummaryEventArgs e)
+        void mainView_CustomSummaryCalculate(Object sender, CustomSummaryEventArgs e)
         {
             // A summary item with no Tag converts to 0 here, so it is summed as tag 0. A Tag that
             // is not a number throws.
@@ -181,7 +181,7 @@ namespace Sto_Product_Report
         /// This grid works out only tag 3. Items with any other tag, including those with no Tag,
         /// get no value from this handler.
         /// </summary>
-        void gridView3_CustomSummaryCalculate(Object sender, CustomSummaryEventArgs e)
+        void detailView_CustomSummaryCalculate(Object sender, CustomSummaryEventArgs e)
         {
             int Tagnum = Convert.ToInt32((e.Item as GridSummaryItem).Tag);
             GridView view = sender as GridView;
@@ -219,7 +219,7 @@ namespace Sto_Product_Report
         /// This grid works out only tags 1 and 3. Tag 1 gives EFF4 / EFF2 (ZFCNT4 over ZFCNT3), and
         /// tag 3 gives EFF3 / EFF1 (USERQNT2 over ZCRATIO).
         /// </summary>
-        void gridView2_CustomSummaryCalculate(Object sender, CustomSummaryEventArgs e)
+        void claimView_CustomSummaryCalculate(Object sender, CustomSummaryEventArgs e)
         {
             int Tagnum = Convert.ToInt32((e.Item as GridSummaryItem).Tag);
             GridView view = sender as GridView;
@@ -269,7 +269,7 @@ namespace Sto_Product_Report
         /// Same tag-to-column pairs as gridView1, but with its own counters, so totals of different
         /// grids never mix.
         /// </summary>
-        void gridView4_CustomSummaryCalculate(Object sender, CustomSummaryEventArgs e)
+        void stockView_CustomSummaryCalculate(Object sender, CustomSummaryEventArgs e)
         {
             int Tagnum = Convert.ToInt32((e.Item as GridSummaryItem).Tag);
             GridView view = sender as GridView;
@@ -344,7 +344,7 @@ namespace Sto_Product_Report
         /// <summary>
         /// Same pairs and layout as gridView4. G5_07/G5_08 is tag 0 and G5_01/G5_02 is tag 3.
         /// </summary>
-        void gridView5_CustomSummaryCalculate(Object sender, CustomSummaryEventArgs e)
+        void brandView_CustomSummaryCalculate(Object sender, CustomSummaryEventArgs e)
         {
             int Tagnum = Convert.ToInt32((e.Item as GridSummaryItem).Tag);
             GridView view = sender as GridView;
@@ -417,7 +417,7 @@ namespace Sto_Product_Report
         /// <summary>
         /// Same pairs and layout as gridView4, with the G6_ counters.
         /// </summary>
-        void gridView6_CustomSummaryCalculate(Object sender, CustomSummaryEventArgs e)
+        void stockDetailView_CustomSummaryCalculate(Object sender, CustomSummaryEventArgs e)
         {
             int Tagnum = Convert.ToInt32((e.Item as GridSummaryItem).Tag);
             GridView view = sender as GridView;

@@ -175,7 +175,7 @@ namespace Sto_Product_Report
             }
         }
 
-        private void barButtonItem1_ItemClick(object sender, EventArgs e)
+        private void ExportClaimGridToExcel(object sender, EventArgs e)
         {
             PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140600600), claimGrid);
         }
@@ -270,7 +270,7 @@ namespace Sto_Product_Report
                 OnRefreshRequested(null, null);
             }
         }
-        private void gridView4_MouseClick(object sender, EventArgs e)
+        private void OpenClaimRow(object sender, EventArgs e)
         {
             DevExpress.XtraGrid.Views.Grid.GridView gridView = claimGrid.FocusedView as DevExpress.XtraGrid.Views.Grid.GridView;
             if (gridView.FocusedRowHandle < 0) return;
@@ -314,19 +314,19 @@ namespace Sto_Product_Report
             show_report();
         }
 
-        private void barButtonItem2_ItemClick(object sender, EventArgs e)
+        private void PrintPermissionGrid(object sender, EventArgs e)
         {
             // The print title wraps the trimmed text of warehouseLookUp between two fixed strings.
             PluginInterface.FormPlugin.ShowPrint(permissionGrid, StringTable.Get(1140599932) + warehouseLookUp.Text.Trim() + StringTable.Get(1140599939));
         }
 
-        private void barButtonItem3_ItemClick(object sender, EventArgs e)
+        private void ExportPermissionGridToExcel(object sender, EventArgs e)
         {
             PluginInterface.FormPlugin.ToExcel(StringTable.Get(1140599970), permissionGrid);
         }
 
         /// <summary>
-        /// This follows the same scheme as gridView1_CustomSummaryCalculate, but each Tag maps to a
+        /// This follows the same scheme as gridView1_CustomSummaryCalculate2, but each Tag maps to a
         /// different column pair. Tag 0 here uses the pair that Tag 2 uses there, so Tag numbers
         /// can't be moved between the two views unchanged.
         /// </summary>
@@ -422,7 +422,7 @@ namespace Sto_Product_Report
             }
         }
 
-        private void barButtonItem10_ItemClick(object sender, EventArgs e)
+        private void OpenFifoScreen(object sender, EventArgs e)
         {
             // A form shown with ShowDialog is not disposed when it closes, so it is disposed here.
             PMainFIFO_OLD frm = new PMainFIFO_OLD();
@@ -451,7 +451,7 @@ namespace Sto_Product_Report
             endDateEdit.EditValue = x;
         }
 
-        private void barButtonItem11_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void previousMonthItem1_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             selectedMenuItem = previousMonthItem1;
             DateTime sDate = (DateTime)previousMonthItem1.Tag;
@@ -466,7 +466,7 @@ namespace Sto_Product_Report
             endDateEdit.EditValue = x;
         }
 
-        private void barButtonItem13_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void previousMonthItem2_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             selectedMenuItem = previousMonthItem2;
             DateTime sDate = (DateTime)previousMonthItem2.Tag;
@@ -481,7 +481,7 @@ namespace Sto_Product_Report
             endDateEdit.EditValue = x;
         }
 
-        private void barButtonItem14_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void previousMonthItem3_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             selectedMenuItem = previousMonthItem3;
             DateTime sDate = (DateTime)previousMonthItem3.Tag;
@@ -496,7 +496,7 @@ namespace Sto_Product_Report
             endDateEdit.EditValue = x;
         }
 
-        private void barButtonItem15_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void previousMonthItem4_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             selectedMenuItem = previousMonthItem4;
             DateTime sDate = (DateTime)previousMonthItem4.Tag;
@@ -511,7 +511,7 @@ namespace Sto_Product_Report
             endDateEdit.EditValue = x;
         }
 
-        private void barButtonItem16_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void customRangeItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // A custom range resets the inputs, focuses the start editor with one character
             // selected at position 5, and then flashes both date editors.
@@ -526,7 +526,7 @@ namespace Sto_Product_Report
             {
                 blinkTimer = new System.Windows.Forms.Timer();
                 blinkTimer.Interval = 100;
-                blinkTimer.Tick += Timer1_Tick;
+                blinkTimer.Tick += blinkTimer_Tick;
             }
             // A flash already running is not restarted.
             if(!blinkTimer.Enabled)
@@ -556,10 +556,10 @@ namespace Sto_Product_Report
         /// </summary>
         private void Export()
         {
-            barButtonItem3_ItemClick(null, null);
+            ExportPermissionGridToExcel(null, null);
         }
 
-        private void Timer1_Tick(object sender, EventArgs e)
+        private void blinkTimer_Tick(object sender, EventArgs e)
         {
             
             // Odd ticks paint yellow and even ticks paint white. Stopping on tick 6 gives three
