@@ -4,24 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Threading;
 using System.Globalization;
-using _String = System.String;
-using _SqlCommand = System.Data.SqlClient.SqlCommand;
-using _SqlDataAdapter = System.Data.SqlClient.SqlDataAdapter;
-using _SqlDbType = System.Data.SqlDbType;
-using _SqlException = System.Data.SqlClient.SqlException;
-using _DataRow = System.Data.DataRow;
-using _DataSet = System.Data.DataSet;
-using _Exception = System.Exception;
-using _Thread = System.Threading.Thread;
-using _ThreadStart = System.Threading.ThreadStart;
-using _EventArgs = System.EventArgs;
-using _ErrorProvider = System.Windows.Forms.ErrorProvider;
-using _Control = System.Windows.Forms.Control;
-using _Parallel = System.Threading.Tasks.Parallel;
-using _DevGridView = DevExpress.XtraGrid.Views.BandedGrid.BandedGridView;
-using _DevGridControl = DevExpress.XtraGrid.GridControl;
-using _DevReposiLook = DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit;
-using _DevReposiText = DevExpress.XtraEditors.Repository.RepositoryItemTextEdit;
 namespace Sto_Product_Report
 {
     public partial class PMain : PluginInterface.FormPlugin
@@ -32,48 +14,48 @@ namespace Sto_Product_Report
         /// </summary>
         private void _Search()
         {
-            _SqlCommand _SqlComma = new _SqlCommand(_String.Empty, Conn);
+            SqlCommand command = new SqlCommand(string.Empty, Conn);
             // The value is in seconds, so 1200 allows the query 20 minutes before it times out.
-            _SqlComma.CommandTimeout = 1200;
-            _SqlComma.Parameters.Add(StringTable.Get(1140617549), _SqlDbType.DateTime).Value = startDateEdit.EditValue;
-            _SqlComma.Parameters.Add(StringTable.Get(1140617595), _SqlDbType.DateTime).Value = endDateEdit.EditValue;
-            _SqlComma.Parameters.Add(StringTable.Get(1140597136), _SqlDbType.Int).Value = companyLookUp.EditValue;
-            _SqlComma.Parameters.Add(StringTable.Get(1140617579), _SqlDbType.Bit).Value = onlyActiveCheck.Checked;
-            _SqlComma.Parameters.Add(StringTable.Get(1140617622), _SqlDbType.Bit).Value = includeZeroCheck.Checked;
+            command.CommandTimeout = 1200;
+            command.Parameters.Add(StringTable.Get(1140617549), SqlDbType.DateTime).Value = startDateEdit.EditValue;
+            command.Parameters.Add(StringTable.Get(1140617595), SqlDbType.DateTime).Value = endDateEdit.EditValue;
+            command.Parameters.Add(StringTable.Get(1140597136), SqlDbType.Int).Value = companyLookUp.EditValue;
+            command.Parameters.Add(StringTable.Get(1140617579), SqlDbType.Bit).Value = onlyActiveCheck.Checked;
+            command.Parameters.Add(StringTable.Get(1140617622), SqlDbType.Bit).Value = includeZeroCheck.Checked;
             // This parameter is always sent as NULL from this search.
-            _SqlComma.Parameters.Add(StringTable.Get(1140617659), _SqlDbType.Int).Value = DBNull.Value;
+            command.Parameters.Add(StringTable.Get(1140617659), SqlDbType.Int).Value = DBNull.Value;
             // _Relations shows includeInactiveCheck only when the previous search returned rows in table claimTable. Until
             // then, and after an empty result, this flag goes out as NULL rather than false.
             if (includeInactiveCheck.Visible == false)
             {
-                _SqlComma.Parameters.Add(StringTable.Get(1140617641), _SqlDbType.Bit).Value = DBNull.Value;
+                command.Parameters.Add(StringTable.Get(1140617641), SqlDbType.Bit).Value = DBNull.Value;
             }
             else
             {
-                _SqlComma.Parameters.Add(StringTable.Get(1140617641), _SqlDbType.Bit).Value = includeInactiveCheck.Checked;
+                command.Parameters.Add(StringTable.Get(1140617641), SqlDbType.Bit).Value = includeInactiveCheck.Checked;
             }
 
             // The query text is read from resources under a fixed culture, so it does not change
             // with the user's UI language.
-            _SqlComma.CommandText = SqlTextResources.GetResourceManager().GetString(StringTable.Get(1140617669), CultureInfo.GetCultureInfo(StringTable.Get(1140617715)));
-            _SqlDataAdapter _sqlda = new _SqlDataAdapter(_SqlComma);
+            command.CommandText = SqlTextResources.GetResourceManager().GetString(StringTable.Get(1140617669), CultureInfo.GetCultureInfo(StringTable.Get(1140617715)));
+            SqlDataAdapter adapter = new SqlDataAdapter(command);
 
             try
             {
-                _sqlda.Fill(reportDataSet);
+                adapter.Fill(reportDataSet);
             }
-            catch (_Exception components)
+            catch (Exception components)
             {
-                _SqlComma.Parameters.Clear();
-                _SqlComma.Dispose();
-                _sqlda.Dispose();
+                command.Parameters.Clear();
+                command.Dispose();
+                adapter.Dispose();
                 SetOrShowErrMsg(StringTable.Get(1140617703) + components.Message);
                 return;
             }
 
-            _SqlComma.Parameters.Clear();
-            _SqlComma.Dispose();
-            _sqlda.Dispose();
+            command.Parameters.Clear();
+            command.Dispose();
+            adapter.Dispose();
 
             // Establecer los nombres de las tablas en el dataset del search
             try
@@ -90,7 +72,7 @@ namespace Sto_Product_Report
                 reportDataSet.Tables[5].TableName = claimTable;
                 reportDataSet.Tables[6].TableName = claimDetailTable;
             }
-            catch (_Exception components)
+            catch (Exception components)
             {
                 SetOrShowErrMsg(StringTable.Get(1140620836) + components.Message);
                 return;
@@ -103,27 +85,27 @@ namespace Sto_Product_Report
 
                 // Detail mode runs a second query with the same date and location values but
                 // without the bit flags.
-                using (_sqlda = new _SqlDataAdapter(StringTable.Get(1140621066), Conn))
+                using (adapter = new SqlDataAdapter(StringTable.Get(1140621066), Conn))
                 {
-                    _sqlda.SelectCommand.Parameters.Add(StringTable.Get(1140617549), _SqlDbType.DateTime).Value = startDateEdit.EditValue;
-                    _sqlda.SelectCommand.Parameters.Add(StringTable.Get(1140617595), _SqlDbType.DateTime).Value = endDateEdit.EditValue;
-                    _sqlda.SelectCommand.Parameters.Add(StringTable.Get(1140597136), _SqlDbType.Int).Value = companyLookUp.EditValue;
+                    adapter.SelectCommand.Parameters.Add(StringTable.Get(1140617549), SqlDbType.DateTime).Value = startDateEdit.EditValue;
+                    adapter.SelectCommand.Parameters.Add(StringTable.Get(1140617595), SqlDbType.DateTime).Value = endDateEdit.EditValue;
+                    adapter.SelectCommand.Parameters.Add(StringTable.Get(1140597136), SqlDbType.Int).Value = companyLookUp.EditValue;
 
-                    using (var _ds = new _DataSet())
+                    using (var _ds = new DataSet())
                     {
                         try
                         {
-                            _sqlda.Fill(_ds, StringTable.Get(1140606345));
+                            adapter.Fill(_ds, StringTable.Get(1140606345));
                         }
-                        catch (_Exception components)
+                        catch (Exception components)
                         {
-                            _sqlda.SelectCommand.Parameters.Clear();
-                            _sqlda.Dispose();
+                            adapter.SelectCommand.Parameters.Clear();
+                            adapter.Dispose();
                             SetOrShowErrMsg(StringTable.Get(1140606397) + components.Message);
                             return;
                         }
-                        _sqlda.SelectCommand.Parameters.Clear();
-                        _sqlda.Dispose();
+                        adapter.SelectCommand.Parameters.Clear();
+                        adapter.Dispose();
                         // Añadir columnas a la tabla recap detallado
                         reportDataSet.Tables[summaryTable].Columns.Add(StringTable.Get(1140596025), typeof(decimal));
                         reportDataSet.Tables[summaryTable].Columns.Add(StringTable.Get(1140596108), typeof(decimal));
@@ -133,12 +115,12 @@ namespace Sto_Product_Report
                         reportDataSet.Tables[summaryTable].Columns.Add(StringTable.Get(1140595496), typeof(decimal));
 
                         // Actualizar la informaciòn en la tabla recap detallado 
-                        foreach (_DataRow _dr_Det in _ds.Tables[StringTable.Get(1140606345)].Rows)
+                        foreach (DataRow _dr_Det in _ds.Tables[StringTable.Get(1140606345)].Rows)
                         {
                             // Matches rows by comparing the key column as strings. Only the first
                             // matching recap row is updated because of the break, and the nested
                             // loops cost detail rows × recap rows comparisons.
-                            foreach (_DataRow _dr in reportDataSet.Tables[summaryTable].Rows)
+                            foreach (DataRow _dr in reportDataSet.Tables[summaryTable].Rows)
                             {
                                 if (_dr_Det[StringTable.Get(1140599839)].ToString() == _dr[StringTable.Get(1140599839)].ToString())
                                 {
@@ -199,13 +181,13 @@ namespace Sto_Product_Report
 
             // Each level node name must equal the name of its DataRelation, or the detail view
             // never binds to the child rows.
-            mainGrid.LevelTree.Nodes.Add(StringTable.Get(1140605440), mainDetailView as _DevGridView);
-            ledgerGrid.LevelTree.Nodes.Add(StringTable.Get(1140605474), ledgerDetailView as _DevGridView);
-            stockGrid.LevelTree.Nodes.Add(StringTable.Get(1140605562), stockDetailView as _DevGridView);
+            mainGrid.LevelTree.Nodes.Add(StringTable.Get(1140605440), mainDetailView);
+            ledgerGrid.LevelTree.Nodes.Add(StringTable.Get(1140605474), ledgerDetailView);
+            stockGrid.LevelTree.Nodes.Add(StringTable.Get(1140605562), stockDetailView);
 
             if (reportDataSet.Tables[claimTable].Rows.Count > 0)
             {
-                claimGrid.LevelTree.Nodes.Add(StringTable.Get(1140605458), claimDetailView as _DevGridView);
+                claimGrid.LevelTree.Nodes.Add(StringTable.Get(1140605458), claimDetailView);
             }
             // Si no tiene registros el grid principal, ocultar el reclamo 
             if (reportDataSet.Tables[claimTable].Rows.Count == 0)
@@ -231,17 +213,17 @@ namespace Sto_Product_Report
 
         private void _SearchBrand()
         {
-            _SqlCommand _SqlComma = new _SqlCommand(string.Empty, Conn);
-            _SqlComma.CommandTimeout = 1200;
+            SqlCommand command = new SqlCommand(string.Empty, Conn);
+            command.CommandTimeout = 1200;
             // Brand search reads its own date and location editors, not the ones used by the main
             // search.
-            _SqlComma.Parameters.Add(StringTable.Get(1140617549), _SqlDbType.DateTime).Value = brandStartDateEdit.EditValue;
-            _SqlComma.Parameters.Add(StringTable.Get(1140617595), _SqlDbType.DateTime).Value = brandEndDateEdit.EditValue;
-            _SqlComma.Parameters.Add(StringTable.Get(1140597136), _SqlDbType.Int).Value = brandCompanyLookUp.EditValue;
-            _SqlComma.CommandText = SqlTextResources.GetResourceManager().GetString(StringTable.Get(1140605577), CultureInfo.GetCultureInfo(StringTable.Get(1140617715)));
-            _SqlDataAdapter _sqlda = new _SqlDataAdapter(_SqlComma);
+            command.Parameters.Add(StringTable.Get(1140617549), SqlDbType.DateTime).Value = brandStartDateEdit.EditValue;
+            command.Parameters.Add(StringTable.Get(1140617595), SqlDbType.DateTime).Value = brandEndDateEdit.EditValue;
+            command.Parameters.Add(StringTable.Get(1140597136), SqlDbType.Int).Value = brandCompanyLookUp.EditValue;
+            command.CommandText = SqlTextResources.GetResourceManager().GetString(StringTable.Get(1140605577), CultureInfo.GetCultureInfo(StringTable.Get(1140617715)));
+            SqlDataAdapter adapter = new SqlDataAdapter(command);
 
-            // Quitar la tabla al _DataSet 
+            // Quitar la tabla al DataSet 
             if (reportDataSet.Tables.IndexOf(brandTable) >= 0)
             {
                 // The old table is dropped first because Fill into an existing table merges or
@@ -251,21 +233,21 @@ namespace Sto_Product_Report
 
             try
             {
-                _sqlda.Fill(reportDataSet, brandTable);
+                adapter.Fill(reportDataSet, brandTable);
             }
-            catch (_Exception components)
+            catch (Exception components)
             {
-                _SqlComma.Parameters.Clear();
-                _SqlComma.Dispose();
-                _sqlda.Dispose();
+                command.Parameters.Clear();
+                command.Dispose();
+                adapter.Dispose();
                 SetOrShowErrMsg(StringTable.Get(1140605612) + components.Message);
                 return;
             }
 
-            _SqlComma.Parameters.Clear();
-            _SqlComma.Dispose();
-            _sqlda.Dispose();
-            _sqlda = null;
+            command.Parameters.Clear();
+            command.Dispose();
+            adapter.Dispose();
+            adapter = null;
 
         }
         private void _BrandSources()
@@ -275,29 +257,29 @@ namespace Sto_Product_Report
 
         private void _SearchPermission()
         {
-            _SqlCommand _SqlComma = new _SqlCommand(string.Empty, Conn);
-            _SqlComma.CommandTimeout = 1200;
+            SqlCommand command = new SqlCommand(string.Empty, Conn);
+            command.CommandTimeout = 1200;
             // Parámetros
-            _SqlComma.Parameters.Add(StringTable.Get(1140617549), _SqlDbType.DateTime).Value = startDateEdit.EditValue;
-            _SqlComma.Parameters.Add(StringTable.Get(1140617595), _SqlDbType.DateTime).Value = endDateEdit.EditValue;
-            _SqlComma.Parameters.Add(StringTable.Get(1140597136), _SqlDbType.Int).Value = companyLookUp.EditValue;
-            _SqlComma.Parameters.Add(StringTable.Get(1140605671), _SqlDbType.Int).Value = warehouseLookUp.EditValue;
-            _SqlComma.CommandText = SqlTextResources.GetResourceManager().GetString(StringTable.Get(1140605721), CultureInfo.GetCultureInfo(StringTable.Get(1140617715)));
+            command.Parameters.Add(StringTable.Get(1140617549), SqlDbType.DateTime).Value = startDateEdit.EditValue;
+            command.Parameters.Add(StringTable.Get(1140617595), SqlDbType.DateTime).Value = endDateEdit.EditValue;
+            command.Parameters.Add(StringTable.Get(1140597136), SqlDbType.Int).Value = companyLookUp.EditValue;
+            command.Parameters.Add(StringTable.Get(1140605671), SqlDbType.Int).Value = warehouseLookUp.EditValue;
+            command.CommandText = SqlTextResources.GetResourceManager().GetString(StringTable.Get(1140605721), CultureInfo.GetCultureInfo(StringTable.Get(1140617715)));
 
-            _SqlDataAdapter _sqlda = new _SqlDataAdapter(_SqlComma);
+            SqlDataAdapter adapter = new SqlDataAdapter(command);
             try
             {
-                _sqlda.Fill(reportDataSet, permissionTable);
+                adapter.Fill(reportDataSet, permissionTable);
             }
-            catch (_SqlException components)
+            catch (SqlException components)
             {
-                _SqlComma.Dispose();
-                _sqlda.Dispose();
+                command.Dispose();
+                adapter.Dispose();
                 SetOrShowErrMsg(StringTable.Get(1140605697) + components.Message);
                 return;
             }
-            _SqlComma.Dispose();
-            _sqlda.Dispose();
+            command.Dispose();
+            adapter.Dispose();
         }
 
         private void _PermissionSources()
