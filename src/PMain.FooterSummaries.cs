@@ -32,7 +32,7 @@ namespace Sto_Product_Report
             if (isLoading) return;
 
             // Any other selected menu, or none, leaves the dates untouched.
-            if (selectedMenuItem == null || (BarButtonItem)selectedMenuItem != customRangeItem)
+            if (selectedMenuItem == null || selectedMenuItem != customRangeItem)
                 return;
 
             SetRangeAfterLastRecord();

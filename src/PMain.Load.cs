@@ -40,40 +40,40 @@ namespace Sto_Product_Report
 
             //clear select when click non cell
             claimView.KeyDown += Gridview_KeyDown;
-            ((GridView)(claimView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            claimView.CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
             claimView.LostFocus += Gridview_LostFocus;
             claimDetailView.KeyDown += Gridview_KeyDown;
-            ((GridView)(claimDetailView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            claimDetailView.CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
             claimDetailView.LostFocus += Gridview_LostFocus;
             mainView.KeyDown += Gridview_KeyDown;
-            ((GridView)(mainView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            mainView.CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
             mainView.LostFocus += Gridview_LostFocus;
             mainDetailView.KeyDown += Gridview_KeyDown;
-            ((GridView)(mainDetailView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            mainDetailView.CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
             mainDetailView.LostFocus += Gridview_LostFocus;
             detailView.KeyDown += Gridview_KeyDown;
-            ((GridView)(detailView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            detailView.CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
             detailView.LostFocus += Gridview_LostFocus;
             ledgerView.KeyDown += Gridview_KeyDown;
-            ((GridView)(ledgerView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            ledgerView.CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
             ledgerView.LostFocus += Gridview_LostFocus;
             ledgerDetailView.KeyDown += Gridview_KeyDown;
-            ((GridView)(ledgerDetailView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            ledgerDetailView.CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
             ledgerDetailView.LostFocus += Gridview_LostFocus;
             summaryView.KeyDown += Gridview_KeyDown;
-            ((GridView)(summaryView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            summaryView.CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
             summaryView.LostFocus += Gridview_LostFocus;
             stockView.KeyDown += Gridview_KeyDown;
-            ((GridView)(stockView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            stockView.CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
             stockView.LostFocus += Gridview_LostFocus;
             stockDetailView.KeyDown += Gridview_KeyDown;
-            ((GridView)(stockDetailView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            stockDetailView.CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
             stockDetailView.LostFocus += Gridview_LostFocus;
             permissionView.KeyDown += Gridview_KeyDown;
-            ((GridView)(permissionView)).CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
+            permissionView.CustomDrawCell += new RowCellCustomDrawEventHandler(Gridview_CustomDrawCell);
             permissionView.LostFocus += Gridview_LostFocus;
             brandView.KeyDown += Gridview_KeyDown;
-            ((GridView)(brandView)).CustomDrawCell += new RowCellCustomDrawEventHandler(HighlightFocusedCell);
+            brandView.CustomDrawCell += new RowCellCustomDrawEventHandler(HighlightFocusedCell);
             brandView.LostFocus += Gridview_LostFocus;
         }
 
