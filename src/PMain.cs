@@ -13,16 +13,7 @@ namespace Sto_Product_Report
 
     public partial class PMain : FormPlugin
     {
-        /// <summary>
-        /// A public field rather than a property, so any holder of the form can set it directly and
-        /// no change notification is raised. Left unset it is false.
-        /// </summary>
         public bool IsShowOnlyQty;
-        /// <summary>
-        /// These double fields start at 0.0. Double arithmetic is binary, so 0.1 + 0.2 gives
-        /// 0.30000000000000004 rather than 0.3, and equality tests or rounding on summed amounts
-        /// must allow for that.
-        /// </summary>
         private double ZFSUM;
         private double ZFSUM2;
         private double ZFSUM3;
@@ -48,10 +39,6 @@ namespace Sto_Product_Report
         private double G5_01;
         private double G5_02;
         private double G5_03;
-        /// <summary>
-        /// The sequence skips do, and later if, in and is, because those are C# keywords and could
-        /// only name a field when written with an @ prefix.
-        /// </summary>
         private double G5_04;
         private double G5_05;
         private double G5_06;
@@ -81,34 +68,13 @@ namespace Sto_Product_Report
         private double er;
         private double es;
         private double et;
-        /// <summary>
-        /// Typed object, so a value type stored here is boxed and has to be cast back to its exact
-        /// type, or the cast throws. Until assigned it is null.
-        /// </summary>
         private object selectedMenuItem;
-        /// <summary>
-        /// With System.Windows.Forms in scope this is the Windows Forms timer. Its Tick runs on the
-        /// UI thread through the message loop, so a handler may touch controls, but no tick arrives
-        /// while that thread is busy. It starts disabled with a 100 ms interval.
-        /// </summary>
         private Timer blinkTimer;
-        /// <summary>
-        /// Starts at 0. Unchecked int arithmetic wraps silently, so 2147483647 + 1 becomes
-        /// -2147483648.
-        /// </summary>
         private int blinkCount;
-        /// <summary>
-        /// Components added to this IContainer are disposed together when the container is
-        /// disposed.
-        /// </summary>
         private IContainer components;
         private SimpleButton openDocumentButton;
         private SimpleButton openClaimButton;
         private SimpleButton fifoButton;
-        /// <summary>
-        /// An XtraTabPage is shown only after it is added to an XtraTabControl's TabPages
-        /// collection, and its controls are created when the page is first shown.
-        /// </summary>
         private XtraTabPage mainPage;
         private XtraTabPage fc;
         private BarDockControl fd;
@@ -117,26 +83,12 @@ namespace Sto_Product_Report
         private SimpleButton refreshButton;
         private LabelControl companyLabel;
         private LabelControl dateLabel;
-        /// <summary>
-        /// EditValue is null while nothing is selected. Once a row is chosen it holds that row's
-        /// ValueMember value, not the displayed text, so code reading it must handle null and the
-        /// key type.
-        /// </summary>
         private LookUpEdit companyLookUp;
         private XtraTabControl tabControl;
         private XtraTabPage fl;
         private XtraTabPage detailPage;
         private GridControl detailGrid;
-        /// <summary>
-        /// A BandedGridView displays only as the MainView of a GridControl or through one of its
-        /// levels. A column appears in it only if it is in the view's Columns and is also placed
-        /// under a band.
-        /// </summary>
         private BandedGridView detailView;
-        /// <summary>
-        /// A BandedGridColumn whose OwnerBand is null stays hidden in a banded view even with
-        /// Visible true. Its position comes from the band and its ColVIndex and RowIndex.
-        /// </summary>
         private BandedGridColumn fp;
         private BandedGridColumn fq;
         private BandedGridColumn fr;
@@ -176,10 +128,6 @@ namespace Sto_Product_Report
         private BandedGridColumn gz;
         private BandedGridColumn ha;
         private BandedGridColumn hb;
-        /// <summary>
-        /// SelectedIndex is -1 when no entry of Properties.Items is selected, including when free
-        /// text that matches no item has been typed.
-        /// </summary>
         private ComboBoxEdit costOptionCombo;
         private BandedGridColumn hd;
         private BandedGridColumn he;
@@ -330,10 +278,6 @@ namespace Sto_Product_Report
         private BandedGridColumn mw;
         private BandedGridColumn mx;
         private BandedGridColumn my;
-        /// <summary>
-        /// A CheckEdit starts unchecked. With AllowGrayed on it gains an indeterminate state, and
-        /// Checked alone cannot tell that state from unchecked, while CheckState can.
-        /// </summary>
         private CheckEdit onlyActiveCheck;
         private BandedGridColumn na;
         private BandedGridColumn nb;
@@ -385,10 +329,6 @@ namespace Sto_Product_Report
         private PanelControl permissionButtonPanel;
         private SimpleButton permissionPrintButton;
         private SimpleButton permissionExcelButton;
-        /// <summary>
-        /// A GridBand groups column headers under one caption. Columns join a band through
-        /// OwnerBand, and nested bands are held in the parent band's Children.
-        /// </summary>
         private GridBand mainStockBand;
         private GridBand mainQuantityBand;
         private GridBand mainCostBand;
@@ -592,35 +532,15 @@ namespace Sto_Product_Report
         private GridBand requestBand;
         private GridBand mainCustomBand;
         private SimpleButton printButton;
-        /// <summary>
-        /// Clicking the main part of a DropDownButton raises Click, while the arrow opens whatever
-        /// is set as DropDownControl, for example a PopupMenu.
-        /// </summary>
         private DropDownButton periodButton;
-        /// <summary>
-        /// A PopupMenu shows only when its Manager refers to a BarManager, and its links may only
-        /// point to items registered with that same manager.
-        /// </summary>
         private PopupMenu periodMenu;
-        /// <summary>
-        /// A BarButtonItem reports a click through ItemClick, not Click. The item exists once in
-        /// its manager and can appear in several menus through links.
-        /// </summary>
         private BarButtonItem currentMonthItem;
         private BarButtonItem previousMonthItem1;
         private BarButtonItem previousMonthItem2;
         private BarButtonItem previousMonthItem3;
         private BarButtonItem previousMonthItem4;
         private BarButtonItem customRangeItem;
-        /// <summary>
-        /// A BarManager needs its Form set. Bars and popup menus tied to it show only through that
-        /// manager.
-        /// </summary>
         private BarManager barManager;
-        /// <summary>
-        /// These four BarDockControls are the top, bottom, left and right areas a BarManager docks
-        /// bars into. They belong to the manager and are not placed by hand.
-        /// </summary>
         private BarDockControl xf;
         private BarDockControl xg;
         private BarDockControl xh;
