@@ -38,12 +38,12 @@ namespace Sto_Product_Report
                 //Fill
                 da.Fill(reportData, extraTableName);
             }
-            catch (Exception components)
+            catch (Exception ex)
             {
                 cmd.Parameters.Clear();
                 cmd.Dispose();
 
-                SetOrShowErrMsg("データの取得に失敗しました。" + components.Message);
+                SetOrShowErrMsg("データの取得に失敗しました。" + ex.Message);
                 return;
             }
 

@@ -478,9 +478,9 @@ namespace Sto_Product_Report
                 {
                     requestBand.Visible = true;
                 }
-            }catch (Exception components)
+            }catch (Exception ex)
             {
-                SetOrShowErrMsg("Something went wrong: " + components.Message);
+                SetOrShowErrMsg("Something went wrong: " + ex.Message);
                 return;
             }
 

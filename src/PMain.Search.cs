@@ -44,12 +44,12 @@ namespace Sto_Product_Report
             {
                 adapter.Fill(reportDataSet);
             }
-            catch (Exception components)
+            catch (Exception ex)
             {
                 command.Parameters.Clear();
                 command.Dispose();
                 adapter.Dispose();
-                SetOrShowErrMsg(StringTable.Get(1140617703) + components.Message);
+                SetOrShowErrMsg(StringTable.Get(1140617703) + ex.Message);
                 return;
             }
 
@@ -72,9 +72,9 @@ namespace Sto_Product_Report
                 reportDataSet.Tables[5].TableName = claimTable;
                 reportDataSet.Tables[6].TableName = claimDetailTable;
             }
-            catch (Exception components)
+            catch (Exception ex)
             {
-                SetOrShowErrMsg(StringTable.Get(1140620836) + components.Message);
+                SetOrShowErrMsg(StringTable.Get(1140620836) + ex.Message);
                 return;
             }
 
@@ -97,11 +97,11 @@ namespace Sto_Product_Report
                         {
                             adapter.Fill(_ds, StringTable.Get(1140606345));
                         }
-                        catch (Exception components)
+                        catch (Exception ex)
                         {
                             adapter.SelectCommand.Parameters.Clear();
                             adapter.Dispose();
-                            SetOrShowErrMsg(StringTable.Get(1140606397) + components.Message);
+                            SetOrShowErrMsg(StringTable.Get(1140606397) + ex.Message);
                             return;
                         }
                         adapter.SelectCommand.Parameters.Clear();
@@ -235,12 +235,12 @@ namespace Sto_Product_Report
             {
                 adapter.Fill(reportDataSet, brandTable);
             }
-            catch (Exception components)
+            catch (Exception ex)
             {
                 command.Parameters.Clear();
                 command.Dispose();
                 adapter.Dispose();
-                SetOrShowErrMsg(StringTable.Get(1140605612) + components.Message);
+                SetOrShowErrMsg(StringTable.Get(1140605612) + ex.Message);
                 return;
             }
 
@@ -271,11 +271,11 @@ namespace Sto_Product_Report
             {
                 adapter.Fill(reportDataSet, permissionTable);
             }
-            catch (SqlException components)
+            catch (SqlException ex)
             {
                 command.Dispose();
                 adapter.Dispose();
-                SetOrShowErrMsg(StringTable.Get(1140605697) + components.Message);
+                SetOrShowErrMsg(StringTable.Get(1140605697) + ex.Message);
                 return;
             }
             command.Dispose();
