@@ -66,10 +66,10 @@ namespace Sto_Product_Report
         void InitializeDateRange(object sender, EventArgs e)
         {
             DBRes.AddParam(new System.Data.SqlClient.SqlParameter("@pd_group", SqlDbType.Int)).Value = companyLookUp.EditValue;
-            DBRes.Fill(ReportData, "SELECT getdate()-30 AS vat_bdate, getdate() AS vat_edate UNION	SELECT MAX(x.vat_bdate)  AS vat_bdate, MAX(x.vat_edate) AS vat_edate FROM ( SELECT vat.vat_date AS vat_bdate, vat.vat_date AS vat_edate FROM vat_transaction_tmp AS vat  INNER JOIN product ON vat.pdt_code = product.pdt_code WHERE product.pdt_group=@pd_group UNION ALL SELECT vat.vat_bdate AS vat_bdate, vat.vat_edate AS vat_edate	FROM vat_monthly_tmp AS vat INNER JOIN product ON vat.pdt_code = product.pdt_code	WHERE product.pdt_group=@pd_group) x", "Report");
+            DBRes.Fill(lookupData, "SELECT getdate()-30 AS vat_bdate, getdate() AS vat_edate UNION	SELECT MAX(x.vat_bdate)  AS vat_bdate, MAX(x.vat_edate) AS vat_edate FROM ( SELECT vat.vat_date AS vat_bdate, vat.vat_date AS vat_edate FROM vat_transaction_tmp AS vat  INNER JOIN product ON vat.pdt_code = product.pdt_code WHERE product.pdt_group=@pd_group UNION ALL SELECT vat.vat_bdate AS vat_bdate, vat.vat_edate AS vat_edate	FROM vat_monthly_tmp AS vat INNER JOIN product ON vat.pdt_code = product.pdt_code	WHERE product.pdt_group=@pd_group) x", "Report");
             // The UNION comes back in no set order: the fixed current-date row, and the group's last
             // transaction date, which is NULL when the group has none and earlier than now otherwise.
-            DataRow[] dates = ReportData.Tables["Report"].Select("vat_edate IS NOT NULL", "vat_edate");
+            DataRow[] dates = lookupData.Tables["Report"].Select("vat_edate IS NOT NULL", "vat_edate");
             if (dates.Length > 1)
             {
                 this.startDateEdit.EditValue = Convert.ToDateTime(dates[0]["vat_edate"]).AddDays(1);

@@ -21,7 +21,7 @@ namespace Sto_Product_Report
     public partial class PMain : FormPlugin
     {
         DataSet reportData = new DataSet();
-        DataSet ReportData = new DataSet();
+        DataSet lookupData = new DataSet();
 
         #region "Tables"
 
@@ -282,20 +282,20 @@ namespace Sto_Product_Report
         private void LoadLookups(object sender, System.EventArgs e)
         {
             SetPermissionVars();
-            DBRes.Fill(ReportData, "mfSelectUserWarehouse "+FormPlugin.UserID.ToString()+"", warehouseTableName);
-            brandCompanyLookUp.Properties.DataSource = ReportData.Tables[warehouseTableName];
-            companyLookUp.Properties.DataSource = ReportData.Tables[warehouseTableName];
-            if (ReportData.Tables[warehouseTableName].Rows.Count > 0)
+            DBRes.Fill(lookupData, "mfSelectUserWarehouse "+FormPlugin.UserID.ToString()+"", warehouseTableName);
+            brandCompanyLookUp.Properties.DataSource = lookupData.Tables[warehouseTableName];
+            companyLookUp.Properties.DataSource = lookupData.Tables[warehouseTableName];
+            if (lookupData.Tables[warehouseTableName].Rows.Count > 0)
             {
-                if (ReportData.Tables[warehouseTableName].Select("stow_id=" + DefaultSettings.active_warehouse_id.ToString()).Length > 0)
+                if (lookupData.Tables[warehouseTableName].Select("stow_id=" + DefaultSettings.active_warehouse_id.ToString()).Length > 0)
                 {
                     companyLookUp.EditValue = DefaultSettings.active_warehouse_id;
                     brandCompanyLookUp.EditValue = DefaultSettings.active_warehouse_id;
                 }
                 else
                 {
-                    companyLookUp.EditValue = ReportData.Tables[warehouseTableName].Rows[0]["stow_id"];
-                    brandCompanyLookUp.EditValue = ReportData.Tables[warehouseTableName].Rows[0]["stow_id"];
+                    companyLookUp.EditValue = lookupData.Tables[warehouseTableName].Rows[0]["stow_id"];
+                    brandCompanyLookUp.EditValue = lookupData.Tables[warehouseTableName].Rows[0]["stow_id"];
                 }
             }
             brandStartDateEdit.EditValue = DateTime.Now.AddMonths(-3);
