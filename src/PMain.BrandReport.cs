@@ -16,7 +16,7 @@ namespace Sto_Product_Report
     public partial class PMain
     {
         #region Candidates Data
-        private void LoadReportData2()
+        private void LoadBrandReportData()
         {
             //データ取得
             SqlCommand cmd = new SqlCommand(string.Empty, Conn);
@@ -57,7 +57,7 @@ namespace Sto_Product_Report
 
 
         #region Candidates Display Data
-        private void BindGrid()
+        private void BindBrandGrid()
         {
             DataTable tbl = reportData.Tables[extraTableName];
             brandGrid.DataSource = tbl;

@@ -384,9 +384,9 @@ namespace Sto_Product_Report {
             // opening a row and scroll sync
             //
             this.detailView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OpenRowFromMouse);
-            this.mainView.LeftCoordChanged += new System.EventHandler(this.SyncFirstViewLeftCoord);
-            this.ledgerView.LeftCoordChanged += new System.EventHandler(this.SyncSecondViewLeftCoord);
-            this.stockView.LeftCoordChanged += new System.EventHandler(this.SyncPivotViewScroll);
+            this.mainView.LeftCoordChanged += new System.EventHandler(this.SyncMainViewScroll);
+            this.ledgerView.LeftCoordChanged += new System.EventHandler(this.SyncLedgerViewScroll);
+            this.stockView.LeftCoordChanged += new System.EventHandler(this.SyncStockViewScroll);
             this.claimView.LeftCoordChanged += new System.EventHandler(this.SyncClaimViewScroll);
             //
             // PMain
@@ -459,7 +459,7 @@ namespace Sto_Product_Report {
 
         #endregion
 
-        private void SyncPivotViewScroll(object sender, EventArgs e) {
+        private void SyncStockViewScroll(object sender, EventArgs e) {
             for (int i = 0; i < stockGrid.Views.Count; i++) {
                 if (stockGrid.Views[i].Name == "bandedGridView1") {
                     (stockGrid.Views[i] as DevExpress.XtraGrid.Views.Grid.GridView).LeftCoord = stockView.LeftCoord;
@@ -488,7 +488,7 @@ namespace Sto_Product_Report {
             ToExcel("합계정리", brandGrid);
         }
         private void RunWithLoading(object sender, EventArgs e) {
-            ShowLoading(new FLoadingForm.TheProcess(LoadReportData2), new FLoadingForm.TheActionIfSucceed(BindGrid));
+            ShowLoading(new FLoadingForm.TheProcess(LoadBrandReportData), new FLoadingForm.TheActionIfSucceed(BindBrandGrid));
         }
         private void HighlightFocusedCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e) {
             DevExpress.XtraGrid.Views.Grid.GridView view = sender as DevExpress.XtraGrid.Views.Grid.GridView;

@@ -531,7 +531,7 @@ namespace Sto_Product_Report
             }
         }
 
-        private void SyncFirstViewLeftCoord(object sender, EventArgs e)
+        private void SyncMainViewScroll(object sender, EventArgs e)
         {
             for (int i = 0; i < mainGrid.Views.Count; i++)
             {
@@ -543,7 +543,7 @@ namespace Sto_Product_Report
 
         }
 
-        private void SyncSecondViewLeftCoord(object sender, EventArgs e)
+        private void SyncLedgerViewScroll(object sender, EventArgs e)
         {
             for (int i = 0; i < ledgerGrid.Views.Count; i++)
             {
