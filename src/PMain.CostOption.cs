@@ -15,10 +15,12 @@ namespace Sto_Product_Report
     public partial class PMain : FormPlugin
     {
         /// <summary>
-        /// Resets column visibility on detailView, claimView, claimDetailView, mainView, mainDetailView, ledgerView, ledgerDetailView, stockView, stockDetailView and permissionView, then hides a set
-        /// of cost and market-price columns that depends on costOptionCombo.SelectedIndex. Showing everything
-        /// first means each call starts from scratch. A column hidden for one index is shown again
-        /// on the next call if the index has changed or is_can_see_cost is now true.
+        /// Resets column visibility on detailView, claimView, claimDetailView, mainView,
+        /// mainDetailView, ledgerView, ledgerDetailView, stockView, stockDetailView and permissionView,
+        /// then hides a set of cost and market-price columns that depends on
+        /// costOptionCombo.SelectedIndex. Showing everything first means each call starts from scratch.
+        /// A column hidden for one index is shown again on the next call if the index has changed or
+        /// is_can_see_cost is now true.
         /// </summary>
         private void ApplyCostOption(object sender, EventArgs e)
         {
@@ -47,8 +49,8 @@ namespace Sto_Product_Report
             for (count = 0; count < this.mainDetailView.Columns.Count; count = count + 1)
                 if ((this.mainDetailView.Columns[count].FieldName.Length <= 9) || !(this.mainDetailView.Columns[count].FieldName.Substring(0, 10) == "COLOR_CODE"))
                     this.mainDetailView.Columns[count].Visible = true;
-            // ledgerView, ledgerDetailView, stockView, stockDetailView and permissionView have no field-name test, so every one of their columns is set
-            // visible.
+            // ledgerView, ledgerDetailView, stockView, stockDetailView and permissionView have no
+            // field-name test, so every one of their columns is set visible.
             for (count = 0; count < this.ledgerView.Columns.Count; count = count + 1)
                 this.ledgerView.Columns[count].Visible = true;
             for (count = 0; count < this.ledgerDetailView.Columns.Count; count = count + 1)
@@ -59,9 +61,9 @@ namespace Sto_Product_Report
                 this.stockDetailView.Columns[count].Visible = true;
             for (count = 0; count < this.permissionView.Columns.Count; count = count + 1)
                 this.permissionView.Columns[count].Visible = true;
-            // On index 0 these columns are hidden whatever is_can_see_cost holds. Each view has
-            // its own list. The shorter lists for ledgerView, ledgerDetailView, stockView, stockDetailView and permissionView hide only some of the
-            // per-unit variants, so the rest stay visible.
+            // On index 0 these columns are hidden whatever is_can_see_cost holds. Each view has its own
+            // list. The shorter lists for ledgerView, ledgerDetailView, stockView, stockDetailView and
+            // permissionView hide only some of the per-unit variants, so the rest stay visible.
             if (this.costOptionCombo.SelectedIndex == 0)
             {
                 // Every field name looked up by name in this block must exist as a column of that
@@ -94,9 +96,9 @@ namespace Sto_Product_Report
                 this.detailView.Columns["MKT_CST_PR"].Visible = false;
                 this.detailView.Columns["MKT_CST_SQF"].Visible = false;
                 this.detailView.Columns["Cost_Fin_nocm"].Visible = false;
-                // claimView has its own list and is not a copy of detailView's. It hides DAILY_Cost_ST_CM and
-                // FC_MKT_CST_2XL, which detailView does not touch. It leaves cost_fin_pcs and MKT_CST
-                // visible.
+                // claimView has its own list and is not a copy of detailView's. It hides
+                // DAILY_Cost_ST_CM and FC_MKT_CST_2XL, which detailView does not touch. It leaves
+                // cost_fin_pcs and MKT_CST visible.
                 this.claimView.Columns["cost_fin_dz"].Visible = false;
                 this.claimView.Columns["cost_fin_ft"].Visible = false;
                 this.claimView.Columns["FC_MKT_CST"].Visible = false;
@@ -114,8 +116,9 @@ namespace Sto_Product_Report
                 this.claimView.Columns["MKT_CST_DZ"].Visible = false;
                 this.claimView.Columns["MKT_CST_PCS"].Visible = false;
                 this.claimView.Columns["MKT_CST_PR"].Visible = false;
-                // claimDetailView is the only view whose list includes the XXL and XL variants. A field added
-                // to claimDetailView's data with a new size suffix will stay visible unless it is listed here.
+                // claimDetailView is the only view whose list includes the XXL and XL variants. A field
+                // added to claimDetailView's data with a new size suffix will stay visible unless it is
+                // listed here.
                 this.claimDetailView.Columns["FC_MKT_CST_XXL"].Visible = false;
                 this.claimDetailView.Columns["FC_MKT_CST_XXL_DZ"].Visible = false;
                 this.claimDetailView.Columns["FC_MKT_CST"].Visible = false;
@@ -194,8 +197,9 @@ namespace Sto_Product_Report
                 this.mainDetailView.Columns["MKT_CST_PR"].Visible = false;
                 this.mainDetailView.Columns["MKT_CST_SQF"].Visible = false;
                 this.mainDetailView.Columns["Cost_Fin_nocm"].Visible = false;
-                // ledgerView, ledgerDetailView, stockView, stockDetailView and permissionView share the same nineteen field names on index 0. A change
-                // to one of these lists would normally be made to all five.
+                // ledgerView, ledgerDetailView, stockView, stockDetailView and permissionView share the
+                // same nineteen field names on index 0. A change to one of these lists would normally
+                // be made to all five.
                 this.ledgerView.Columns["cost_fin_pr"].Visible = false;
                 this.ledgerView.Columns["cost_fin_ft"].Visible = false;
                 this.ledgerView.Columns["cost_fin_st"].Visible = false;
@@ -317,8 +321,8 @@ namespace Sto_Product_Report
                 this.detailView.Columns["MKT_CST_CM"].Visible = false;
                 this.detailView.Columns["MKT_CST_SQF"].Visible = false;
                 this.detailView.Columns["Cost_Fin_nocm"].Visible = false;
-                // claimView and claimDetailView hide the same four fields here. Their extra size-specific market-price
-                // columns stay visible even without cost rights.
+                // claimView and claimDetailView hide the same four fields here. Their extra
+                // size-specific market-price columns stay visible even without cost rights.
                 this.claimView.Columns["FC_MKT_CST"].Visible = false;
                 this.claimView.Columns["FC_MKT_CST_DZ"].Visible = false;
                 this.claimView.Columns["DAILY_Cost_CM"].Visible = false;
@@ -327,8 +331,8 @@ namespace Sto_Product_Report
                 this.claimDetailView.Columns["FC_MKT_CST_DZ"].Visible = false;
                 this.claimDetailView.Columns["DAILY_Cost_CM"].Visible = false;
                 this.claimDetailView.Columns["DAILY_Cost_DZ"].Visible = false;
-                // mainView repeats detailView's list and adds FC_MKT_CST_2XL_DZ. That is the only size-specific
-                // column hidden on this index.
+                // mainView repeats detailView's list and adds FC_MKT_CST_2XL_DZ. That is the only
+                // size-specific column hidden on this index.
                 this.mainView.Columns["cost_fin_pcs"].Visible = false;
                 this.mainView.Columns["cost_fin_pr"].Visible = false;
                 this.mainView.Columns["cost_fin_st"].Visible = false;
@@ -361,8 +365,9 @@ namespace Sto_Product_Report
                 this.mainDetailView.Columns["MKT_CST_CM"].Visible = false;
                 this.mainDetailView.Columns["MKT_CST_SQF"].Visible = false;
                 this.mainDetailView.Columns["Cost_Fin_nocm"].Visible = false;
-                // ledgerView, ledgerDetailView, stockView, stockDetailView and permissionView share the same twelve field names on index 1. The same
-                // field-name rule as index 0 applies: each must exist as a column of its view.
+                // ledgerView, ledgerDetailView, stockView, stockDetailView and permissionView share the
+                // same twelve field names on index 1. The same field-name rule as index 0 applies: each
+                // must exist as a column of its view.
                 this.ledgerView.Columns["cost_fin_pr"].Visible = false;
                 this.ledgerView.Columns["cost_fin_st"].Visible = false;
                 this.ledgerView.Columns["cost_fin_sq"].Visible = false;

@@ -305,7 +305,8 @@ namespace Sto_Product_Report
 
         private void PM_Click(object sender, EventArgs e)
         {
-            // A report needs a value in warehouseLookUp, so a NULL-listed value shows a message and stops.
+            // A report needs a value in warehouseLookUp, so a NULL-listed value shows a message and
+            // stops.
             if (PluginInterface.FormPlugin.NULL.Contains(warehouseLookUp.EditValue))
             {
                 MessageBox.Show(StringTable.Get(1140599815));
@@ -636,7 +637,8 @@ namespace Sto_Product_Report
 
         protected override void Dispose(bool disposing)
         {
-            // components is disposed with the form only when disposing is true and components is not null.
+            // components is disposed with the form only when disposing is true and components is not
+            // null.
             if (disposing && (components != null))
             {
                 components.Dispose();

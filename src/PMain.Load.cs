@@ -438,8 +438,8 @@ namespace Sto_Product_Report
                         (endDateEdit.DateTime - Convert.ToDateTime(rows[0]["U_REQDATE_FROM"])).TotalDays >= 0))
                     {
                         showreq_ = true;
-                        // requestBand is hidden only when a start date is set and startDateEdit's date is on or after
-                        // it.
+                        // requestBand is hidden only when a start date is set and startDateEdit's date
+                        // is on or after it.
                         if (!(NULL.Contains(rows[0]["U_REQDATE_FROM"])))
                         {
                             if ((startDateEdit.DateTime - Convert.ToDateTime(rows[0]["U_REQDATE_FROM"])).TotalDays >= 0)

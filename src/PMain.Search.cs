@@ -24,8 +24,9 @@ namespace Sto_Product_Report
             command.Parameters.Add(StringTable.Get(1140617622), SqlDbType.Bit).Value = includeZeroCheck.Checked;
             // This parameter is always sent as NULL from this search.
             command.Parameters.Add(StringTable.Get(1140617659), SqlDbType.Int).Value = DBNull.Value;
-            // _Relations shows includeInactiveCheck only when the previous search returned rows in table claimTable. Until
-            // then, and after an empty result, this flag goes out as NULL rather than false.
+            // _Relations shows includeInactiveCheck only when the previous search returned rows in
+            // table claimTable. Until then, and after an empty result, this flag goes out as NULL
+            // rather than false.
             if (includeInactiveCheck.Visible == false)
             {
                 command.Parameters.Add(StringTable.Get(1140617641), SqlDbType.Bit).Value = DBNull.Value;
@@ -140,7 +141,8 @@ namespace Sto_Product_Report
         }
         private void _Relations()
         {
-            // The claimTable–claimDetailTable relation and its grid level are added only when claimTable has rows.
+            // The claimTable–claimDetailTable relation and its grid level are added only when
+            // claimTable has rows.
             if (reportDataSet.Tables[claimTable].Rows.Count > 0)
             {
                 // DataRelation enforces constraints by default. Adding it throws if parent key
@@ -156,8 +158,8 @@ namespace Sto_Product_Report
                           reportDataSet.Tables[masterTable].Columns[StringTable.Get(1140605491)],
                           reportDataSet.Tables[detailTable].Columns[StringTable.Get(1140605491)]);
 
-            // Here ledgerTable and stockTable are the parents and masterTable is the child, which is the opposite of the
-            // masterTable–detailTable relation above.
+            // Here ledgerTable and stockTable are the parents and masterTable is the child, which is
+            // the opposite of the masterTable–detailTable relation above.
             reportDataSet.Relations
                     .Add(StringTable.Get(1140605474),
                           reportDataSet.Tables[ledgerTable].Columns[StringTable.Get(1140605513)],
@@ -192,8 +194,8 @@ namespace Sto_Product_Report
             // Si no tiene registros el grid principal, ocultar el reclamo 
             if (reportDataSet.Tables[claimTable].Rows.Count == 0)
             {
-                // With no rows in claimTable, its page and the includeInactiveCheck and abh controls are hidden. That makes
-                // the next search send NULL for the includeInactiveCheck flag.
+                // With no rows in claimTable, its page and the includeInactiveCheck and abh controls
+                // are hidden. That makes the next search send NULL for the includeInactiveCheck flag.
                 fl.PageVisible = false;
                 tabControl.SelectedTabPage = claimPage;
                 claimPage.Text = StringTable.Get(1140614406);
